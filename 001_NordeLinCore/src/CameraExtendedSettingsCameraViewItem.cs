@@ -1,0 +1,12 @@
+using MvvmCross.Core.ViewModels;
+
+namespace NordeLin.Core
+{
+	/// <summary>
+	/// Adds no members; its type alone selects the row template.
+	/// </summary>
+	public class CameraExtendedSettingsCameraViewItem : CameraSettingsEntryViewItem
+	{
+		// extends CameraSettingsEntryViewItem
+	}
+}

@@ -1,0 +1,9 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// Adds no members; its type alone selects the row template.
+    /// </summary>
+    public class CameraSettingsIlluminationSettingsViewItem : CameraSettingsEntryViewItem
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace NordeLin.Core
+{
+	/// <summary>
+	/// Adds no members; its type alone selects the row template.
+	/// </summary>
+	public class CameraSettingsNotifcationSettingViewItem : CameraSettingsEntryViewItem
+	{
+		// extends CameraSettingsEntryViewItem
+	}
+}

@@ -1,0 +1,40 @@
+namespace NordeLin.Core
+{
+    public static class MathUtils
+    {
+        /// <summary>
+        /// A and B cancel out, so the result is (point - start) * 100 / (end - start). For example,
+        /// start 10, end 30 and point 15 give 25. Equal endpoints divide by zero.
+        /// </summary>
+        public static float GetPercentOfPointOnLine(float startPoint, float endPoint, float point)
+        {
+            float rangeOptions = endPoint - startPoint;
+
+            float A = endPoint / rangeOptions;
+            float B = 100.0f / rangeOptions;
+
+            float pointMinushStart = point - startPoint;
+            float onepercentOfPointMinusStart = pointMinushStart * A * B / A;
+
+            return onepercentOfPointMinusStart;
+        }
+
+        /// <summary>
+        /// This is the inverse of GetPercentOfPointOnLine: start + percent * (end - start) / 100.
+        /// For example, start 10, end 30 and percent 25 give 15.
+        /// </summary>
+        public static float GetPointFromPercentOnLine(float startPoint, float endPoint, float percent)
+        {
+            float rangeOptions = endPoint - startPoint;
+
+            float A = endPoint / rangeOptions;
+            float B = 100.0f / rangeOptions;
+
+            float onepercentOfPointMinusStart = percent * A / B;
+            float pointMinushStart = onepercentOfPointMinusStart / A;
+
+            float point = startPoint + pointMinushStart;
+            return point;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using MvvmCross.Core.ViewModels;
+using QuasaDex.Core;
+using QuasaDex.Core.Core;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The type parameter named IViewItem is a parameter of this class, not the interface of that
+    /// name.
+    /// </summary>
+    public class RALRAREXListSectionViewItem<IViewItem> : NMListSectionViewItem<IViewItem>
+    {
+
+        public bool IsHeaderCentralized { get; set; }
+
+        public  bool IsDividerNeededForAndroid { get; set; }
+
+        /// <summary>
+        /// "new" hides the base ClickCommand, so code holding the base type sees the base property
+        /// instead.
+        /// </summary>
+        public new IMvxCommand ClickCommand { get; set; }
+    }
+
+    public class RatingSectionViewItem : SectionViewItem
+    {
+    }
+}

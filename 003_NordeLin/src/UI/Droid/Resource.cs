@@ -1,0 +1,16 @@
+#pragma warning disable 1591
+
+namespace NordeLin.UI.Droid {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
+    public partial class Resource {
+        public partial class Drawable {
+            static Drawable() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Drawable() {
+            }
+        }
+    }
+}
+#pragma warning restore 1591
