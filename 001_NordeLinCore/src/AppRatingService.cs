@@ -140,15 +140,15 @@ namespace NordeLin.Core
 
         public void RateLater()
         {
+            // The stored counters restart from zero, so a later prompt needs fresh activity after
+            // the delay.
+            ResetTriggers();
             _rateLaterDate = DateTime.UtcNow;
             _rateLater = true;
             _userPreferencesService.PutBool(RateLaterKey, true);
             // Ticks are stored as a string and read back with long.Parse in Initialize, so this
             // format must match there.
             _userPreferencesService.PutString(RateLaterDateKey, _rateLaterDate.Ticks.ToString());
-            // The stored counters restart from zero, so a later prompt needs fresh activity after
-            // the delay.
-            ResetTriggers();
         }
 
         public void DoNotLikeTheApp()

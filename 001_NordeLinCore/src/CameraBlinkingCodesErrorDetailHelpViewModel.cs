@@ -1,4 +1,3 @@
-using QuasaDex.Network.Core;
 using QuasaDex.Resources.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;

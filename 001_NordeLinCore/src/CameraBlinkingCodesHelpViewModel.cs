@@ -1,5 +1,4 @@
 using System;
-using QuasaDex.Network.Core;
 using QuasaDex.Resources.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;

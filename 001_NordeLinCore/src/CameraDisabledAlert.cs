@@ -1,5 +1,4 @@
 using QuasaDex.Resources.Core;
-using QuasaDex.Security.Core;
 using System.Text;
 
 namespace NordeLin.Core

@@ -22,7 +22,7 @@ namespace NordeLin.Core
 
             // Only iOS gets its own picture name; every other platform, Android included, falls
             // through to the else branch, so a new platform shows the non-iOS picture.
-            if (DeviceInfoService.Platform == QuasaDex.Misc.Core.NMPlatform.Ios)
+            if (DeviceInfoService.Platform == QuasaDex.Misc.Core.NMPlatform.iOS)
             {
                 items.Add(new CameraHelpEntryViewItem
                 {

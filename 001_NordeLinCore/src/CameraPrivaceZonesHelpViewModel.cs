@@ -27,7 +27,7 @@ namespace NordeLin.Core
             IList<CameraHelpEntryViewItem> items = new List<CameraHelpEntryViewItem>();
             // The two platforms list different numbers of tips: iOS shows five, including
             // delete-all, while other platforms show four and have no delete-all entry.
-            if (DeviceInfoService.Platform == QuasaDex.Misc.Core.NMPlatform.Ios)
+            if (DeviceInfoService.Platform == QuasaDex.Misc.Core.NMPlatform.iOS)
             {
                 items = new List<CameraHelpEntryViewItem>
                 {

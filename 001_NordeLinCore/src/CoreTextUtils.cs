@@ -19,8 +19,8 @@ namespace NordeLin.Core
             // A malformed escape throws.
             text = Regex.Unescape(text);
             string[] splitedText;
-            // Only text containing a tab is split. All other text comes back as a single element.
-            if (text.IndexOf("\t") > -1)
+            // Only text containing a new line is split. All other text comes back as a single element.
+            if (text.IndexOf("\n") > -1)
             {
                 splitedText = text.Split(new[] { "\n\n" }, StringSplitOptions.None);
                 for (int i = 1; i < splitedText.Length; i++)

@@ -1,6 +1,5 @@
 using QuasaDex.Misc.Core.Device;
 using QuasaDex.Resources.Core;
-using NordeLin.Library.Core.Utils;
 using System.Collections.Generic;
 
 namespace NordeLin.Core

@@ -19,7 +19,7 @@ namespace NordeLin.Core
                 // This resolves the device service through the MvvmCross container each time Title
                 // is read, so it must be registered before the alert is shown.
                 var nmPlatform = MvvmCross.Platform.Mvx.Resolve<INMDeviceInfoService>().Platform;
-                if (nmPlatform == NMPlatform.Droid)
+                if (nmPlatform == NMPlatform.Android)
                 {
                     return NMResources.GetString("DisableNotificationsAlertTitleDroid");
                 }

@@ -1,6 +1,5 @@
 using System;
 using MvvmCross.Core.ViewModels;
-using QuasaDex.Core.Utils;
 
 namespace NordeLin.Core
 {

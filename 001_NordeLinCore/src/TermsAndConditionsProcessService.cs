@@ -61,7 +61,7 @@ namespace NordeLin.Core
 		{
 			// Any platform other than Android, not just iOS, requests the iOS terms.
 			string deviceType = DeviceTypeIos;
-			if (_deviceInfoService.Platform == NMPlatform.ANDROID)
+			if (_deviceInfoService.Platform == NMPlatform.Android)
 			{
 				deviceType = DeviceTypeAndroid;
 			}

@@ -11,6 +11,9 @@ namespace NordeLin.Core
         {
             switch (option)
             {
+                case CameraOffTimeOption.OneHour:
+                    return 3600;
+
                 case CameraOffTimeOption.OffForNextThreeHours:
                     return GetNumberOfSecondsInThreeHours();
 
@@ -31,6 +34,9 @@ namespace NordeLin.Core
         {
             switch (option)
             {
+                case NotificationOffTimeOption.OneHour:
+                    return 3600;
+
                 case NotificationOffTimeOption.OffForNextThreeHours:
                     return GetNumberOfSecondsInThreeHours();
 

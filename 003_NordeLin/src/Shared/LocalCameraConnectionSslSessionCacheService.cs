@@ -36,9 +36,9 @@ namespace NordeLin.Shared
 		{
 			// The id is recorded before the connection runs, so a failed attempt is never retried
 			// for that camera.
-			if (!_initializedCameraIds.Contains(camera.Id))
+			if (!_initializedCameraIds.Contains(camera.CameraId))
 			{
-				_initializedCameraIds.Add(camera.Id);
+				_initializedCameraIds.Add(camera.CameraId);
 
 				ConnectToBaseUrl(baseUrl);
 			}
@@ -83,7 +83,7 @@ namespace NordeLin.Shared
 		{
 		    // On Android the work is queued to the main thread. On other platforms it runs inline
 		    // on the caller's thread.
-		    if (_deviceInfoService.Platform == NMPlatform.Droid)
+		    if (_deviceInfoService.Platform == NMPlatform.Android)
 		    {
                 Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(callback);
 		    }

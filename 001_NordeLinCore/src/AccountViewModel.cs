@@ -1,0 +1,12 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The user account screen.
+    /// </summary>
+    public class AccountViewModel : RALRAREXViewModel
+    {
+        public enum AccountListItemType
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace NordeLin.Core
+{
+    public static class CameraEnums
+    {
+        public enum CameraCredentialsType
+        {
+            Cloud,
+            Local
+        }
+    }
+}

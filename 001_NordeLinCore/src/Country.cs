@@ -1,0 +1,11 @@
+namespace NordeLin.Core
+{
+    public enum Country
+    {
+        UK,
+        Germany,
+        Ireland,
+        Austria,
+        France
+    }
+}

@@ -1,0 +1,10 @@
+namespace NordeLin.Core
+{
+    public enum EventsFilterCategory
+    {
+    }
+
+    public enum EventsFilterId
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The URLs of the backend's calls.
+    /// </summary>
+    public interface IBackendUrlProviderService
+    {
+        Uri GetTermsAndConditionsUrl(string languageId, string deviceType);
+        Uri GetTermsAndConditionsWithChangesUrl(string termsAndConditionsIdentifier);
+        Uri GetSupportMailUrl(string emailAddress, string subject);
+    }
+}

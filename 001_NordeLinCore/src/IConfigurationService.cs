@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The settings the app is shipped with.
+    /// </summary>
+    public interface IConfigurationService
+    {
+        bool EnableDebugLogging { get; }
+        IList<string> EnabledLogTags { get; }
+        bool UseDebugLogDuringCommissioning { get; }
+        bool UseResponseChallengeForComissioning { get; }
+        string AllowedSSLCipherSuites { get; }
+        IList<string> TrustedRootCACertificates { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The current date and time.
+    /// </summary>
+    public interface IDateTimeService
+    {
+        DateTime Now { get; }
+        DateTime Today { get; }
+        DateTime UtcNow { get; }
+        DateTime TodayWithUtcKind { get; }
+        double DifferenceBetweenDateAndCurrentDateInWeeks(DateTime date);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The events last loaded.
+    /// </summary>
+    public interface IEventDataService
+    {
+        IList<Event> Events { get; }
+        IList<Event> GetEvents(string cameraId);
+        int GetUnseenEventsTotal(string cameraId);
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The automation rules of the cameras, by camera id.
+    /// </summary>
+    public interface IRulesDataService
+    {
+        IDictionary<string, IList<Rule>> CameraRules { get; set; }
+        Rule GetRule(Camera camera, string ruleId);
+        IList<Rule> GetRulesForCamera(Camera camera);
+        List<RuleTimeInterval> GetRulesSortedByDay(Camera camera, bool onlyActiveRules = false);
+    }
+}

@@ -1,0 +1,10 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The user's support access state.
+    /// </summary>
+    public interface ISupportFunctionalityDataService
+    {
+        SupportFunctionality SupportFunctionalityData { get; set; }
+    }
+}

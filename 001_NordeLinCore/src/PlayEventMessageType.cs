@@ -1,0 +1,6 @@
+namespace NordeLin.Core
+{
+    public enum PlayEventMessageType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace NordeLin.Core.Enums
+{
+    public enum ProtocolSupportState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The terms and conditions screen.
+    /// </summary>
+    public class SettingsTermsAndConditionsViewModel : AbstractTermsAndConditionsViewModel
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The app settings screen.
+    /// </summary>
+    public class SettingsViewModel : RALRAREXViewModel
+    {
+        public enum SettingsType
+        {
+        }
+    }
+}

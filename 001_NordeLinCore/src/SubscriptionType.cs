@@ -1,0 +1,17 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The enums of subscriptions and purchases.
+    /// </summary>
+    public enum SubscriptionType
+    {
+    }
+
+    public enum SubscriptionProductPeriod
+    {
+    }
+
+    public enum UserPurchaseStatus
+    {
+    }
+}

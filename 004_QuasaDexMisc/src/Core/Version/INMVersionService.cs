@@ -1,0 +1,10 @@
+namespace QuasaDex.Misc.Core.Version
+{
+    public interface INMVersionService
+    {
+    }
+
+    public class NMVersionService : INMVersionService
+    {
+    }
+}

@@ -1,0 +1,331 @@
+// Part of the working replacement for MvvmCross 5 (written from the project's callers): view models, commands, bundles, requests, the app start.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Windows.Input;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.IoC;
+
+namespace MvvmCross.Core.ViewModels
+{
+    public interface IMvxBundle
+    {
+        IDictionary<string, string> Data { get; }
+    }
+
+    public class MvxBundle : IMvxBundle
+    {
+        public MvxBundle(IDictionary<string, string> data = null)
+        {
+            Data = data ?? new Dictionary<string, string>();
+        }
+
+        public IDictionary<string, string> Data { get; }
+
+        /// <summary>Reads the public properties of an object (e.g. an anonymous one) as strings.</summary>
+        public static MvxBundle FromObject(object values)
+        {
+            var bundle = new MvxBundle();
+            if (values is IDictionary<string, string> dictionary)
+                foreach (var pair in dictionary) bundle.Data[pair.Key] = pair.Value;
+            else if (values != null)
+                foreach (var property in values.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                    bundle.Data[property.Name] = Convert.ToString(property.GetValue(values), CultureInfo.InvariantCulture);
+            return bundle;
+        }
+    }
+
+    public class MvxViewModelRequest
+    {
+        public MvxViewModelRequest(Type viewModelType, IMvxBundle parameterBundle = null, IMvxBundle presentationBundle = null)
+        {
+            ViewModelType = viewModelType;
+            ParameterValues = parameterBundle?.Data ?? new Dictionary<string, string>();
+            PresentationValues = presentationBundle?.Data ?? new Dictionary<string, string>();
+        }
+
+        public Type ViewModelType { get; set; }
+        public IDictionary<string, string> ParameterValues { get; set; }
+        public IDictionary<string, string> PresentationValues { get; set; }
+    }
+
+    public class MvxPresentationHint
+    {
+        public MvxPresentationHint(IMvxBundle body = null)
+        {
+            Body = body ?? new MvxBundle();
+        }
+
+        public IMvxBundle Body { get; }
+    }
+
+    public class MvxClosePresentationHint : MvxPresentationHint
+    {
+        public MvxClosePresentationHint(IMvxViewModel viewModelToClose)
+        {
+            ViewModelToClose = viewModelToClose;
+        }
+
+        public IMvxViewModel ViewModelToClose { get; }
+    }
+
+    public abstract class MvxNotifyPropertyChanged : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> property)
+        {
+            var member = (property.Body as MemberExpression) ?? ((property.Body as UnaryExpression)?.Operand as MemberExpression);
+            RaisePropertyChanged(member.Member.Name);
+        }
+
+        protected void RaisePropertyChanged(string propertyName) => RaisePropertyChanged(new PropertyChangedEventArgs(propertyName));
+
+        protected virtual void RaisePropertyChanged(PropertyChangedEventArgs args)
+        {
+            // Bindings touch views, so the change is raised on the main thread.
+            if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
+                dispatcher.RequestMainThreadAction(() => PropertyChanged?.Invoke(this, args));
+            else
+                PropertyChanged?.Invoke(this, args);
+        }
+
+        protected bool SetProperty<T>(ref T storage, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (Equals(storage, value))
+                return false;
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+    }
+
+    public interface IMvxViewModel
+    {
+        void Init(IMvxBundle parameters);
+        void ReloadState(IMvxBundle state);
+        void Start();
+        void SaveState(IMvxBundle state);
+    }
+
+    public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
+    {
+        protected IMvxViewDispatcher ViewDispatcher => Mvx.Resolve<IMvxViewDispatcher>();
+
+        protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
+            => ShowViewModel(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle);
+
+        protected bool ShowViewModel<TViewModel>(IMvxBundle parameterBundle, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
+            => ShowViewModel(typeof(TViewModel), parameterBundle, presentationBundle);
+
+        protected bool ShowViewModel(Type viewModelType, IMvxBundle parameterBundle = null, IMvxBundle presentationBundle = null)
+            => ViewDispatcher.ShowViewModel(new MvxViewModelRequest(viewModelType, parameterBundle, presentationBundle));
+
+        protected bool ChangePresentation(MvxPresentationHint hint) => ViewDispatcher.ChangePresentation(hint);
+    }
+
+    public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
+    {
+        public void Init(IMvxBundle parameters)
+        {
+            InitFromBundle(parameters);
+            MvxBundleMethods.Call(this, "Init", parameters);
+        }
+
+        public void ReloadState(IMvxBundle state)
+        {
+            ReloadFromBundle(state);
+            MvxBundleMethods.Call(this, "ReloadState", state);
+        }
+
+        public virtual void Start()
+        {
+        }
+
+        public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
+
+        protected virtual void InitFromBundle(IMvxBundle parameters)
+        {
+        }
+
+        protected virtual void ReloadFromBundle(IMvxBundle state)
+        {
+        }
+
+        protected virtual void SaveStateToBundle(IMvxBundle bundle)
+        {
+        }
+
+        protected bool Close(IMvxViewModel viewModel) => ChangePresentation(new MvxClosePresentationHint(viewModel));
+    }
+
+    /// <summary>Calls the public methods of a name with the bundle's values, matched to the parameters by name.</summary>
+    public static class MvxBundleMethods
+    {
+        public static void Call(object target, string methodName, IMvxBundle bundle)
+        {
+            if (bundle == null)
+                return;
+            var methods = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .Where(m => m.Name == methodName && !m.IsAbstract && m.DeclaringType != typeof(MvxViewModel));
+            foreach (var method in methods)
+            {
+                var parameters = method.GetParameters();
+                if (parameters.Length == 1 && parameters[0].ParameterType == typeof(IMvxBundle))
+                    method.Invoke(target, new object[] { bundle });
+                else if (parameters.Length == 1 && parameters[0].ParameterType.IsClass && parameters[0].ParameterType != typeof(string))
+                    method.Invoke(target, new[] { Fill(Activator.CreateInstance(parameters[0].ParameterType), bundle) });
+                else
+                    method.Invoke(target, parameters.Select(p => Read(bundle, p.Name, p.ParameterType, p.HasDefaultValue ? p.DefaultValue : null)).ToArray());
+            }
+        }
+
+        private static object Fill(object target, IMvxBundle bundle)
+        {
+            foreach (var property in target.GetType().GetProperties().Where(p => p.CanWrite && bundle.Data.ContainsKey(p.Name)))
+                property.SetValue(target, Read(bundle, property.Name, property.PropertyType, null));
+            return target;
+        }
+
+        public static object Read(IMvxBundle bundle, string name, Type type, object fallback)
+        {
+            if (!bundle.Data.TryGetValue(name, out var text) || text == null)
+                return fallback ?? (type.IsValueType ? Activator.CreateInstance(type) : null);
+            var underlying = Nullable.GetUnderlyingType(type) ?? type;
+            if (underlying == typeof(string))
+                return text;
+            if (underlying.IsEnum)
+                return Enum.Parse(underlying, text, true);
+            if (underlying == typeof(Guid))
+                return Guid.Parse(text);
+            if (underlying == typeof(DateTime))
+                return DateTime.Parse(text, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(text, underlying, CultureInfo.InvariantCulture);
+        }
+    }
+
+    public interface IMvxCommand : ICommand
+    {
+        void RaiseCanExecuteChanged();
+        void Execute();
+        bool CanExecute();
+    }
+
+    public class MvxCommand : IMvxCommand
+    {
+        private readonly Action _execute;
+        private readonly Func<bool> _canExecute;
+
+        public MvxCommand(Action execute, Func<bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => _canExecute == null || _canExecute();
+        public bool CanExecute() => CanExecute(null);
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+                _execute();
+        }
+
+        public void Execute() => Execute(null);
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public class MvxCommand<T> : IMvxCommand
+    {
+        private readonly Action<T> _execute;
+        private readonly Func<T, bool> _canExecute;
+
+        public MvxCommand(Action<T> execute, Func<T, bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter is T t ? t : default(T));
+        public bool CanExecute() => CanExecute(null);
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+                _execute(parameter is T t ? t : default(T));
+        }
+
+        public void Execute() => Execute(null);
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public interface IMvxViewModelLoader
+    {
+        IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState);
+    }
+
+    public class MvxViewModelLoader : IMvxViewModelLoader
+    {
+        public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState)
+        {
+            var viewModel = (IMvxViewModel)Mvx.IocConstruct(request.ViewModelType);
+            viewModel.Init(new MvxBundle(request.ParameterValues));
+            if (savedState != null)
+                viewModel.ReloadState(savedState);
+            viewModel.Start();
+            return viewModel;
+        }
+    }
+
+    public interface IMvxAppStart
+    {
+        void Start(object hint = null);
+    }
+
+    public class MvxAppStart<TViewModel> : MvxNavigatingObject, IMvxAppStart where TViewModel : IMvxViewModel
+    {
+        public void Start(object hint = null) => ShowViewModel<TViewModel>(hint);
+    }
+
+    public interface IMvxApplication
+    {
+        void Initialize();
+    }
+
+    public abstract class MvxApplication : IMvxApplication
+    {
+        public virtual void Initialize()
+        {
+        }
+
+        protected IEnumerable<Type> CreatableTypes() => GetType().Assembly.CreatableTypes();
+
+        protected IEnumerable<Type> CreatableTypes(Assembly assembly) => assembly.CreatableTypes();
+
+        protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
+            => Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());
+
+        protected void RegisterAppStart(IMvxAppStart appStart) => Mvx.RegisterSingleton(appStart);
+    }
+}
+
+namespace MvvmCross.Core.Views
+{
+    using MvvmCross.Core.ViewModels;
+
+    public interface IMvxViewDispatcher
+    {
+        bool ShowViewModel(MvxViewModelRequest request);
+        bool ChangePresentation(MvxPresentationHint hint);
+    }
+}
