@@ -8,7 +8,17 @@ namespace NordeLin.Core
     public interface IBackendUrlProviderService
     {
         Uri GetTermsAndConditionsUrl(string languageId, string deviceType);
+
         Uri GetTermsAndConditionsWithChangesUrl(string termsAndConditionsIdentifier);
+
+        Uri GetRegistrationCheckUrl();
+
+        Uri GetAcceptTermsAndConditionsUrl(string termsAndConditionsIdentifier);
+
+        Uri GetFeaturesUrl();
+
+        Uri GetCamerasUrl();
+
         Uri GetSupportMailUrl(string emailAddress, string subject);
     }
 }

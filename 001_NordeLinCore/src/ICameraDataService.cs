@@ -7,6 +7,6 @@ namespace NordeLin.Core
     /// </summary>
     public interface ICameraDataService
     {
-        IList<Camera> Cameras { get; }
+        IList<Camera> Cameras { get; set; }
     }
 }

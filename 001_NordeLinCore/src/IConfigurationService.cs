@@ -7,6 +7,7 @@ namespace NordeLin.Core
     /// </summary>
     public interface IConfigurationService
     {
+        string BackendUrl { get; }
         bool EnableDebugLogging { get; }
         IList<string> EnabledLogTags { get; }
         bool UseDebugLogDuringCommissioning { get; }

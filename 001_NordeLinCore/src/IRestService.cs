@@ -10,6 +10,11 @@ namespace NordeLin.Core
     public interface IRestService
     {
         Task<HttpResponseMessage> GetResponseAsync(Uri url, bool useAuthorization);
+
+        Task<HttpResponseMessage> PostResponseAsync(Uri url, HttpContent content, bool useAuthorization);
+
         Task<T> ParseResponseFromResponseDataAsync<T>(string responseData);
+
+        Task<T> GetParsedResponseAsync<T>(Uri url, bool useAuthorization);
     }
 }

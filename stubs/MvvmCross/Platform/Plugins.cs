@@ -55,6 +55,8 @@ namespace MvvmCross.Platform.Plugins
 
     public class MvxPluginBootstrapAction<TLoader> : IMvxBootstrapAction where TLoader : IMvxPluginLoader
     {
-        public virtual void Run() => Mvx.Resolve<IMvxPluginManager>().EnsurePluginLoaded<TLoader>();
+        public void Run() => Load(Mvx.Resolve<IMvxPluginManager>());
+
+        protected virtual void Load(IMvxPluginManager manager) => manager.EnsurePluginLoaded<TLoader>();
     }
 }

@@ -13,7 +13,7 @@ namespace NordeLin.UI.Droid
 
         public static Calendar ToUtcJavaCalendar(this DateTime dateTime)
         {
-            Calendar utcCalendar = Calendar.GetInstance(TimeZone.GetTimeZone("UTC"));
+            Calendar utcCalendar = Calendar.GetInstance(Java.Util.TimeZone.GetTimeZone("UTC"));
             utcCalendar.TimeInMillis = dateTime.ToUnixEpochMillis();
             return utcCalendar;
         }

@@ -1,6 +1,5 @@
 using Android.App;
 using NordeLin.Core;
-using NordeLin.Core.Camera.Device;
 
 namespace NordeLin.UI.Droid
 {

@@ -5,12 +5,6 @@ using Android.Content.PM;
 
 namespace NordeLin.UI.Droid
 {
-	public enum PermissionResponse
-	{
-		Granted,
-		Denied
-	}
-
 	public interface INativeRuntimePermissionsService
 	{
 		PermissionResponse CheckPermissions(string[] permissions);

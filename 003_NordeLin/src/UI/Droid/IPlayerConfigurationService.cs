@@ -1,7 +1,7 @@
 using System;
 using Belrevex.Mediaplayer.Sdk;
 using NordeLin.Core;
-using NordeLin.Core.Camera;
+using static NordeLin.Core.Camera;
 
 namespace NordeLin.UI.Droid
 {

@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using NordeLin.Core;
 using static Android.Views.View;
+using Color = Android.Graphics.Color;
 
 namespace NordeLin.UI.Droid
 {

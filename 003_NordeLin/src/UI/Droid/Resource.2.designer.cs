@@ -4,7 +4,6 @@ namespace NordeLin.UI.Droid {
 	
 	
 	/// <summary>Fake resource class to allow MS Android code to compile.</summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
 	public partial class Resource {
         public partial class Style
         {

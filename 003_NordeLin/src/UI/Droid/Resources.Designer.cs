@@ -5,7 +5,6 @@ namespace NordeLin.UI.Droid
 	/// <summary>
 	/// Helper class that holds all assets from the /Resources folder. Access these constants using, e.g. <code>Resource.String.my_string</code>
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
 	public partial class Resource
 	{
 		public partial class Dimension

@@ -1,6 +1,4 @@
 using NordeLin.Core;
-using NordeLin.Core.Camera;
-using NordeLin.Core.Event;
 using MvvmCross.Platform;
 using System;
 using System.Collections.Generic;

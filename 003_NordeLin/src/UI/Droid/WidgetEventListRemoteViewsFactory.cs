@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using NordeLin.Core;
-using NordeLin.Core.Event;
 using MvvmCross.Platform;
 using QuasaDex.Resources.Core;
 using System;

@@ -1,0 +1,19 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The device's language and country.
+    /// </summary>
+    public interface INMDeviceCultureInfoService
+    {
+        string DeviceLanguage { get; }
+
+        string DeviceCountry { get; }
+    }
+
+    public abstract class AbstractNMDeviceCultureInfoService : INMDeviceCultureInfoService
+    {
+        public abstract string DeviceLanguage { get; }
+
+        public abstract string DeviceCountry { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The detail screen of one camera.
+    /// </summary>
+    public class CameraDetailViewModel : RALRAREXViewModel
+    {
+    }
+}

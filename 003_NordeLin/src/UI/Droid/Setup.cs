@@ -1,0 +1,53 @@
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.Widget;
+using MvvmCross.Binding.Bindings.Target.Construction;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Droid.Platform;
+using MvvmCross.Droid.Views;
+using MvvmCross.Platform;
+using NordeLin.Core;
+
+namespace NordeLin.UI.Droid
+{
+    /// <summary>
+    /// Joins the app to Android: the app, its presenter and views container, its platform services
+    /// and its target bindings. Its value converters are found by name.
+    /// </summary>
+    public class Setup : MvxAndroidSetup
+    {
+        public Setup(Context applicationContext) : base(applicationContext)
+        {
+        }
+
+        protected override IMvxApplication CreateApp()
+        {
+            return new App();
+        }
+
+        protected override IMvxAndroidViewPresenter CreateViewPresenter()
+        {
+            return new IxdalinCamAndroidViewPresenter();
+        }
+
+        protected override MvxAndroidViewsContainer CreateViewsContainer(Context applicationContext)
+        {
+            return new IxdalinCamAndroidViewsContainer(applicationContext);
+        }
+
+        protected override void InitializePlatformServices()
+        {
+            Mvx.LazyConstructAndRegisterSingleton<IConfigurationService, ConfigurationService>();
+            Mvx.LazyConstructAndRegisterSingleton<INMDeviceCultureInfoService, NMDeviceCultureInfoService>();
+        }
+
+        protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+        {
+            registry.RegisterCustomBindingFactory<TextView>("TextColor", view => new TextColorBinding(view));
+            registry.RegisterCustomBindingFactory<TextView>("TextColorId", view => new TextColorIdBinding(view));
+            registry.RegisterCustomBindingFactory<View>("BackgroundId", view => new BackgroundIdBinding(view));
+            registry.RegisterCustomBindingFactory<SwitchCompat>("CheckedChanged", view => new SwitchCompatChangedBinding(view));
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Android.App;
+using Android.OS;
+using MvvmCross.Droid.Views;
+using NordeLin.Core;
+
+namespace NordeLin.UI.Droid
+{
+    [Activity(Label = "Ixdalin Cam", NoHistory = true)]
+    public class SplashView : MvxActivity<SplashViewModel>
+    {
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.SplashView);
+        }
+    }
+}

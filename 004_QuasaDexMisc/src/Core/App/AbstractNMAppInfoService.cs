@@ -1,0 +1,16 @@
+namespace QuasaDex.Misc.Core.App
+{
+    public interface INMAppInfoService
+    {
+        string AppId { get; }
+        string CurrentVersionName { get; }
+        string CurrentVersionCode { get; }
+    }
+
+    public abstract class AbstractNMAppInfoService : INMAppInfoService
+    {
+        public abstract string AppId { get; }
+        public abstract string CurrentVersionName { get; }
+        public abstract string CurrentVersionCode { get; }
+    }
+}

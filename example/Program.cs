@@ -1,0 +1,49 @@
+// Plays the phone for the app: boots the Android stand-in with the app, launches it through its
+// launcher activity and prints the screen, then takes one host event a line from standard input
+// and prints the screen after each. It holds no app logic.
+using System;
+using System.IO;
+using System.Xml.Linq;
+using Android.Host;
+
+namespace NordeLin.Example
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            var appDirectory = AppContext.BaseDirectory;
+            var packageName = (string)XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml")).Root.Attribute("package");
+            var device = AndroidDevice.Boot(typeof(NordeLin.UI.Droid.Setup).Assembly, Path.Combine(appDirectory, "Resources"),
+                Path.Combine(appDirectory, "Assets"), packageName, Path.Combine(appDirectory, "data"));
+            device.Launch();
+            Console.WriteLine(device.Screen());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                var command = words.Length > 0 ? words[0] : "";
+                var rest = words.Length > 1 ? words[1] : "";
+                var restWords = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                switch (command)
+                {
+                    case "tap": device.Tap(rest); break;
+                    case "type": device.Type(restWords[0], restWords.Length > 1 ? restWords[1] : ""); break;
+                    case "back": device.Back(); break;
+                    case "broadcast": device.Broadcast(restWords[0], restWords.Length > 1 ? restWords[1] : null); break;
+                    case "widget":
+                        device.UpdateWidget(rest);
+                        Console.WriteLine(device.WidgetScreen(rest));
+                        break;
+                    case "alarm": device.FireAlarms(); break;
+                    case "screen": break;
+                    case "quit": return;
+                    default:
+                        Console.WriteLine("Commands: tap ID|TEXT, type ID TEXT, back, broadcast ACTION [DATA-URI], widget PROVIDER, alarm, screen, quit");
+                        continue;
+                }
+                Console.WriteLine(device.Screen());
+            }
+        }
+    }
+}

@@ -1,0 +1,144 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System;
+using System.Threading;
+using Android.Content;
+using Android.Content.PM;
+using Android.Database;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Device = Android.Host.AndroidDevice;
+
+namespace Android.App
+{
+    public enum Result
+    {
+        Canceled = 0,
+        Ok = -1,
+        FirstUser = 1,
+    }
+
+    /// <summary>Started by the device from an Intent; its views hang under a content frame.</summary>
+    public partial class Activity : ContextWrapper
+    {
+        internal enum Stage { Destroyed = -1, Initialized, Created, Started, Resumed }
+
+        FrameLayout _content;
+        FragmentManager _fragmentManager;
+        string _title;
+
+        internal Stage State;
+        internal bool WasStopped;
+        internal Activity Caller;
+        internal int RequestCode = -1;
+        internal Result ResultCode = Result.Canceled;
+        internal Intent ResultData;
+
+        public Activity() : base(null) { }
+        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public Intent Intent { get; set; }
+        public Application Application => Device.Require().Application;
+        public bool IsFinishing { get; internal set; }
+        public bool IsDestroyed => State == Stage.Destroyed;
+        public Window Window { get; } = new Window();
+        public LayoutInflater LayoutInflater => (LayoutInflater)GetSystemService(LayoutInflaterService);
+        public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
+        internal ViewGroup Content => _content ??= new FrameLayout(this) { Id = Android.Resource.Id.Content };
+
+        public string Title
+        {
+            get => _title;
+            set
+            {
+                _title = value;
+                TitleChanged(value);
+            }
+        }
+
+        internal virtual void TitleChanged(string title) { }
+        internal virtual void StateChanged() { }
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            Content.RemoveAllViews();
+            LayoutInflater.Inflate(layoutResID, Content, true);
+        }
+
+        public virtual void SetContentView(View view)
+        {
+            Content.RemoveAllViews();
+            Content.AddView(view);
+        }
+
+        public View FindViewById(int id) => Content.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnRestart() { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
+        protected virtual void OnDestroy() { }
+        protected virtual void OnNewIntent(Intent intent) { }
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
+        public virtual void OnBackPressed() => Finish();
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
+
+        internal void Create(Bundle state) => OnCreate(state);
+        internal void Start() => OnStart();
+        internal void Restart() => OnRestart();
+        internal void Resume() => OnResume();
+        internal void Pause() => OnPause();
+        internal void Stop() => OnStop();
+        internal void Destroy() => OnDestroy();
+        internal void NewIntent(Intent intent) => OnNewIntent(intent);
+        internal void ActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
+
+        public override void StartActivity(Intent intent) => Device.Require().StartActivity(intent, this, -1);
+        public virtual void StartActivityForResult(Intent intent, int requestCode) => Device.Require().StartActivity(intent, this, requestCode);
+
+        public void SetResult(Result resultCode) => SetResult(resultCode, null);
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public virtual void Finish()
+        {
+            if (IsFinishing) return;
+            IsFinishing = true;
+            Device.Require().Finish(this);
+        }
+
+        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
+
+        public void RunOnUiThread(Action action)
+        {
+            if (Device.Require().Looper.IsCurrentThread) action();
+            else Device.Require().Post(action);
+        }
+
+        public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => new EmptyCursor();
+
+        sealed partial class EmptyCursor : Java.Lang.Object, ICursor
+        {
+            public bool MoveToFirst() => false;
+            public string GetString(int columnIndex) => throw new InvalidOperationException("The cursor is empty");
+            public int GetColumnIndexOrThrow(string columnName) => throw new ArgumentException("column '" + columnName + "' does not exist");
+        }
+    }
+
+    public partial class Application : ContextWrapper
+    {
+        public Application() : base(null) { }
+        protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public static Content.Context Context => Device.Current?.Application;
+        public static SynchronizationContext SynchronizationContext => Device.Current?.Looper.SynchronizationContext;
+    }
+}

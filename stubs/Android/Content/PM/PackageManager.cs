@@ -1,0 +1,85 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System.Collections.Generic;
+
+namespace Android.Content.PM
+{
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+
+    public enum PackageInfoFlags
+    {
+        Activities = 1,
+        Signatures = 64,
+    }
+
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+        Sensor = 4,
+    }
+
+    /// <summary>Knows the one installed app and a browser for web links.</summary>
+    public partial class PackageManager : Java.Lang.Object
+    {
+        readonly string _package;
+        readonly System.Reflection.Assembly _app;
+
+        internal PackageManager(string package, System.Reflection.Assembly app)
+        {
+            _package = package;
+            _app = app;
+        }
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+        {
+            Check(packageName);
+            var v = _app.GetName().Version ?? new System.Version(1, 0);
+            return new PackageInfo { PackageName = packageName, VersionName = $"{v.Major}.{v.Minor}.{System.Math.Max(0, v.Build)}", VersionCode = 1 };
+        }
+
+        public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
+        {
+            Check(packageName);
+            return new ApplicationInfo { PackageName = packageName, TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
+        }
+
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
+        {
+            var list = new List<ResolveInfo>();
+            var scheme = intent.Data?.Scheme;
+            if (intent.Action == Intent.ActionView && (scheme == "http" || scheme == "https"))
+                list.Add(new ResolveInfo());
+            return list;
+        }
+
+        void Check(string packageName)
+        {
+            if (packageName != _package) throw new NameNotFoundException(packageName);
+        }
+
+        public partial class NameNotFoundException : System.Exception
+        {
+            public NameNotFoundException(string name) : base(name) { }
+        }
+    }
+
+    public partial class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+        public string VersionName { get; set; }
+        public int VersionCode { get; set; }
+    }
+
+    public partial class ApplicationInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+        public int TargetSdkVersion { get; set; }
+    }
+
+    public partial class ResolveInfo : Java.Lang.Object { }
+}

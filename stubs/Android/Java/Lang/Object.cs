@@ -1,0 +1,86 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System;
+using System.Globalization;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Lang
+{
+    public partial class Object : IJavaObject
+    {
+        IntPtr _handle;
+        internal object Boxed;
+
+        public Object() { }
+
+        public Object(IntPtr handle, JniHandleOwnership transfer)
+        {
+            _handle = handle;
+            if (handle != IntPtr.Zero) JNIEnv.Register(handle, this);
+        }
+
+        internal Object(object boxed) { Boxed = boxed; }
+
+        public IntPtr Handle => _handle != IntPtr.Zero ? _handle : (_handle = JNIEnv.NewHandle(this));
+
+        public virtual JniPeerMembers JniPeerMembers => null;
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class => JNIEnv.Lookup(handle) as T;
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing) { }
+
+        public override string ToString() => Boxed != null ? Convert.ToString(Boxed, CultureInfo.InvariantCulture) : base.ToString();
+
+        public static implicit operator Object(string value) => value == null ? null : new Object(value);
+        public static implicit operator Object(int value) => new Object(value);
+        public static implicit operator Object(long value) => new Object(value);
+        public static implicit operator Object(float value) => new Object(value);
+        public static implicit operator Object(double value) => new Object(value);
+        public static implicit operator Object(bool value) => new Object(value);
+        public static explicit operator string(Object value) => value?.ToString();
+        public static explicit operator int(Object value) => Convert.ToInt32(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator long(Object value) => Convert.ToInt64(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator float(Object value) => Convert.ToSingle(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator double(Object value) => Convert.ToDouble(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator bool(Object value) => Convert.ToBoolean(value.Boxed, CultureInfo.InvariantCulture);
+    }
+
+    public abstract partial class Enum : Object
+    {
+        protected Enum(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+    }
+
+    public sealed partial class Boolean : Object
+    {
+        public Boolean(bool value) : base(value) { }
+        public bool BooleanValue() => (bool)Boxed;
+    }
+
+    public sealed partial class Class : Object
+    {
+        Class(Type type) { Type = type; }
+        internal Type Type { get; }
+        public string Name => Type.FullName;
+        public static Class FromType(Type type) => new Class(type);
+    }
+
+    public static partial class JavaSystem
+    {
+        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+    }
+
+    public partial interface ICharSequence : IJavaObject
+    {
+        int Length();
+        char CharAt(int index);
+        string ToString();
+    }
+}

@@ -1,0 +1,28 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System.IO;
+using System.Net.Sockets;
+using Java.IO;
+
+namespace Java.Net
+{
+    /// <summary>A TCP connection through .NET; it also keeps every byte written to it.</summary>
+    public partial class Socket : Java.Lang.Object
+    {
+        readonly TcpClient _client;
+        OutputStream _output;
+
+        public Socket(string host, int port)
+        {
+            _client = new TcpClient();
+            _client.Connect(host, port);
+        }
+
+        protected Socket(Socket plain) { _client = plain._client; }
+
+        public bool IsConnected => _client.Connected;
+        public MemoryStream Written { get; } = new MemoryStream();
+        internal virtual Stream Stream => _client.GetStream();
+        public OutputStream OutputStream => _output ??= new StreamOutputStream(Stream, Written);
+        public void Close() => _client.Close();
+    }
+}

@@ -1,0 +1,9 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+
+namespace Android.Media
+{
+    public partial class AudioTrack : Java.Lang.Object
+    {
+        public partial interface IOnPlaybackPositionUpdateListener : Runtime.IJavaObject { }
+    }
+}

@@ -1,0 +1,101 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Android.OS
+{
+    public partial interface IParcelable : IJavaObject { }
+
+    public partial interface IBinder : IJavaObject { }
+
+    public partial class Binder : Java.Lang.Object, IBinder { }
+
+    public sealed partial class Bundle : Java.Lang.Object, IParcelable
+    {
+        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        public Bundle() { }
+        public Bundle(Bundle other) { if (other != null) PutAll(other); }
+
+        public bool ContainsKey(string key) => Values.ContainsKey(key);
+        public ICollection<string> KeySet() => new List<string>(Values.Keys);
+        public void PutAll(Bundle bundle) { foreach (var kv in bundle.Values) Values[kv.Key] = kv.Value; }
+
+        internal T Get<T>(string key, T defaultValue) => Values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
+
+        public void PutString(string key, string value) => Values[key] = value;
+        public string GetString(string key) => Get<string>(key, null);
+        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
+        public void PutInt(string key, int value) => Values[key] = value;
+        public int GetInt(string key) => Get(key, 0);
+        public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+        public void PutLong(string key, long value) => Values[key] = value;
+        public long GetLong(string key) => Get(key, 0L);
+        public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
+        public void PutBoolean(string key, bool value) => Values[key] = value;
+        public bool GetBoolean(string key) => Get(key, false);
+        public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
+        public void PutParcelable(string key, IParcelable value) => Values[key] = value;
+        public Java.Lang.Object GetParcelable(string key) => Get<Java.Lang.Object>(key, null);
+    }
+
+    public static partial class Build
+    {
+        public static string Manufacturer => "Generic";
+        public static string Model => "Generic Phone";
+
+        public static partial class VERSION
+        {
+            public static string Release => "13";
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+        }
+    }
+
+    public enum BuildVersionCodes
+    {
+        Kitkat = 19,
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
+        Q = 29,
+        R = 30,
+        S = 31,
+        Tiramisu = 33,
+    }
+
+    public static partial class Environment
+    {
+        public static Java.IO.File ExternalStorageDirectory => Host.AndroidDevice.Require().Directory("sdcard");
+    }
+
+    public enum WakeLockFlags
+    {
+        Partial = 1,
+        ScreenDim = 6,
+        ScreenBright = 10,
+        Full = 26,
+    }
+
+    public sealed partial class PowerManager : Java.Lang.Object
+    {
+        internal PowerManager() { }
+
+        public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag) => new WakeLock(levelAndFlags, tag);
+
+        public sealed partial class WakeLock : Java.Lang.Object
+        {
+            int _count;
+            internal WakeLock(WakeLockFlags flags, string tag) { Flags = flags; Tag = tag; }
+            public WakeLockFlags Flags { get; }
+            public string Tag { get; }
+            public bool IsHeld => _count > 0;
+            public void Acquire() => _count++;
+            public void Release()
+            {
+                if (_count == 0) throw new System.InvalidOperationException("WakeLock under-locked " + Tag);
+                _count--;
+            }
+        }
+    }
+}

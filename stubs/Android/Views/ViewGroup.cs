@@ -1,0 +1,77 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+    [Register("android/view/ViewGroup")]
+    public partial class ViewGroup : View, IViewParent
+    {
+        readonly List<View> _children = new List<View>();
+
+        public ViewGroup(Context context) : base(context) { }
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs) { }
+        protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public int ChildCount => _children.Count;
+        public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
+        public int IndexOfChild(View child) => _children.IndexOf(child);
+        public bool DisallowIntercept { get; private set; }
+
+        public void AddView(View child) => AddView(child, -1);
+        public void AddView(View child, LayoutParams @params) { child.LayoutParameters = @params; AddView(child, -1); }
+
+        public virtual void AddView(View child, int index)
+        {
+            if (child.Parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            child.Parent = this;
+            _children.Insert(index < 0 ? _children.Count : index, child);
+        }
+
+        public virtual void RemoveView(View view)
+        {
+            if (_children.Remove(view)) view.Parent = null;
+        }
+
+        public virtual void RemoveAllViews()
+        {
+            foreach (var c in _children) c.Parent = null;
+            _children.Clear();
+        }
+
+        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
+        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) => DisallowIntercept = disallowIntercept;
+        protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
+
+        internal override View Find(int id)
+        {
+            if (Id == id) return this;
+            foreach (var c in _children)
+                if (c.Find(id) is View v) return v;
+            return null;
+        }
+
+        public partial class LayoutParams : Java.Lang.Object
+        {
+            public const int MatchParent = -1;
+            public const int WrapContent = -2;
+            public LayoutParams(int width, int height) { Width = width; Height = height; }
+            public int Width { get; set; }
+            public int Height { get; set; }
+        }
+
+        public partial class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height) { }
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int RightMargin { get; set; }
+            public int BottomMargin { get; set; }
+        }
+    }
+}

@@ -1,0 +1,143 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+    [Flags]
+    public enum MotionEventActions
+    {
+        Down = 0,
+        Up = 1,
+        Move = 2,
+        Cancel = 3,
+        Mask = 255,
+    }
+
+    public sealed partial class MotionEvent : Java.Lang.Object
+    {
+        internal MotionEvent(MotionEventActions action, float x, float y) { Action = action; RawX = x; RawY = y; }
+        public MotionEventActions Action { get; }
+        public float RawX { get; }
+        public float RawY { get; }
+        public int PointerCount => 1;
+        public void Transform(Matrix matrix) { }
+    }
+
+    public partial interface IMenuItem : IJavaObject
+    {
+        int ItemId { get; }
+        Drawable Icon { get; }
+        IMenuItem SetCheckable(bool checkable);
+        IMenuItem SetEnabled(bool enabled);
+    }
+
+    sealed partial class MenuItem : Java.Lang.Object, IMenuItem
+    {
+        public MenuItem(int itemId) { ItemId = itemId; }
+        public int ItemId { get; }
+        public Drawable Icon => null;
+        public bool Checkable { get; private set; }
+        public bool IsEnabled { get; private set; } = true;
+        public IMenuItem SetCheckable(bool checkable) { Checkable = checkable; return this; }
+        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
+    }
+
+    /// <summary>Applies the target values at once when started.</summary>
+    public partial class ViewPropertyAnimator : Java.Lang.Object
+    {
+        readonly View _view;
+        float? _translationX;
+        internal ViewPropertyAnimator(View view) { _view = view; }
+        public ViewPropertyAnimator TranslationX(float value) { _translationX = value; return this; }
+        public ViewPropertyAnimator SetInterpolator(Android.Animation.ITimeInterpolator interpolator) => this;
+        public void Start()
+        {
+            if (_translationX is float x) _view.TranslationX = x;
+            _translationX = null;
+        }
+        public void Cancel() => _translationX = null;
+    }
+
+    /// <summary>Reports a press as OnDown and a release as OnSingleTapUp.</summary>
+    public partial class GestureDetector : Java.Lang.Object
+    {
+        readonly IOnGestureListener _listener;
+        public GestureDetector(IOnGestureListener listener) { _listener = listener; }
+        public virtual bool OnTouchEvent(MotionEvent e) => (e.Action & MotionEventActions.Mask) switch
+        {
+            MotionEventActions.Down => _listener.OnDown(e),
+            MotionEventActions.Up => _listener.OnSingleTapUp(e),
+            _ => false,
+        };
+
+        public partial interface IOnGestureListener : IJavaObject
+        {
+            bool OnDown(MotionEvent e);
+            bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
+            void OnLongPress(MotionEvent e);
+            bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
+            void OnShowPress(MotionEvent e);
+            bool OnSingleTapUp(MotionEvent e);
+        }
+    }
+
+    public partial interface IWindowManager : IJavaObject
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    sealed partial class WindowManager : Java.Lang.Object, IWindowManager
+    {
+        public Display DefaultDisplay { get; } = new Display();
+    }
+
+    public sealed partial class Display : Java.Lang.Object
+    {
+        internal Display() { }
+        public void GetMetrics(DisplayMetrics outMetrics)
+        {
+            var m = Host.AndroidDevice.Require().Resources.DisplayMetrics;
+            outMetrics.Density = m.Density;
+            outMetrics.ScaledDensity = m.ScaledDensity;
+            outMetrics.WidthPixels = m.WidthPixels;
+            outMetrics.HeightPixels = m.HeightPixels;
+        }
+    }
+
+    public partial class Window : Java.Lang.Object
+    {
+        internal Window() { }
+        public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
+    }
+
+    public partial class WindowManagerLayoutParams : ViewGroup.LayoutParams
+    {
+        public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
+        public float ScreenBrightness { get; set; } = -1f;
+    }
+
+    /// <summary>No sensor here: it only keeps whether it is enabled.</summary>
+    public abstract partial class OrientationEventListener : Java.Lang.Object
+    {
+        protected OrientationEventListener(Context context) { }
+        public bool IsEnabled { get; private set; }
+        public virtual bool CanDetectOrientation() => true;
+        public virtual void Enable() => IsEnabled = true;
+        public virtual void Disable() => IsEnabled = false;
+        public abstract void OnOrientationChanged(int orientation);
+    }
+
+    public sealed partial class Choreographer : Java.Lang.Object
+    {
+        public partial interface IFrameCallback : IJavaObject { }
+    }
+
+    public partial interface ISurfaceHolderCallback : IJavaObject { }
+
+    public partial interface ISurfaceHolderCallback2 : ISurfaceHolderCallback { }
+}

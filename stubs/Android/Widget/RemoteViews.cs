@@ -1,0 +1,85 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Widget
+{
+    /// <summary>Keeps each call (a public list); Apply builds the layout and replays them onto it.</summary>
+    public partial class RemoteViews : Java.Lang.Object, IParcelable
+    {
+        public sealed partial record Call(int ViewId, string Method, object Value);
+
+        readonly List<Call> _calls = new List<Call>();
+
+        public RemoteViews(string packageName, int layoutId)
+        {
+            PackageName = packageName;
+            LayoutId = layoutId;
+        }
+
+        public string PackageName { get; }
+        public int LayoutId { get; }
+        public IReadOnlyList<Call> Calls => _calls;
+
+        void Keep(int viewId, string method, object value) => _calls.Add(new Call(viewId, method, value));
+
+        public void SetTextViewText(int viewId, string text) => Keep(viewId, nameof(SetTextViewText), text);
+        public void SetImageViewResource(int viewId, int srcId) => Keep(viewId, nameof(SetImageViewResource), srcId);
+        public void SetImageViewBitmap(int viewId, Bitmap bitmap) => Keep(viewId, nameof(SetImageViewBitmap), bitmap);
+        public void SetViewVisibility(int viewId, ViewStates visibility) => Keep(viewId, nameof(SetViewVisibility), visibility);
+        public void SetOnClickPendingIntent(int viewId, PendingIntent pendingIntent) => Keep(viewId, nameof(SetOnClickPendingIntent), pendingIntent);
+        public void SetOnClickFillInIntent(int viewId, Intent fillInIntent) => Keep(viewId, nameof(SetOnClickFillInIntent), fillInIntent);
+        public void SetPendingIntentTemplate(int viewId, PendingIntent pendingIntentTemplate) => Keep(viewId, nameof(SetPendingIntentTemplate), pendingIntentTemplate);
+        public void SetRemoteAdapter(int viewId, Intent intent) => Keep(viewId, nameof(SetRemoteAdapter), intent);
+        public void SetEmptyView(int viewId, int emptyViewId) => Keep(viewId, nameof(SetEmptyView), emptyViewId);
+
+        internal void Merge(RemoteViews other) => _calls.AddRange(other._calls);
+
+        public View Apply(Context context, ViewGroup parent)
+        {
+            View root;
+            try { root = LayoutInflater.From(context).Inflate(LayoutId, parent, false); }
+            catch (Content.Res.Resources.NotFoundException) { root = new FrameLayout(context); }
+            foreach (var c in _calls)
+            {
+                var view = root.FindViewById(c.ViewId);
+                if (view == null && root is ViewGroup group)
+                {
+                    view = c.Method.Contains("Text") ? new TextView(context) : c.Method.Contains("Image") ? new ImageView(context) : new View(context);
+                    view.Id = c.ViewId;
+                    group.AddView(view);
+                }
+                switch (c.Method)
+                {
+                    case nameof(SetTextViewText): ((TextView)view).Text = (string)c.Value; break;
+                    case nameof(SetImageViewResource): ((ImageView)view).SetImageResource((int)c.Value); break;
+                    case nameof(SetImageViewBitmap): ((ImageView)view).SetImageBitmap((Bitmap)c.Value); break;
+                    case nameof(SetViewVisibility): view.Visibility = (ViewStates)c.Value; break;
+                }
+            }
+            return root;
+        }
+    }
+}
+
+namespace Android.Widget
+{
+    public abstract partial class RemoteViewsService : App.Service
+    {
+        public abstract IRemoteViewsFactory OnGetViewFactory(Intent intent);
+
+        public partial interface IRemoteViewsFactory : IJavaObject
+        {
+            int Count { get; }
+            RemoteViews LoadingView { get; }
+            RemoteViews GetViewAt(int position);
+            void OnCreate();
+            void OnDataSetChanged();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+
+namespace Xamarin.Essentials
+{
+    public readonly partial struct DisplayInfo
+    {
+        public DisplayInfo(double width, double height, double density) { Width = width; Height = height; Density = density; }
+        public double Width { get; }
+        public double Height { get; }
+        public double Density { get; }
+    }
+
+    public static partial class DeviceDisplay
+    {
+        public static DisplayInfo MainDisplayInfo
+        {
+            get
+            {
+                var m = Android.Host.AndroidDevice.Current?.Resources.DisplayMetrics ?? new Android.Util.DisplayMetrics();
+                return new DisplayInfo(m.WidthPixels, m.HeightPixels, m.Density);
+            }
+        }
+    }
+}

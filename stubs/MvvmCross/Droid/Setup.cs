@@ -1,0 +1,138 @@
+// Part of the working replacement for MvvmCross 5 (written from the project's callers): the Android setup.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Host;
+using MvvmCross.Binding.Bindings.Target.Construction;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Droid.Views;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Converters;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Droid;
+using MvvmCross.Platform.Droid.Platform;
+using MvvmCross.Platform.IoC;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Platform.Plugins;
+
+namespace MvvmCross.Platform.Droid
+{
+    public interface IMvxAndroidGlobals
+    {
+        Context ApplicationContext { get; }
+        Assembly ExecutableAssembly { get; }
+    }
+}
+
+namespace MvvmCross.Platform.Droid.Platform
+{
+    public interface IMvxAndroidCurrentTopActivity
+    {
+        Activity Activity { get; }
+    }
+
+    public class MvxAndroidCurrentTopActivity : IMvxAndroidCurrentTopActivity
+    {
+        public Activity Activity => AndroidDevice.Current?.TopActivity;
+    }
+
+    public class MvxAndroidMainThreadDispatcher : IMvxMainThreadDispatcher
+    {
+        public bool RequestMainThreadAction(Action action, bool maskExceptions = true)
+        {
+            if (SynchronizationContext.Current == Application.SynchronizationContext)
+                action();
+            else
+                Application.SynchronizationContext.Post(_ => action(), null);
+            return true;
+        }
+    }
+}
+
+namespace MvvmCross.Droid.Platform
+{
+    public abstract class MvxAndroidSetup : IMvxAndroidGlobals
+    {
+        protected MvxAndroidSetup(Context applicationContext)
+        {
+            ApplicationContext = applicationContext;
+        }
+
+        public Context ApplicationContext { get; }
+
+        public virtual Assembly ExecutableAssembly => GetType().Assembly;
+
+        public virtual void Initialize()
+        {
+            MvxSimpleIoCContainer.Initialize();
+            Mvx.RegisterSingleton(CreateDebugTrace());
+            Mvx.RegisterSingleton<IMvxAndroidGlobals>(this);
+            Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(new MvxAndroidMainThreadDispatcher());
+            Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(new MvxAndroidCurrentTopActivity());
+            Mvx.RegisterSingleton<IMvxPluginManager>(new MvxPluginManager());
+            Mvx.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
+            var targetFactories = new MvxTargetBindingFactoryRegistry();
+            Mvx.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(targetFactories);
+            var converters = new MvxValueConverterRegistry();
+            converters.Fill(ExecutableAssembly);
+            Mvx.RegisterSingleton<IMvxValueConverterRegistry>(converters);
+            InitializePlatformServices();
+            foreach (var bootstrap in ExecutableAssembly.CreatableTypes().Where(t => typeof(IMvxBootstrapAction).IsAssignableFrom(t)))
+                ((IMvxBootstrapAction)Activator.CreateInstance(bootstrap)).Run();
+            var app = CreateApp();
+            Mvx.RegisterSingleton(app);
+            app.Initialize();
+            var presenter = CreateViewPresenter();
+            Mvx.RegisterSingleton(presenter);
+            Mvx.RegisterSingleton(CreateViewsContainer(ApplicationContext));
+            Mvx.RegisterSingleton<IMvxViewDispatcher>(new MvxAndroidViewDispatcher(presenter));
+            FillValueConverters(converters);
+            FillTargetFactories(targetFactories);
+            InitializeLastChance();
+        }
+
+        protected abstract IMvxApplication CreateApp();
+
+        protected virtual IMvxTrace CreateDebugTrace() => new MvxDebugTrace();
+
+        protected virtual IMvxAndroidViewPresenter CreateViewPresenter() => new MvxAndroidViewPresenter();
+
+        protected virtual MvxAndroidViewsContainer CreateViewsContainer(Context applicationContext) => new MvxAndroidViewsContainer(applicationContext);
+
+        protected virtual void InitializePlatformServices()
+        {
+        }
+
+        protected virtual void FillValueConverters(IMvxValueConverterRegistry registry)
+        {
+        }
+
+        protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+        {
+        }
+
+        protected virtual void InitializeLastChance()
+        {
+        }
+    }
+
+    /// <summary>Creates the app's class named "Setup" once per application context and initializes it.</summary>
+    public static class MvxAndroidSetupSingleton
+    {
+        private static Context _context;
+
+        public static void EnsureInitialized(Context applicationContext, Assembly appAssembly)
+        {
+            if (_context == applicationContext)
+                return;
+            var setupType = appAssembly.GetTypes().First(t => t.Name == "Setup" && typeof(MvxAndroidSetup).IsAssignableFrom(t));
+            var setup = (MvxAndroidSetup)Activator.CreateInstance(setupType, applicationContext);
+            setup.Initialize();
+            _context = applicationContext;
+        }
+    }
+}

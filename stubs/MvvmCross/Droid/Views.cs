@@ -1,0 +1,202 @@
+// Part of the working replacement for MvvmCross 5 (written from the project's callers): Android views and navigation.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Host;
+using Android.OS;
+using Android.Views;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Droid.Platform;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Droid;
+using Newtonsoft.Json;
+
+namespace MvvmCross.Droid.Views
+{
+    public interface IMvxAndroidView : IMvxBindingContextOwner
+    {
+        IMvxViewModel ViewModel { get; set; }
+    }
+
+    /// <summary>Maps each view model to its activity by the XViewModel / XView name rule and carries the request in the intent.</summary>
+    public class MvxAndroidViewsContainer
+    {
+        private const string ExtraRequest = "MvxLaunchData";
+        private readonly Context _applicationContext;
+
+        public MvxAndroidViewsContainer(Context applicationContext)
+        {
+            _applicationContext = applicationContext;
+        }
+
+        public Type GetViewType(Type viewModelType)
+        {
+            var viewName = viewModelType.Name.Substring(0, viewModelType.Name.Length - "Model".Length);
+            return Mvx.Resolve<IMvxAndroidGlobals>().ExecutableAssembly.GetTypes()
+                .FirstOrDefault(t => t.Name == viewName && typeof(Activity).IsAssignableFrom(t))
+                ?? throw new InvalidOperationException("No view found for " + viewModelType.Name);
+        }
+
+        public virtual Intent GetIntentFor(MvxViewModelRequest request)
+        {
+            var intent = new Intent(_applicationContext, GetViewType(request.ViewModelType));
+            intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new Dictionary<string, object>
+            {
+                ["type"] = request.ViewModelType.AssemblyQualifiedName,
+                ["parameters"] = request.ParameterValues,
+                ["presentation"] = request.PresentationValues
+            }));
+            intent.AddFlags(ActivityFlags.NewTask);
+            AdjustIntentForPresentation(intent, request);
+            return intent;
+        }
+
+        protected virtual void AdjustIntentForPresentation(Intent intent, MvxViewModelRequest request)
+        {
+        }
+
+        public MvxViewModelRequest GetRequestFromIntent(Intent intent)
+        {
+            var text = intent?.GetStringExtra(ExtraRequest);
+            if (text == null)
+                return null;
+            var data = JsonConvert.DeserializeObject<Dictionary<string, object>>(text);
+            return new MvxViewModelRequest(Type.GetType((string)data["type"]),
+                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["parameters"]).ToObject<Dictionary<string, string>>()),
+                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["presentation"]).ToObject<Dictionary<string, string>>()));
+        }
+    }
+
+    public interface IMvxAndroidViewPresenter
+    {
+        void Show(MvxViewModelRequest request);
+        void ChangePresentation(MvxPresentationHint hint);
+    }
+
+    public class MvxAndroidViewPresenter : IMvxAndroidViewPresenter
+    {
+        protected Activity Activity => AndroidDevice.Current.TopActivity;
+
+        public virtual void Show(MvxViewModelRequest request) => Show(Mvx.Resolve<MvxAndroidViewsContainer>().GetIntentFor(request));
+
+        protected virtual void Show(Intent intent)
+        {
+            if (Activity != null)
+                Activity.StartActivity(intent);
+            else
+                Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.StartActivity(intent);
+        }
+
+        public virtual void ChangePresentation(MvxPresentationHint hint)
+        {
+            if (hint is MvxClosePresentationHint close)
+                Close(close.ViewModelToClose);
+        }
+
+        public virtual void Close(IMvxViewModel viewModel)
+        {
+            var activity = AndroidDevice.Current.Activities.OfType<IMvxAndroidView>().LastOrDefault(v => v.ViewModel == viewModel) as Activity;
+            activity?.Finish();
+        }
+    }
+
+    public class MvxAndroidViewDispatcher : IMvxViewDispatcher
+    {
+        private readonly IMvxAndroidViewPresenter _presenter;
+
+        public MvxAndroidViewDispatcher(IMvxAndroidViewPresenter presenter)
+        {
+            _presenter = presenter;
+        }
+
+        public bool ShowViewModel(MvxViewModelRequest request)
+            => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => _presenter.Show(request));
+
+        public bool ChangePresentation(MvxPresentationHint hint)
+            => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => _presenter.ChangePresentation(hint));
+    }
+
+    public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxAndroidView
+    {
+        private IMvxViewModel _viewModel;
+
+        public MvxActivity()
+        {
+            BindingContext = new MvxAndroidBindingContext(this);
+        }
+
+        public IMvxBindingContext BindingContext { get; set; }
+
+        public object DataContext
+        {
+            get => BindingContext.DataContext;
+            set => BindingContext.DataContext = value;
+        }
+
+        public IMvxViewModel ViewModel
+        {
+            get => _viewModel;
+            set
+            {
+                _viewModel = value;
+                DataContext = value;
+            }
+        }
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            var request = Mvx.Resolve<MvxAndroidViewsContainer>().GetRequestFromIntent(Intent);
+            if (ViewModel == null && request != null)
+                ViewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+        }
+
+        public override void SetContentView(int layoutResID) => SetContentView(this.BindingInflate(layoutResID, null, false));
+
+        protected override void OnDestroy()
+        {
+            BindingContext.ClearAllBindings();
+            base.OnDestroy();
+        }
+    }
+
+    public class MvxActivity<TViewModel> : MvxActivity where TViewModel : class, IMvxViewModel
+    {
+        public new TViewModel ViewModel
+        {
+            get => (TViewModel)base.ViewModel;
+            set => base.ViewModel = value;
+        }
+    }
+
+    /// <summary>The launcher: runs the app's Setup, then the app start.</summary>
+    public abstract class MvxSplashScreenActivity : MvxActivity
+    {
+        private readonly int _resourceId;
+
+        protected MvxSplashScreenActivity(int resourceId = 0)
+        {
+            _resourceId = resourceId;
+        }
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            MvxAndroidSetupSingleton.EnsureInitialized(ApplicationContext, GetType().Assembly);
+            base.OnCreate(bundle);
+            if (_resourceId != 0)
+                SetContentView(_resourceId);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            Mvx.Resolve<IMvxAppStart>().Start();
+        }
+    }
+}
