@@ -1,7 +1,9 @@
-using System.Linq;
-using Android.Host;
-using MvvmCross.Droid.Views;
+using System.Collections.Generic;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
 using NordeLin.Core;
+using QuasaDex.Resources.Core;
 using NordeLin.UI.Droid;
 using Xunit;
 
@@ -51,6 +53,7 @@ namespace NordeLin.Tests
                 app.Device.Tap("Decline and sign out");
 
                 Assert.True(terms.IsFinishing);
+                Assert.False(app.Device.TopActivity.GetSharedPreferences("QuasaDexUserPreferences", Android.Content.FileCreationMode.Private).GetBoolean("termsAndConditionsAccepted", true));
                 Assert.DoesNotContain(terms, app.Device.Activities);
                 Assert.IsType<SettingsTermsAndConditionsView>(app.Device.TopActivity);
                 Assert.Single(app.Device.Activities);
@@ -66,8 +69,48 @@ namespace NordeLin.Tests
 
                 var screen = app.Device.Screen();
                 Assert.IsType<SettingsTermsAndConditionsView>(app.Device.TopActivity);
-                Assert.Contains("Dialog AlertDialog \"" + QuasaDex.Resources.Core.NMResources.GetString("unknown_language_or_devicetype_exception_alert_title") + "\"", screen);
+                Assert.Contains("Dialog AlertDialog \"" + NMResources.GetString("unknown_language_or_devicetype_exception_alert_title") + "\"", screen);
                 Assert.Empty(app.Device.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void BackWalksTheWebHistoryBeforeLeaving()
+        {
+            using (var app = new TestApp())
+            {
+                app.Device.Launch();
+                app.Device.Tap("OK");
+                app.Device.Tap("Privacy");
+
+                app.Device.Back();
+                Assert.IsType<SettingsTermsAndConditionsView>(app.Device.TopActivity);
+                app.Device.Back();
+                Assert.Null(app.Device.TopActivity);
+            }
+        }
+
+        [Fact]
+        public void ChangesOnlyModeShowsTheChangesAndHomeCloses()
+        {
+            using (var app = new TestApp())
+            {
+                app.Device.Launch();
+                app.Device.Tap("OK");
+                app.Device.Tap("Accept");
+
+                app.Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(SettingsTermsAndConditionsViewModel),
+                    new MvxBundle(new Dictionary<string, string> { ["languageId"] = "en", ["hideAcceptAndDeclineButtons"] = "true", ["shouldShowTermsAndConditionsChangesOnly"] = "true" }))));
+                app.Device.RunUntilIdle();
+
+                var screen = app.Device.Screen();
+                Assert.Contains("Event clips are now kept for 30 days instead of 14.", screen);
+                Assert.Contains("LinearLayout #termsButtons [gone]", screen);
+                Assert.Contains("Toolbar \"Terms and conditions\" [up]", screen);
+                Assert.Null(app.Device.TopDialog);
+
+                app.Device.Tap("home");
+                Assert.IsType<CameraListView>(app.Device.TopActivity);
             }
         }
     }

@@ -36,9 +36,13 @@ namespace Android.Host
             var activity = TopActivity;
             if (dialog == null && s == "home" && activity is AppCompatActivity compat && compat.SupportActionBar?.DisplayHomeAsUp == true)
                 return () => compat.OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home));
-            var view = FindOnScreen(v => IdName(v) == s) ?? FindOnScreen(v => Shown(v) && Same(TextOf(v)))
-                ?? throw new ArgumentException($"Nothing to tap named '{s}' on the screen:\n{ScreenText()}");
-            return () => Click(view);
+            var view = FindOnScreen(v => IdName(v) == s) ?? FindOnScreen(v => Shown(v) && Same(TextOf(v)));
+            if (view != null) return () => Click(view);
+            if (FindOnScreen(v => v is WebView w && Shown(v) && w.Content != null) is WebView web)
+                foreach (Match link in Regex.Matches(web.Content, "<a[^>]*href=[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.Singleline))
+                    if (Same(WebUtility.HtmlDecode(Regex.Replace(link.Groups[2].Value, "<[^>]+>", "")).Trim()))
+                        return () => web.LoadUrl(link.Groups[1].Value);
+            throw new ArgumentException($"Nothing to tap named '{s}' on the screen:\n{ScreenText()}");
         }
 
         static void Click(View view)

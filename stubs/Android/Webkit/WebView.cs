@@ -18,7 +18,8 @@ namespace Android.Webkit
         public string Url => _history.Count == 0 ? null : _history[_history.Count - 1].Url;
         internal string Content => _history.Count == 0 ? null : _history[_history.Count - 1].Data;
 
-        public void LoadUrl(string url) => _history.Add((url, null));
+        /// <summary>A link within the shown document (same URL but for the fragment) keeps its content.</summary>
+        public void LoadUrl(string url) => _history.Add((url, Url != null && url.Split('#')[0] == Url.Split('#')[0] ? Content : null));
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => _history.Add((historyUrl ?? baseUrl ?? "about:blank", data));
         public bool CanGoBack() => _history.Count > 1;
         public void GoBack() { if (CanGoBack()) _history.RemoveAt(_history.Count - 1); }
