@@ -83,9 +83,10 @@ namespace MvvmCross.Binding.Droid.BindingContext
         /// <summary>Inflates a layout and binds each view that carries a "MvxBind" attribute to the owner's data context.</summary>
         public static View BindingInflate(this IMvxBindingContextOwner owner, int resourceId, ViewGroup viewGroup, bool attachToRoot)
         {
-            var context = (MvxAndroidBindingContext)owner.BindingContext;
-            var inflater = LayoutInflater.From(context.Context).CloneInContext(context.Context);
-            inflater.Factory2 = new MvxBindingLayoutFactory(inflater, context);
+            var bindingContext = (MvxAndroidBindingContext)owner.BindingContext;
+            var context = (owner as AndroidX.Fragment.App.Fragment)?.Activity ?? bindingContext.Context;
+            var inflater = LayoutInflater.From(context).CloneInContext(context);
+            inflater.Factory2 = new MvxBindingLayoutFactory(inflater, bindingContext);
             return inflater.Inflate(resourceId, viewGroup, attachToRoot);
         }
     }

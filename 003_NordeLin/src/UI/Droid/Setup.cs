@@ -7,7 +7,10 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Platform;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
 using NordeLin.Core;
+using NordeLin.Library.Core;
+using NordeLin.Shared;
 
 namespace NordeLin.UI.Droid
 {
@@ -36,10 +39,33 @@ namespace NordeLin.UI.Droid
             return new IxdalinCamAndroidViewsContainer(applicationContext);
         }
 
+        protected override IMvxTrace CreateDebugTrace()
+        {
+            var loggingService = new LoggingService { ConsoleTrace = base.CreateDebugTrace() };
+            Mvx.RegisterSingleton<ILoggingService>(loggingService);
+            return loggingService;
+        }
+
         protected override void InitializePlatformServices()
         {
             Mvx.LazyConstructAndRegisterSingleton<IConfigurationService, ConfigurationService>();
             Mvx.LazyConstructAndRegisterSingleton<INMDeviceCultureInfoService, NMDeviceCultureInfoService>();
+            Mvx.LazyConstructAndRegisterSingleton<IAppSettingsService, AndroidAppSettingsService>();
+            Mvx.LazyConstructAndRegisterSingleton<IAppGroupFileStoreService, AppGroupFileStoreService>();
+            Mvx.LazyConstructAndRegisterSingleton<ICarrierInfoService, CarrierInfoService>();
+            Mvx.LazyConstructAndRegisterSingleton<IDeviceAutoLockService, DeviceAutoLockService>();
+            Mvx.LazyConstructAndRegisterSingleton<IEnhancedAlertService, EnhancedAlertService>();
+            Mvx.LazyConstructAndRegisterSingleton<ILocationService, LocationService>();
+            Mvx.LazyConstructAndRegisterSingleton<INMAppLaunchService, NMAppLaunchService>();
+            Mvx.LazyConstructAndRegisterSingleton<INMDeviceDisplayService, NMDeviceDisplayService>();
+            Mvx.LazyConstructAndRegisterSingleton<INativeRuntimePermissionsService, NativeRuntimePermissionsService>();
+            Mvx.LazyConstructAndRegisterSingleton<ICleanupSharedFilesService, CleanupSharedFilesService>();
+            Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
+            Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();
+            Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
+            var contactPickerService = new ContactPickerService();
+            Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
+            Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);
         }
 
         protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)

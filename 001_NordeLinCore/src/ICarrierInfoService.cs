@@ -1,0 +1,10 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The mobile network's country.
+    /// </summary>
+    public interface ICarrierInfoService
+    {
+        string GetCountryCode();
+    }
+}

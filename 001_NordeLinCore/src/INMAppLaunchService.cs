@@ -1,0 +1,10 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// Brings the app to the front, optionally at a deep link.
+    /// </summary>
+    public interface INMAppLaunchService
+    {
+        void LaunchApp(NMDeepLink deepLink = null);
+    }
+}

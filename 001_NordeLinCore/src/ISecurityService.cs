@@ -1,0 +1,20 @@
+using System;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// Hashes and random values.
+    /// </summary>
+    public interface ISecurityService
+    {
+        byte[] HashSha256(byte[] data);
+
+        string GenerateRandomString(int length, string allowedCharacters);
+
+        string GenerateRandomAlphanumericString(int numberOfCharacters = 16);
+
+        UInt32 GenerateRandomUInt32(UInt32 minValue, UInt32 maxValue);
+
+        UInt32 GenerateRandomUInt32();
+    }
+}

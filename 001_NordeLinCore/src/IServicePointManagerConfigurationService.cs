@@ -1,0 +1,12 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The HTTP connection settings of the app.
+    /// </summary>
+    public interface IServicePointManagerConfigurationService
+    {
+        int DefaultConnectionLimit { get; set; }
+
+        void ApplyConfiguration();
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// The time zones a camera can be set to, by localized title.
+    /// </summary>
+    public interface ITimeZoneDataService
+    {
+        string CurrentDeviceTimeZone { get; }
+
+        IDictionary<string, string> SupportedTimeZones { get; }
+
+        string CurrentDeviceTimeZoneOrSupportedFallbackTimeZone { get; }
+
+        void RefreshSupportedTimeZones();
+    }
+}

@@ -1,0 +1,45 @@
+// Part of the working replacement for MvvmCross 5 (written from the project's callers): fragments that own a view model.
+using AndroidX.Fragment.App;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Core.ViewModels;
+
+namespace MvvmCross.Droid.Support.V4
+{
+    public class MvxFragment : Fragment, IMvxBindingContextOwner
+    {
+        public MvxFragment()
+        {
+            BindingContext = new MvxAndroidBindingContext(null);
+        }
+
+        public IMvxBindingContext BindingContext { get; set; }
+
+        public object DataContext
+        {
+            get => BindingContext.DataContext;
+            set => BindingContext.DataContext = value;
+        }
+
+        public IMvxViewModel ViewModel
+        {
+            get => DataContext as IMvxViewModel;
+            set => DataContext = value;
+        }
+
+        public override void OnDestroyView()
+        {
+            BindingContext.ClearAllBindings();
+            base.OnDestroyView();
+        }
+    }
+
+    public class MvxFragment<TViewModel> : MvxFragment where TViewModel : class, IMvxViewModel
+    {
+        public new TViewModel ViewModel
+        {
+            get => (TViewModel)base.ViewModel;
+            set => base.ViewModel = value;
+        }
+    }
+}
