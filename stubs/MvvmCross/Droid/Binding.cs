@@ -121,6 +121,7 @@ namespace MvvmCross.Binding.Droid.Views
     [Register("mvvmcross.binding.droid.views.MvxListView")]
     public class MvxListView : ListView, IMvxBindingContextOwner
     {
+        private readonly List<IMvxBindingContext> _rowContexts = new List<IMvxBindingContext>();
         private IEnumerable _itemsSource;
 
         public MvxListView(Context context, IAttributeSet attrs) : base(context, attrs)
@@ -156,10 +157,13 @@ namespace MvvmCross.Binding.Droid.Views
 
         private void Refill()
         {
+            _rowContexts.ForEach(c => c.ClearAllBindings());
+            _rowContexts.Clear();
             RemoveAllViews();
             foreach (var item in _itemsSource?.Cast<object>() ?? Enumerable.Empty<object>())
             {
                 BindingContext = new MvxAndroidBindingContext(Context) { DataContext = item };
+                _rowContexts.Add(BindingContext);
                 var row = this.BindingInflate(ItemTemplateId, this, false);
                 row.Click += (s, e) =>
                 {

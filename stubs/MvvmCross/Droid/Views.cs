@@ -124,8 +124,6 @@ namespace MvvmCross.Droid.Views
 
     public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxAndroidView
     {
-        private IMvxViewModel _viewModel;
-
         public MvxActivity()
         {
             BindingContext = new MvxAndroidBindingContext(this);
@@ -141,12 +139,8 @@ namespace MvvmCross.Droid.Views
 
         public IMvxViewModel ViewModel
         {
-            get => _viewModel;
-            set
-            {
-                _viewModel = value;
-                DataContext = value;
-            }
+            get => DataContext as IMvxViewModel;
+            set => DataContext = value;
         }
 
         protected override void OnCreate(Bundle bundle)
