@@ -33,13 +33,4 @@ namespace MvvmCross.Droid.Support.V4
             base.OnDestroyView();
         }
     }
-
-    public class MvxFragment<TViewModel> : MvxFragment where TViewModel : class, IMvxViewModel
-    {
-        public new TViewModel ViewModel
-        {
-            get => (TViewModel)base.ViewModel;
-            set => base.ViewModel = value;
-        }
-    }
 }
