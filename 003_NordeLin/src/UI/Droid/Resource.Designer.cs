@@ -12,6 +12,15 @@ namespace NordeLin.UI.Droid
 			Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
 
+		public partial class Attribute
+		{
+			public const int progress = 2130968576;
+			public const int shape_color = 2130968577;
+			public const int shape_length = 2130968578;
+			public const int shape_stroke = 2130968579;
+			public const int shape_type = 2130968580;
+		}
+
 		public partial class Id
 		{
 			public const int ControlSettingsToolbar = 2131361792;
@@ -24,6 +33,16 @@ namespace NordeLin.UI.Droid
 			public const int CameraListView = 2131427329;
 			public const int SettingsTermsAndConditionsView = 2131427330;
 			public const int SplashView = 2131427331;
+		}
+
+		public partial class Styleable
+		{
+			public static int[] GoalProgressBar = new int[] { Attribute.progress, Attribute.shape_length, Attribute.shape_color, Attribute.shape_stroke, Attribute.shape_type };
+			public const int GoalProgressBar_progress = 0;
+			public const int GoalProgressBar_shape_length = 1;
+			public const int GoalProgressBar_shape_color = 2;
+			public const int GoalProgressBar_shape_stroke = 3;
+			public const int GoalProgressBar_shape_type = 4;
 		}
 	}
 }

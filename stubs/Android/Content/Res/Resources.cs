@@ -95,7 +95,7 @@ namespace Android.Content.Res
         public int GetInt(int index, int defValue) => _raw[index] == null ? defValue : _resources.Table.Integer(_raw[index], _names[index]);
         public bool GetBoolean(int index, bool defValue) => _raw[index] == null ? defValue : _resources.Table.Boolean(_raw[index]);
         public float GetDimension(int index, float defValue) => _raw[index] == null ? defValue : _resources.Table.Dimension(_raw[index], _resources.DisplayMetrics);
-        public int GetColor(int index, int defValue) => _raw[index] == null ? defValue : _resources.Table.Color(_raw[index]);
+        public Graphics.Color GetColor(int index, int defValue) => new Graphics.Color(_raw[index] == null ? defValue : _resources.Table.Color(_raw[index]));
         public void Recycle() { }
     }
 
