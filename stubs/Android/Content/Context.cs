@@ -31,6 +31,7 @@ namespace Android.Content
         public virtual Resources Resources => Device.Require().Resources;
         public virtual AssetManager Assets => Device.Require().Assets;
         public virtual PackageManager PackageManager => Device.Require().PackageManager;
+        public virtual ApplicationInfo ApplicationInfo => PackageManager.GetApplicationInfo(PackageName, 0);
         public virtual ContentResolver ContentResolver => Device.Require().ContentResolver;
         public virtual Context ApplicationContext => Device.Require().Application;
         public virtual Java.IO.File FilesDir => Device.Require().Directory("files");

@@ -150,4 +150,9 @@ namespace Android.Graphics
         public int Left, Top, Right, Bottom;
         public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
     }
+
+    public enum Format
+    {
+        Unknown = 0,
+    }
 }

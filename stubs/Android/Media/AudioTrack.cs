@@ -4,6 +4,10 @@ namespace Android.Media
 {
     public partial class AudioTrack : Java.Lang.Object
     {
-        public partial interface IOnPlaybackPositionUpdateListener : Runtime.IJavaObject { }
+        public partial interface IOnPlaybackPositionUpdateListener : Runtime.IJavaObject
+        {
+            void OnMarkerReached(AudioTrack track);
+            void OnPeriodicNotification(AudioTrack track);
+        }
     }
 }

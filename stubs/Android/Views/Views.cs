@@ -134,10 +134,23 @@ namespace Android.Views
 
     public sealed partial class Choreographer : Java.Lang.Object
     {
-        public partial interface IFrameCallback : IJavaObject { }
+        public partial interface IFrameCallback : IJavaObject
+        {
+            void DoFrame(long frameTimeNanos);
+        }
     }
 
-    public partial interface ISurfaceHolderCallback : IJavaObject { }
+    public partial interface ISurfaceHolder : IJavaObject { }
 
-    public partial interface ISurfaceHolderCallback2 : ISurfaceHolderCallback { }
+    public partial interface ISurfaceHolderCallback : IJavaObject
+    {
+        void SurfaceChanged(ISurfaceHolder holder, [GeneratedEnum] Format format, int width, int height);
+        void SurfaceCreated(ISurfaceHolder holder);
+        void SurfaceDestroyed(ISurfaceHolder holder);
+    }
+
+    public partial interface ISurfaceHolderCallback2 : ISurfaceHolderCallback
+    {
+        void SurfaceRedrawNeeded(ISurfaceHolder holder);
+    }
 }

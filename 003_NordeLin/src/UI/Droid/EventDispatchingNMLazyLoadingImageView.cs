@@ -6,7 +6,7 @@ using QuasaDex.Core.Droid;
 using MvvmCross.Platform;
 using QuasaDex.Core.Droid.Fragging;
 using QuasaDex.LazyLoading.Droid.Widgets;
-using QuasaDex.Security.Droid;
+using QuasaDex.Network.Core;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Gms.Common;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Droid;
+using QuasaDex.Network.Core;
 using QuasaDex.Notifications.Core.PushNotifications;
 using System;
 using System.Threading.Tasks;

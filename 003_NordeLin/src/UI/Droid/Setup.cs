@@ -11,6 +11,7 @@ using MvvmCross.Platform.Platform;
 using NordeLin.Core;
 using NordeLin.Library.Core;
 using NordeLin.Shared;
+using QuasaDex.Notifications.Core.PushNotifications;
 
 namespace NordeLin.UI.Droid
 {
@@ -63,6 +64,8 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
             Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();
             Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
+            Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
+            Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
             var contactPickerService = new ContactPickerService();
             Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
             Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);

@@ -1,5 +1,7 @@
 // Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace Android.Content.PM
 {
@@ -48,6 +50,12 @@ namespace Android.Content.PM
             return new ApplicationInfo { PackageName = packageName, TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
         }
 
+        public Intent GetLaunchIntentForPackage(string packageName)
+        {
+            var launcher = packageName == _package ? _app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<App.ActivityAttribute>()?.MainLauncher == true) : null;
+            return launcher == null ? null : new Intent(App.Application.Context, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);
+        }
+
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
         {
             var list = new List<ResolveInfo>();
@@ -79,6 +87,7 @@ namespace Android.Content.PM
     {
         public string PackageName { get; set; }
         public int TargetSdkVersion { get; set; }
+        public int Icon { get; set; }
     }
 
     public partial class ResolveInfo : Java.Lang.Object { }

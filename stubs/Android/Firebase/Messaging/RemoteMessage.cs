@@ -5,5 +5,6 @@ namespace Firebase.Messaging
     public partial class RemoteMessage : Java.Lang.Object
     {
         public System.Collections.Generic.IDictionary<string, string> Data { get; } = new System.Collections.Generic.Dictionary<string, string>();
+        public string CollapseKey { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// How the video player buffers a stream.
+    /// </summary>
+    public interface IMediaPlayerBufferingStrategy
+    {
+    }
+}
