@@ -197,6 +197,7 @@ namespace NordeLin.Core
 				// convert this flattened array of rule times into ({weekday}{on/off}{time}) triples of weekdays, on/off states and times,
 				// e.g. (Monday 8:00), (Monday 9:00), (Monday 10:00), (Tuesday 8:00), (Tuesday 9:00), (Tuesday 10:00):
 				bool isOn = false; // initially there is no rule in monday
+				int openRules = 0;
 				RuleTimeInterval ruleTimeInterval = null;
 
 				foreach (RuleGroup.Time time in timesOfDay)
@@ -206,14 +207,16 @@ namespace NordeLin.Core
 						ruleTimeInterval = new RuleTimeInterval { Weekday = time.Weekday };
 					}
 
-					// While on, further start times are ignored, so overlapping rules merge into
-					// one interval.
+					// While on, further start times are counted, so overlapping rules merge into
+					// one interval that ends with the last of them.
 					if (isOn)
 					{
 						// next time must either be a start-time of the same rule (overlapping rules are united), or an end-time, in any order
 
 						// end-time of current rule ?
-						if (!time.IsOn)
+						if (time.IsOn)
+							openRules++;
+						else if (--openRules == 0)
 						{
 							isOn = false;
 
@@ -244,6 +247,7 @@ namespace NordeLin.Core
 							// start of rule:
 							ruleTimeInterval.OnTime = time.Value;
 							isOn = true;
+							openRules = 1;
 						}
 						else
 						{

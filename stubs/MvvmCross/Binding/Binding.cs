@@ -65,7 +65,7 @@ namespace MvvmCross.Binding
         private readonly IMvxValueConverter _converter;
         private readonly List<(INotifyPropertyChanged Source, PropertyChangedEventHandler Handler)> _listeners = new List<(INotifyPropertyChanged, PropertyChangedEventHandler)>();
         private object _dataContext;
-        private bool _updatingSource;
+        private bool _updating;
 
         public MvxFullBinding(MvxBindingDescription description, IMvxTargetBinding targetBinding)
         {
@@ -136,35 +136,43 @@ namespace MvvmCross.Binding
 
         private void UpdateTarget()
         {
-            if (_updatingSource || _description.Mode == MvxBindingMode.OneWayToSource)
+            if (_updating || _description.Mode == MvxBindingMode.OneWayToSource)
                 return;
             var value = ReadSource();
             if (_converter != null)
                 value = _converter.Convert(value, _targetBinding.TargetType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
-            _targetBinding.SetValue(value);
+            Guarded(() => _targetBinding.SetValue(value));
+        }
+
+        /// <summary>Runs an update of one side without echoing the change it causes back.</summary>
+        private void Guarded(Action update)
+        {
+            _updating = true;
+            try
+            {
+                update();
+            }
+            finally
+            {
+                _updating = false;
+            }
         }
 
         private void OnTargetValueChanged(object sender, MvxTargetChangedEventArgs e)
         {
+            if (_updating)
+                return;
             var path = Path;
             var owner = _dataContext;
             foreach (var name in path.Take(path.Length - 1))
                 owner = owner?.GetType().GetProperty(name)?.GetValue(owner);
             var property = owner?.GetType().GetProperty(path.Last());
-            if (property == null || !property.CanWrite)
+            if (property?.GetSetMethod() == null)
                 return;
             var value = e.Value;
             if (_converter != null)
                 value = _converter.ConvertBack(value, property.PropertyType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
-            _updatingSource = true;
-            try
-            {
-                property.SetValue(owner, value);
-            }
-            finally
-            {
-                _updatingSource = false;
-            }
+            Guarded(() => property.SetValue(owner, value));
         }
 
         public void Dispose()

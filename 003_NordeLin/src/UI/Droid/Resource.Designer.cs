@@ -29,10 +29,12 @@ namespace NordeLin.UI.Droid
 
 		public partial class Layout
 		{
-			public const int CameraListItem = 2131427328;
-			public const int CameraListView = 2131427329;
-			public const int SettingsTermsAndConditionsView = 2131427330;
-			public const int SplashView = 2131427331;
+			public const int CameraBlinkingCodesErrorDetailHelpView = 2131427328;
+			public const int CameraListItem = 2131427329;
+			public const int CameraListView = 2131427330;
+			public const int CommissioningAnimationCameraReadyView = 2131427331;
+			public const int SettingsTermsAndConditionsView = 2131427332;
+			public const int SplashView = 2131427333;
 		}
 
 		public partial class Styleable

@@ -60,7 +60,7 @@ namespace Android.Content.PM
         {
             var list = new List<ResolveInfo>();
             var scheme = intent.Data?.Scheme;
-            if (intent.Action == Intent.ActionView && (scheme == "http" || scheme == "https"))
+            if (intent.Action == Intent.ActionView && (scheme == "http" || scheme == "https" || scheme == "mailto"))
                 list.Add(new ResolveInfo());
             return list;
         }

@@ -1,0 +1,24 @@
+using NordeLin.Core;
+using Xunit;
+
+namespace NordeLin.Tests
+{
+    public class SilentNotificationTests
+    {
+        [Theory]
+        [InlineData(NotificationConstants.SilentNotificationTypeNotificationChange, SilentNotificationType.NotificationChange)]
+        [InlineData(NotificationConstants.SilentNotificationTypePrivacyModeOn, SilentNotificationType.PrivacyMode)]
+        [InlineData(NotificationConstants.SilentNotificationTypePrivacyModeOff, SilentNotificationType.PrivacyMode)]
+        [InlineData(NotificationConstants.SilentNotificationTypeLightOn, SilentNotificationType.Illumination)]
+        [InlineData(NotificationConstants.SilentNotificationTypeLightOff, SilentNotificationType.Illumination)]
+        [InlineData(NotificationConstants.SilentNotificationTypeIntrusionMute, SilentNotificationType.IntrusionAlarm)]
+        [InlineData(NotificationConstants.SilentNotificationTypeIntrusion_alarm, SilentNotificationType.IntrusionAlarm)]
+        [InlineData("EVENT", SilentNotificationType.None)]
+        public void ASilentPushIsClassifiedByItsType(string type, SilentNotificationType classification)
+        {
+            var message = new SilentNotificationMessage(this, type, "cam-1");
+
+            Assert.Equal((classification, "cam-1"), (message.SilentNotificationType, message.CameraId));
+        }
+    }
+}
