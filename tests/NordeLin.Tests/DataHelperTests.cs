@@ -125,5 +125,12 @@ namespace NordeLin.Tests
             await Assert.ThrowsAsync<HttpRequestException>(() => download);
             Assert.False(File.Exists(FilesPath("downloads/missing.json")));
         }
+
+        [Fact]
+        public void LongTextsSplitIntoParagraphsAtBlankLines()
+        {
+            Assert.Equal(new[] { "First.", "\n\nSecond." }, CoreTextUtils.SplitTextToParagraphs("First.\\n\\nSecond."));
+            Assert.Equal(new[] { "One paragraph." }, CoreTextUtils.SplitTextToParagraphs("One paragraph."));
+        }
     }
 }
