@@ -18,9 +18,7 @@ namespace MvvmCross.Binding
     {
         Default,
         TwoWay,
-        OneWay,
-        OneTime,
-        OneWayToSource
+        OneWay
     }
 
     /// <summary>One binding as written: "Target Source, Converter=Name, ConverterParameter=P, Mode=TwoWay".</summary>
@@ -75,7 +73,7 @@ namespace MvvmCross.Binding
                 _converter = Mvx.Resolve<IMvxValueConverterRegistry>().Find(description.ConverterName)
                     ?? throw new InvalidOperationException("Value converter not found: " + description.ConverterName);
             var mode = description.Mode == MvxBindingMode.Default ? targetBinding.DefaultMode : description.Mode;
-            if (mode == MvxBindingMode.TwoWay || mode == MvxBindingMode.OneWayToSource)
+            if (mode == MvxBindingMode.TwoWay)
             {
                 targetBinding.ValueChanged += OnTargetValueChanged;
                 targetBinding.SubscribeToEvents();
@@ -136,7 +134,7 @@ namespace MvvmCross.Binding
 
         private void UpdateTarget()
         {
-            if (_updating || _description.Mode == MvxBindingMode.OneWayToSource)
+            if (_updating)
                 return;
             var value = ReadSource();
             if (_converter != null)

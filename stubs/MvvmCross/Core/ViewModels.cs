@@ -95,23 +95,12 @@ namespace MvvmCross.Core.ViewModels
             else
                 PropertyChanged?.Invoke(this, args);
         }
-
-        protected bool SetProperty<T>(ref T storage, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
-        {
-            if (Equals(storage, value))
-                return false;
-            storage = value;
-            RaisePropertyChanged(propertyName);
-            return true;
-        }
     }
 
     public interface IMvxViewModel
     {
         void Init(IMvxBundle parameters);
-        void ReloadState(IMvxBundle state);
         void Start();
-        void SaveState(IMvxBundle state);
     }
 
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
@@ -132,33 +121,9 @@ namespace MvvmCross.Core.ViewModels
 
     public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
     {
-        public void Init(IMvxBundle parameters)
-        {
-            InitFromBundle(parameters);
-            MvxBundleMethods.Call(this, "Init", parameters);
-        }
-
-        public void ReloadState(IMvxBundle state)
-        {
-            ReloadFromBundle(state);
-            MvxBundleMethods.Call(this, "ReloadState", state);
-        }
+        public void Init(IMvxBundle parameters) => MvxBundleMethods.Call(this, "Init", parameters);
 
         public virtual void Start()
-        {
-        }
-
-        public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
-
-        protected virtual void InitFromBundle(IMvxBundle parameters)
-        {
-        }
-
-        protected virtual void ReloadFromBundle(IMvxBundle state)
-        {
-        }
-
-        protected virtual void SaveStateToBundle(IMvxBundle bundle)
         {
         }
 
@@ -243,45 +208,17 @@ namespace MvvmCross.Core.ViewModels
         public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
-    public class MvxCommand<T> : IMvxCommand
-    {
-        private readonly Action<T> _execute;
-        private readonly Func<T, bool> _canExecute;
-
-        public MvxCommand(Action<T> execute, Func<T, bool> canExecute = null)
-        {
-            _execute = execute;
-            _canExecute = canExecute;
-        }
-
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter is T t ? t : default(T));
-        public bool CanExecute() => CanExecute(null);
-
-        public void Execute(object parameter)
-        {
-            if (CanExecute(parameter))
-                _execute(parameter is T t ? t : default(T));
-        }
-
-        public void Execute() => Execute(null);
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-    }
-
     public interface IMvxViewModelLoader
     {
-        IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState);
+        IMvxViewModel LoadViewModel(MvxViewModelRequest request);
     }
 
     public class MvxViewModelLoader : IMvxViewModelLoader
     {
-        public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState)
+        public IMvxViewModel LoadViewModel(MvxViewModelRequest request)
         {
             var viewModel = (IMvxViewModel)Mvx.IocConstruct(request.ViewModelType);
             viewModel.Init(new MvxBundle(request.ParameterValues));
-            if (savedState != null)
-                viewModel.ReloadState(savedState);
             viewModel.Start();
             return viewModel;
         }
@@ -314,8 +251,6 @@ namespace MvvmCross.Core.ViewModels
 
         protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
             => Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());
-
-        protected void RegisterAppStart(IMvxAppStart appStart) => Mvx.RegisterSingleton(appStart);
     }
 }
 

@@ -148,7 +148,7 @@ namespace MvvmCross.Droid.Views
             base.OnCreate(bundle);
             var request = Mvx.Resolve<MvxAndroidViewsContainer>().GetRequestFromIntent(Intent);
             if (ViewModel == null && request != null)
-                ViewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+                ViewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
         }
 
         public override void SetContentView(int layoutResID) => SetContentView(this.BindingInflate(layoutResID, null, false));

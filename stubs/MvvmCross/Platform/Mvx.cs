@@ -8,30 +8,19 @@ namespace MvvmCross.Platform
     public static class Mvx
     {
         public static T Resolve<T>() where T : class => MvxSimpleIoCContainer.Instance.Resolve<T>();
-        public static object Resolve(Type type) => MvxSimpleIoCContainer.Instance.Resolve(type);
         public static bool TryResolve<T>(out T resolved) where T : class => MvxSimpleIoCContainer.Instance.TryResolve(out resolved);
-        public static bool CanResolve<T>() where T : class => MvxSimpleIoCContainer.Instance.CanResolve(typeof(T));
         public static void RegisterType<TInterface, TType>() where TInterface : class where TType : class, TInterface
             => MvxSimpleIoCContainer.Instance.RegisterType(typeof(TInterface), typeof(TType));
-        public static void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class
-            => MvxSimpleIoCContainer.Instance.RegisterType(typeof(TInterface), () => constructor());
-        public static void RegisterType(Type interfaceType, Type type) => MvxSimpleIoCContainer.Instance.RegisterType(interfaceType, type);
         public static void RegisterSingleton<TInterface>(TInterface instance) where TInterface : class
             => MvxSimpleIoCContainer.Instance.RegisterSingleton(typeof(TInterface), instance);
-        public static void RegisterSingleton<TInterface>(Func<TInterface> constructor) where TInterface : class
-            => MvxSimpleIoCContainer.Instance.RegisterLazySingleton(typeof(TInterface), () => constructor());
-        public static void RegisterSingleton(Type interfaceType, object instance) => MvxSimpleIoCContainer.Instance.RegisterSingleton(interfaceType, instance);
         public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
             => MvxSimpleIoCContainer.Instance.RegisterLazySingleton(typeof(TInterface), () => IocConstruct(typeof(TType)));
         public static void LazyConstructAndRegisterSingleton<TInterface>(Func<TInterface> constructor) where TInterface : class
             => MvxSimpleIoCContainer.Instance.RegisterLazySingleton(typeof(TInterface), () => constructor());
-        public static void ConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
-            => RegisterSingleton<TInterface>(IocConstruct<TType>());
         public static T IocConstruct<T>() where T : class => (T)IocConstruct(typeof(T));
         public static object IocConstruct(Type type) => MvxSimpleIoCContainer.Instance.IocConstruct(type);
-        public static void CallbackWhenRegistered<T>(Action action) where T : class => CallbackWhenRegistered<T>(_ => action());
-        public static void CallbackWhenRegistered<T>(Action<T> action) where T : class
-            => MvxSimpleIoCContainer.Instance.CallbackWhenRegistered(typeof(T), () => action(Resolve<T>()));
+        public static void CallbackWhenRegistered<T>(Action action) where T : class
+            => MvxSimpleIoCContainer.Instance.CallbackWhenRegistered(typeof(T), action);
 
         public static void Trace(string format, params object[] args) => MvxTrace.Trace(MvxTraceLevel.Diagnostic, MvxTrace.DefaultTag, format, args);
         public static void TaggedTrace(string tag, string format, params object[] args) => MvxTrace.Trace(MvxTraceLevel.Diagnostic, tag, format, args);

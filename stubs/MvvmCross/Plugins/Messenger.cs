@@ -21,13 +21,10 @@ namespace MvvmCross.Plugins.Messenger
     {
         private readonly Action _unsubscribe;
 
-        public MvxSubscriptionToken(Guid id, Action unsubscribe)
+        public MvxSubscriptionToken(Action unsubscribe)
         {
-            Id = id;
             _unsubscribe = unsubscribe;
         }
-
-        public Guid Id { get; }
 
         public void Dispose() => _unsubscribe();
     }
@@ -35,7 +32,6 @@ namespace MvvmCross.Plugins.Messenger
     public interface IMvxMessenger
     {
         MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
-        void Unsubscribe<TMessage>(MvxSubscriptionToken token) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
     }
 
@@ -49,10 +45,8 @@ namespace MvvmCross.Plugins.Messenger
         {
             var id = Guid.NewGuid();
             lock (_lock) _subscriptions[id] = (typeof(TMessage), m => deliveryAction((TMessage)m));
-            return new MvxSubscriptionToken(id, () => Remove(id));
+            return new MvxSubscriptionToken(() => Remove(id));
         }
-
-        public void Unsubscribe<TMessage>(MvxSubscriptionToken token) where TMessage : MvxMessage => Remove(token.Id);
 
         public void Publish<TMessage>(TMessage message) where TMessage : MvxMessage
         {
