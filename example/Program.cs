@@ -25,22 +25,30 @@ namespace NordeLin.Example
                 var command = words.Length > 0 ? words[0] : "";
                 var rest = words.Length > 1 ? words[1] : "";
                 var restWords = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-                switch (command)
+                try
                 {
-                    case "tap": device.Tap(rest); break;
-                    case "type": device.Type(restWords[0], restWords.Length > 1 ? restWords[1] : ""); break;
-                    case "back": device.Back(); break;
-                    case "broadcast": device.Broadcast(restWords[0], restWords.Length > 1 ? restWords[1] : null); break;
-                    case "widget":
-                        device.UpdateWidget(rest);
-                        Console.WriteLine(device.WidgetScreen(rest));
-                        break;
-                    case "alarm": device.FireAlarms(); break;
-                    case "screen": break;
-                    case "quit": return;
-                    default:
-                        Console.WriteLine("Commands: tap ID|TEXT, type ID TEXT, back, broadcast ACTION [DATA-URI], widget PROVIDER, alarm, screen, quit");
-                        continue;
+                    switch (command)
+                    {
+                        case "tap": device.Tap(rest); break;
+                        case "type": device.Type(restWords[0], restWords.Length > 1 ? restWords[1] : ""); break;
+                        case "back": device.Back(); break;
+                        case "broadcast": device.Broadcast(restWords[0], restWords.Length > 1 ? restWords[1] : null); break;
+                        case "widget":
+                            device.UpdateWidget(rest);
+                            Console.WriteLine(device.WidgetScreen(rest));
+                            break;
+                        case "alarm": device.FireAlarms(); break;
+                        case "screen": break;
+                        case "quit": return;
+                        default:
+                            Console.WriteLine("Commands: tap ID|TEXT, type ID TEXT, back, broadcast ACTION [DATA-URI], widget PROVIDER, alarm, screen, quit");
+                            continue;
+                    }
+                }
+                catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException)
+                {
+                    Console.WriteLine(e.Message);
+                    continue;
                 }
                 Console.WriteLine(device.Screen());
             }

@@ -7,37 +7,21 @@ namespace Android.Animation
 {
     public partial interface ITimeInterpolator : IJavaObject { }
 
-    /// <summary>Runs at once: when started, start, the final update and end are posted to the main thread.</summary>
+    /// <summary>Runs at once: when started, the final update and end are posted to the main thread.</summary>
     public abstract partial class Animator : Java.Lang.Object
     {
-        readonly List<IAnimatorListener> _listeners = new List<IAnimatorListener>();
-        bool _cancelled;
-
         public event EventHandler AnimationEnd;
         public event EventHandler AnimationCancel;
 
-        public void AddListener(IAnimatorListener listener) => _listeners.Add(listener);
         public void SetInterpolator(ITimeInterpolator value) { }
 
         public virtual void Start()
         {
-            _cancelled = false;
             Host.AndroidDevice.Current?.Post(() =>
             {
-                if (_cancelled) return;
-                foreach (var l in _listeners.ToArray()) l.OnAnimationStart(this);
                 OnFinalFrame();
-                foreach (var l in _listeners.ToArray()) l.OnAnimationEnd(this);
                 AnimationEnd?.Invoke(this, EventArgs.Empty);
             });
-        }
-
-        public virtual void Cancel()
-        {
-            if (_cancelled) return;
-            _cancelled = true;
-            foreach (var l in _listeners.ToArray()) l.OnAnimationCancel(this);
-            AnimationCancel?.Invoke(this, EventArgs.Empty);
         }
 
         internal virtual void OnFinalFrame() { }

@@ -16,7 +16,6 @@ namespace Android.App
     {
         Canceled = 0,
         Ok = -1,
-        FirstUser = 1,
     }
 
     /// <summary>Started by the device from an Intent; its views hang under a content frame.</summary>
@@ -25,7 +24,6 @@ namespace Android.App
         internal enum Stage { Destroyed = -1, Initialized, Created, Started, Resumed }
 
         FrameLayout _content;
-        FragmentManager _fragmentManager;
         string _title;
 
         internal Stage State;
@@ -36,15 +34,11 @@ namespace Android.App
         internal Intent ResultData;
 
         public Activity() : base(null) { }
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Intent Intent { get; set; }
-        public Application Application => Device.Require().Application;
         public bool IsFinishing { get; internal set; }
-        public bool IsDestroyed => State == Stage.Destroyed;
         public Window Window { get; } = new Window();
         public LayoutInflater LayoutInflater => (LayoutInflater)GetSystemService(LayoutInflaterService);
-        public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
         internal ViewGroup Content => _content ??= new FrameLayout(this) { Id = Android.Resource.Id.Content };
 
         public string Title
@@ -101,13 +95,6 @@ namespace Android.App
         public override void StartActivity(Intent intent) => Device.Require().StartActivity(intent, this, -1);
         public virtual void StartActivityForResult(Intent intent, int requestCode) => Device.Require().StartActivity(intent, this, requestCode);
 
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
-
         public virtual void Finish()
         {
             if (IsFinishing) return;
@@ -116,12 +103,6 @@ namespace Android.App
         }
 
         public void OverridePendingTransition(int enterAnim, int exitAnim) { }
-
-        public void RunOnUiThread(Action action)
-        {
-            if (Device.Require().Looper.IsCurrentThread) action();
-            else Device.Require().Post(action);
-        }
 
         public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => new EmptyCursor();
 
@@ -136,7 +117,6 @@ namespace Android.App
     public partial class Application : ContextWrapper
     {
         public Application() : base(null) { }
-        protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public static Content.Context Context => Device.Current?.Application;
         public static SynchronizationContext SynchronizationContext => Device.Current?.Looper.SynchronizationContext;

@@ -19,7 +19,6 @@ namespace Android.App
     public sealed partial class ServiceAttribute : Attribute
     {
         public string Permission { get; set; }
-        public bool Exported { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -34,7 +33,6 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
         public string[] Actions { get; }
-        public string[] Categories { get; set; }
         public string DataScheme { get; set; }
         public string DataHost { get; set; }
         public string DataPath { get; set; }
@@ -45,9 +43,7 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]
     public sealed partial class MetaDataAttribute : Attribute
     {
-        public MetaDataAttribute(string name) { Name = name; }
-        public string Name { get; }
+        public MetaDataAttribute(string name) { }
         public string Resource { get; set; }
-        public string Value { get; set; }
     }
 }

@@ -16,7 +16,6 @@ namespace Android.App
         FrameLayout _content;
 
         public Dialog(Context context) { Context = context; }
-        public Dialog(Context context, int themeResId) : this(context) { }
 
         public Context Context { get; }
         public bool IsShowing { get; private set; }
@@ -61,15 +60,13 @@ namespace Android.App
         }
     }
 
-    /// <summary>Title, message, up to three buttons and a list of items; a click runs its handler, then dismisses.</summary>
+    /// <summary>Title, message and up to two buttons; a click runs its handler, then dismisses.</summary>
     public partial class AlertDialog : Dialog
     {
-        internal const int Positive = -1, Negative = -2, Neutral = -3;
+        internal const int Positive = -1, Negative = -2;
 
         internal readonly SortedDictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons =
             new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
-        internal string[] Items;
-        internal EventHandler<DialogClickEventArgs> ItemsHandler;
         readonly TextView _message;
 
         protected internal AlertDialog(Context context) : base(context)
@@ -80,15 +77,15 @@ namespace Android.App
         internal string MessageText => _message.Text.Length == 0 ? null : _message.Text;
 
         public void SetMessage(string message) => _message.Text = message;
-        public void SetMessage(Java.Lang.ICharSequence message) => _message.TextFormatted = message;
+        public void SetMessage(Java.Lang.ICharSequence message) => _message.Text = message?.ToString();
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => Buttons[Positive] = (text, handler);
 
         public override View FindViewById(int id) => id == Android.Resource.Id.Message ? _message : base.FindViewById(id);
 
         internal void Click(int which)
         {
-            var handler = which >= 0 ? ItemsHandler : Buttons[which].Handler;
-            handler?.Invoke(this, new DialogClickEventArgs(which));
+            var handler = Buttons[which].Handler;
+            handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 
@@ -102,17 +99,8 @@ namespace Android.App
             public Builder SetTitle(string title) { _dialog.SetTitle(title); return this; }
             public Builder SetMessage(string message) { _dialog.SetMessage(message); return this; }
             public Builder SetCancelable(bool cancelable) { _dialog.SetCancelable(cancelable); return this; }
-            public Builder SetView(View view) { _dialog.SetContentView(view); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(Positive, text, handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(Negative, text, handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(Neutral, text, handler);
-
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-            {
-                _dialog.Items = items;
-                _dialog.ItemsHandler = handler;
-                return this;
-            }
 
             Builder Button(int which, string text, EventHandler<DialogClickEventArgs> handler)
             {
@@ -151,32 +139,11 @@ namespace Android.App
 
     public partial class Fragment : Java.Lang.Object
     {
-        public Activity Activity { get; internal set; }
+        public Activity Activity { get; }
     }
 
-    /// <summary>Shows the dialog from OnCreateDialog over the activity of the manager it is shown with.</summary>
     public partial class DialogFragment : Fragment
     {
-        public Dialog Dialog { get; private set; }
-
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-        public void Show(FragmentManager manager, string tag)
-        {
-            Activity = manager.Activity;
-            Device.Require().Post(() =>
-            {
-                Dialog = OnCreateDialog(null);
-                Dialog.Show();
-            });
-        }
-
-        public void Dismiss() => Dialog?.Dismiss();
-    }
-
-    public partial class FragmentManager : Java.Lang.Object
-    {
-        internal FragmentManager(Activity activity) { Activity = activity; }
-        internal Activity Activity { get; }
     }
 }

@@ -17,13 +17,12 @@ namespace Android.App
         UpdateCurrent = 0x8000000,
         CancelCurrent = 0x10000000,
         NoCreate = 0x20000000,
-        OneShot = 0x40000000,
     }
 
     /// <summary>Keeps its intent; asking again for an equal one (same kind, request code and intent) gives the same token.</summary>
     public sealed partial class PendingIntent : Java.Lang.Object, IParcelable
     {
-        internal enum Kind { Activity, Broadcast, Service }
+        internal enum Kind { Activity, Broadcast }
 
         readonly Kind _kind;
         readonly int _requestCode;
@@ -39,7 +38,6 @@ namespace Android.App
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Activity, requestCode, intent, flags);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Broadcast, requestCode, intent, flags);
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Service, requestCode, intent, flags);
 
         static PendingIntent Get(Kind kind, int requestCode, Intent intent, PendingIntentFlags flags)
         {
@@ -74,14 +72,7 @@ namespace Android.App
             {
                 case Kind.Activity: device.StartActivity(i.AddFlags(ActivityFlags.NewTask), null, -1); break;
                 case Kind.Broadcast: device.Post(() => device.DeliverBroadcast(i)); break;
-                default: device.StartService(i); break;
             }
-        }
-
-        public void Cancel()
-        {
-            var all = Device.Require().PendingIntents;
-            lock (all) all.Remove(this);
         }
 
         public override string ToString() => $"PendingIntent {_kind} #{_requestCode} {Intent}";
@@ -95,16 +86,12 @@ namespace Android.App
         internal NotificationManager() { }
         public IDictionary<int, Notification> Posted { get; } = new SortedDictionary<int, Notification>();
         public void Notify(int id, Notification notification) { lock (Posted) Posted[id] = notification; }
-        public void Cancel(int id) { lock (Posted) Posted.Remove(id); }
         public void CancelAll() { lock (Posted) Posted.Clear(); }
     }
 
     public enum AlarmType
     {
         RtcWakeup = 0,
-        Rtc = 1,
-        ElapsedRealtimeWakeup = 2,
-        ElapsedRealtime = 3,
     }
 
     /// <summary>Keeps the alarms set (a public list); the host fires them when asked.</summary>
@@ -132,32 +119,12 @@ namespace Android.App
         }
     }
 
-    public enum StartCommandResult
-    {
-        StickyCompatibility = 0,
-        Sticky = 1,
-        NotSticky = 2,
-        RedeliverIntent = 3,
-    }
-
-    [Flags]
-    public enum StartCommandFlags
-    {
-        Redelivery = 1,
-        Retry = 2,
-    }
-
     /// <summary>Started by the device from an Intent: one instance per class while it runs.</summary>
     public abstract partial class Service : ContextWrapper
     {
         protected Service() : base(null) { }
-        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public Application Application => Device.Require().Application;
         public virtual void OnCreate() { }
-        public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
-        public virtual IBinder OnBind(Intent intent) => null;
         public virtual void OnDestroy() { }
-        public void StopSelf() => Device.Require().StopService(this);
     }
 }

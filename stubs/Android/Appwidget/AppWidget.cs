@@ -26,13 +26,5 @@ namespace Android.Appwidget
         internal AppWidgetManager() { }
 
         public static AppWidgetManager GetInstance(Context context) => Device.Require().AppWidgetManager;
-
-        public int[] GetAppWidgetIds(ComponentName provider) => Device.Require().WidgetIds(provider);
-        public void UpdateAppWidget(int[] appWidgetIds, RemoteViews views) => Device.Require().SetWidgetViews(appWidgetIds, views, false);
-        public void UpdateAppWidget(int appWidgetId, RemoteViews views) => UpdateAppWidget(new[] { appWidgetId }, views);
-        public void UpdateAppWidget(ComponentName provider, RemoteViews views) => UpdateAppWidget(GetAppWidgetIds(provider), views);
-        public void PartiallyUpdateAppWidget(int[] appWidgetIds, RemoteViews views) => Device.Require().SetWidgetViews(appWidgetIds, views, true);
-        public void NotifyAppWidgetViewDataChanged(int[] appWidgetIds, int viewId) => Device.Require().WidgetDataChanged(appWidgetIds, viewId);
-        public void NotifyAppWidgetViewDataChanged(int appWidgetId, int viewId) => NotifyAppWidgetViewDataChanged(new[] { appWidgetId }, viewId);
     }
 }

@@ -25,7 +25,6 @@ namespace Android.Content
         LayoutInflater _inflater;
 
         protected Context() { }
-        protected Context(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public virtual string PackageName => Device.Require().PackageName;
         public virtual Resources Resources => Device.Require().Resources;
@@ -49,25 +48,13 @@ namespace Android.Content
             Device.Require().StartActivity(intent, null, -1);
         }
 
-        public virtual void SendBroadcast(Intent intent) => Device.Require().Post(() => Device.Require().DeliverBroadcast(intent));
-        public virtual ComponentName StartService(Intent service) => Device.Require().StartService(service);
-        public virtual ComponentName StartForegroundService(Intent service) => StartService(service);
-
-        public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-        public string GetText(int resId) => Resources.GetText(resId);
-
         public Res.TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) =>
             new Res.TypedArray(Resources, set, attrs);
     }
 
     public partial class ContextWrapper : Context
     {
-        public ContextWrapper(Context @base) { BaseContext = @base; }
-        protected ContextWrapper(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-        public Context BaseContext { get; private set; }
-        protected virtual void AttachBaseContext(Context @base) => BaseContext = @base;
-        internal void Attach(Context @base) => AttachBaseContext(@base);
+        public ContextWrapper(Context @base) { }
     }
 
     public enum FileCreationMode
@@ -83,7 +70,6 @@ namespace Android.Content
     public sealed partial class ComponentName : Java.Lang.Object, OS.IParcelable
     {
         public ComponentName(string pkg, string cls) { PackageName = pkg; ClassName = cls; }
-        public ComponentName(Context pkg, Java.Lang.Class cls) : this(pkg.PackageName, cls.Type) { }
         internal ComponentName(string pkg, Type type) : this(pkg, JavaName(type)) { Type = type; }
         public string PackageName { get; }
         public string ClassName { get; }
@@ -101,20 +87,7 @@ namespace Android.Content
         public abstract void OnReceive(Context context, Intent intent);
     }
 
-    public partial interface IDialogInterface : IJavaObject
-    {
-        void Cancel();
-        void Dismiss();
-    }
+    public partial interface IDialogInterface : IJavaObject { }
 
-    public partial interface IDialogInterfaceOnClickListener : IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
-    }
-
-    public partial class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
+    public partial class DialogClickEventArgs : EventArgs { }
 }

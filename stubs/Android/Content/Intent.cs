@@ -16,7 +16,6 @@ namespace Android.Content
         ClearTop = 0x4000000,
         NewTask = 0x10000000,
         SingleTop = 0x20000000,
-        NoHistory = 0x40000000,
     }
 
     public partial class Intent : Java.Lang.Object, IParcelable
@@ -28,11 +27,9 @@ namespace Android.Content
 
         Bundle _extras;
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Net.Uri uri) : this(action) { Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext.PackageName, type); }
-        public Intent(Context packageContext, Java.Lang.Class type) : this(packageContext, type.Type) { }
         public Intent(Intent o)
         {
             Action = o.Action;
@@ -68,9 +65,6 @@ namespace Android.Content
         public Intent PutExtras(Bundle extras) { if (extras != null) (_extras ??= new Bundle()).PutAll(extras); return this; }
         public bool HasExtra(string name) => _extras != null && _extras.ContainsKey(name);
         public string GetStringExtra(string name) => Get<string>(name, null);
-        public int GetIntExtra(string name, int defaultValue) => Get(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => Get(name, defaultValue);
-        public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);
         public int[] GetIntArrayExtra(string name) => Get<int[]>(name, null);
         public Java.Lang.Object GetParcelableExtra(string name) => Get<Java.Lang.Object>(name, null);
 

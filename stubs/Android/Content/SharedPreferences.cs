@@ -10,11 +10,9 @@ namespace Android.Content
 {
     public partial interface ISharedPreferences : IJavaObject
     {
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
         bool GetBoolean(string key, bool defValue);
         int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
         string GetString(string key, string defValue);
     }
 
@@ -22,11 +20,7 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
-        bool Commit();
         void Apply();
     }
 
@@ -54,13 +48,11 @@ namespace Android.Content
             }
         }
 
-        public bool Contains(string key) { lock (_values) return _values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
         T Get<T>(string key, T defValue) { lock (_values) return _values.TryGetValue(key, out var v) && v is T t ? t : defValue; }
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
         public string GetString(string key, string defValue) => Get(key, defValue);
 
         void Save()
@@ -79,23 +71,18 @@ namespace Android.Content
         {
             readonly SharedPreferences _owner;
             readonly Dictionary<string, object> _changes = new Dictionary<string, object>();
-            bool _clear;
 
             public Editor(SharedPreferences owner) { _owner = owner; }
 
             ISharedPreferencesEditor Put(string key, object value) { _changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-            public ISharedPreferencesEditor Clear() { _clear = true; return this; }
 
             public bool Commit()
             {
                 lock (_owner._values)
                 {
-                    if (_clear) _owner._values.Clear();
                     foreach (var kv in _changes)
                         if (kv.Value == null) _owner._values.Remove(kv.Key);
                         else _owner._values[kv.Key] = kv.Value;

@@ -6,13 +6,7 @@ namespace Android.Graphics
         readonly uint _argb;
 
         public Color(int argb) { _argb = unchecked((uint)argb); }
-        public Color(int r, int g, int b) : this(r, g, b, 255) { }
-        public Color(int r, int g, int b, int a) { _argb = (uint)(a & 255) << 24 | (uint)(r & 255) << 16 | (uint)(g & 255) << 8 | (uint)(b & 255); }
 
-        public byte A => (byte)(_argb >> 24);
-        public byte R => (byte)(_argb >> 16);
-        public byte G => (byte)(_argb >> 8);
-        public byte B => (byte)_argb;
         public int ToArgb() => unchecked((int)_argb);
 
         public static Color Black => new Color(unchecked((int)0xff000000));

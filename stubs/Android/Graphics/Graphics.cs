@@ -6,24 +6,17 @@ using System.IO;
 
 namespace Android.Graphics
 {
-    /// <summary>Keeps its size and pixels; a decoded file keeps its path and the size from its header.</summary>
+    /// <summary>Keeps its size; a decoded file keeps the size from its header.</summary>
     public sealed partial class Bitmap : Java.Lang.Object
     {
-        int[] _pixels;
-
         internal Bitmap(int width, int height) { Width = width; Height = height; }
 
         public int Width { get; }
         public int Height { get; }
-        internal string Path { get; set; }
 
-        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height) { _pixels = new int[width * height] };
+        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
 
-        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height)
-        {
-            for (int row = 0; row < height; row++)
-                Array.Copy(pixels, offset + row * stride, _pixels, (y + row) * Width + x, width);
-        }
+        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height) { }
 
         internal static (int Width, int Height) SizeOf(string path)
         {
@@ -53,7 +46,7 @@ namespace Android.Graphics
         public static Bitmap DecodeFile(string pathName)
         {
             var (w, h) = Bitmap.SizeOf(pathName);
-            return w < 0 ? null : new Bitmap(w, h) { Path = pathName };
+            return w < 0 ? null : new Bitmap(w, h);
         }
     }
 
@@ -79,12 +72,11 @@ namespace Android.Graphics
         public bool Dither { get; set; }
         public Join StrokeJoin { get; set; }
         public Cap StrokeCap { get; set; }
-        public Style PaintStyle { get; private set; }
-        public void SetStyle(Style style) => PaintStyle = style;
+        public void SetStyle(Style style) { }
 
         public enum Style { Fill, Stroke, FillAndStroke }
-        public enum Join { Miter, Round, Bevel }
-        public enum Cap { Butt, Round, Square }
+        public enum Join { Round = 1 }
+        public enum Cap { Round = 1 }
     }
 
     /// <summary>Draws nothing; keeps each call it was given.</summary>
@@ -139,20 +131,11 @@ namespace Android.Graphics
             }
         }
 
-        public enum Direction { Cw, Ccw }
+        public enum Direction { Cw }
     }
 }
 
 namespace Android.Graphics
 {
-    public partial class Rect : Java.Lang.Object
-    {
-        public int Left, Top, Right, Bottom;
-        public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-    }
-
-    public enum Format
-    {
-        Unknown = 0,
-    }
+    public enum Format { }
 }

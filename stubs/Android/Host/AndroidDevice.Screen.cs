@@ -19,7 +19,7 @@ namespace Android.Host
     {
         // The user's input.
 
-        /// <summary>Taps a button or item of the dialog on top (by text), else the top activity's view with that id name, else a visible one with that text; "home" is the toolbar's up button.</summary>
+        /// <summary>Taps a button of the dialog on top (by text), else the top activity's view with that id name, else a visible one with that text; "home" is the toolbar's up button.</summary>
         public void Tap(string idOrText) => RunOnMain(Invoke(() => TapTarget(idOrText)));
 
         Action TapTarget(string s)
@@ -30,8 +30,6 @@ namespace Android.Host
             {
                 foreach (var b in alert.Buttons.Where(b => Same(b.Value.Text)))
                     return () => alert.Click(b.Key);
-                for (int i = 0; alert.Items != null && i < alert.Items.Length; i++)
-                    if (Same(alert.Items[i])) { var which = i; return () => alert.Click(which); }
             }
             var activity = TopActivity;
             if (dialog == null && s == "home" && activity is AppCompatActivity compat && compat.SupportActionBar?.DisplayHomeAsUp == true)
@@ -134,7 +132,6 @@ namespace Android.Host
                 if (dialog is Android.App.AlertDialog alert)
                 {
                     if (alert.MessageText != null) sb.AppendLine($"  Message{Quote(alert.MessageText)}");
-                    foreach (var item in alert.Items ?? new string[0]) sb.AppendLine($"  Item{Quote(item)}");
                     foreach (var b in alert.Buttons.Values) sb.AppendLine($"  Button{Quote(b.Text)}");
                 }
                 for (int i = 0; i < dialog.Content.ChildCount; i++) Print(sb, dialog.Content.GetChildAt(i), 1, false);
@@ -162,7 +159,7 @@ namespace Android.Host
             {
                 var intent = (Intent)call.Value;
                 if (!widget.Adapters.TryGetValue(call.ViewId, out var adapter) || !adapter.Intent.FilterEquals(intent))
-                    widget.Adapters[call.ViewId] = adapter = new Adapter { ViewId = call.ViewId, Intent = intent };
+                    widget.Adapters[call.ViewId] = adapter = new Adapter { Intent = intent };
                 if (adapter.Factory == null)
                 {
                     adapter.Factory = Invoke(() => ((RemoteViewsService)RunningService(intent.Component.Type)).OnGetViewFactory(intent));

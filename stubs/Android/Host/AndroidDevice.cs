@@ -36,8 +36,6 @@ namespace Android.Host
         readonly List<Activity> _activities = new List<Activity>();
         readonly List<Dialog> _dialogs = new List<Dialog>();
         readonly Dictionary<Type, Service> _running = new Dictionary<Type, Service>();
-        readonly Dictionary<Service, Queue<Intent>> _work = new Dictionary<Service, Queue<Intent>>();
-        int _startId;
 
         internal readonly IReadOnlyList<Assembly> Assemblies;
         internal readonly List<PendingIntent> PendingIntents = new List<PendingIntent>();
@@ -282,7 +280,6 @@ namespace Android.Host
             var previous = TopActivity;
             if (previous != null) MoveTo(previous, Activity.Stage.Started);
             var activity = (Activity)Activator.CreateInstance(type);
-            activity.Attach(Application);
             activity.Intent = intent;
             activity.Caller = caller;
             activity.RequestCode = requestCode;
@@ -417,79 +414,13 @@ namespace Android.Host
                 f.DataPathPattern != null && Regex.IsMatch(data.Path, "^" + Regex.Escape(f.DataPathPattern).Replace("\\.", ".").Replace("\\*", "*") + "$");
         }
 
-        internal ComponentName StartService(Intent intent)
-        {
-            var type = intent.Component?.Type ?? throw new ArgumentException("Service Intent must be explicit: " + intent);
-            var copy = new Intent(intent);
-            Post(() => RunningService(type).OnStartCommand(copy, 0, ++_startId));
-            return intent.Component;
-        }
-
         Service RunningService(Type type)
         {
             if (_running.TryGetValue(type, out var service)) return service;
             service = (Service)Activator.CreateInstance(type);
-            service.Attach(Application);
             _running[type] = service;
             service.OnCreate();
             return service;
-        }
-
-        internal void StopService(Service service) => Post(() =>
-        {
-            if (_running.TryGetValue(service.GetType(), out var s) && s == service && _running.Remove(service.GetType())) service.OnDestroy();
-        });
-
-        internal void EnqueueWork(Type type, Intent work)
-        {
-            var copy = new Intent(work);
-            Post(() =>
-            {
-                var service = (JobIntentService)RunningService(type);
-                lock (_work)
-                {
-                    if (_work.TryGetValue(service, out var queue))
-                    {
-                        queue.Enqueue(copy);
-                        return;
-                    }
-                    _work[service] = new Queue<Intent>(new[] { copy });
-                }
-                Looper.ChangeOperations(1);
-                new Thread(() => Work(service)) { IsBackground = true, Name = type.Name }.Start();
-            });
-        }
-
-        void Work(JobIntentService service)
-        {
-            try
-            {
-                while (true)
-                {
-                    Intent next;
-                    lock (_work)
-                    {
-                        var queue = _work[service];
-                        if (queue.Count == 0)
-                        {
-                            _work.Remove(service);
-                            break;
-                        }
-                        next = queue.Dequeue();
-                    }
-                    try { service.HandleWork(next); }
-                    catch (Exception e) { Report(e); }
-                }
-                Post(() =>
-                {
-                    lock (_work) if (_work.ContainsKey(service)) return;
-                    if (_running.TryGetValue(service.GetType(), out var s) && s == service && _running.Remove(service.GetType())) service.OnDestroy();
-                });
-            }
-            finally
-            {
-                Looper.ChangeOperations(-1);
-            }
         }
 
         internal sealed partial class Widget
@@ -501,7 +432,6 @@ namespace Android.Host
 
         internal sealed partial class Adapter
         {
-            public int ViewId;
             public Intent Intent;
             public RemoteViewsService.IRemoteViewsFactory Factory;
             public bool Changed = true;
@@ -521,29 +451,6 @@ namespace Android.Host
                 }
                 DeliverBroadcast(new Intent(Application, type).SetAction(AppWidgetManager.ActionAppwidgetUpdate).PutExtra(AppWidgetManager.ExtraAppwidgetIds, new[] { id }));
             });
-        }
-
-        internal int[] WidgetIds(ComponentName provider)
-        {
-            lock (Widgets)
-                return Widgets.Where(w => ComponentName.JavaName(w.Value.Provider) == provider.ClassName || w.Value.Provider.FullName == provider.ClassName).Select(w => w.Key).ToArray();
-        }
-
-        internal void SetWidgetViews(int[] ids, RemoteViews views, bool merge)
-        {
-            lock (Widgets)
-                foreach (var id in ids)
-                    if (Widgets.TryGetValue(id, out var w))
-                        if (merge && w.Views != null) w.Views.Merge(views);
-                        else w.Views = views;
-        }
-
-        internal void WidgetDataChanged(int[] ids, int viewId)
-        {
-            lock (Widgets)
-                foreach (var id in ids)
-                    if (Widgets.TryGetValue(id, out var w))
-                        foreach (var a in w.Adapters.Values.Where(a => a.ViewId == viewId)) a.Changed = true;
         }
 
         public void FireAlarms() => RunOnMain(() =>

@@ -171,8 +171,6 @@ namespace Android.Host
             return Regex.Replace(v, @"\\(.)", m => m.Groups[1].Value switch { "n" => "\n", "t" => "\t", var c => c });
         }
 
-        public string[] TextArray(int id) => Value(id, "array").Elements("item").Select(Text).ToArray();
-
         public string Resolve(string raw, string kind) =>
             Reference(raw) is (string k, string n) && k == kind ? Resolve(Value(kind, n).Value.Trim(), kind) : raw?.Trim();
 

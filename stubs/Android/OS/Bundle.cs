@@ -25,18 +25,11 @@ namespace Android.OS
 
         public void PutString(string key, string value) => Values[key] = value;
         public string GetString(string key) => Get<string>(key, null);
-        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
-        public void PutInt(string key, int value) => Values[key] = value;
         public int GetInt(string key) => Get(key, 0);
-        public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-        public void PutLong(string key, long value) => Values[key] = value;
-        public long GetLong(string key) => Get(key, 0L);
         public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
         public void PutBoolean(string key, bool value) => Values[key] = value;
         public bool GetBoolean(string key) => Get(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
-        public void PutParcelable(string key, IParcelable value) => Values[key] = value;
-        public Java.Lang.Object GetParcelable(string key) => Get<Java.Lang.Object>(key, null);
     }
 
     public static partial class Build
@@ -53,14 +46,6 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        Kitkat = 19,
-        M = 23,
-        N = 24,
-        O = 26,
-        P = 28,
-        Q = 29,
-        R = 30,
-        S = 31,
         Tiramisu = 33,
     }
 
@@ -71,9 +56,6 @@ namespace Android.OS
 
     public enum WakeLockFlags
     {
-        Partial = 1,
-        ScreenDim = 6,
-        ScreenBright = 10,
         Full = 26,
     }
 
@@ -81,13 +63,12 @@ namespace Android.OS
     {
         internal PowerManager() { }
 
-        public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag) => new WakeLock(levelAndFlags, tag);
+        public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag) => new WakeLock(tag);
 
         public sealed partial class WakeLock : Java.Lang.Object
         {
             int _count;
-            internal WakeLock(WakeLockFlags flags, string tag) { Flags = flags; Tag = tag; }
-            public WakeLockFlags Flags { get; }
+            internal WakeLock(string tag) { Tag = tag; }
             public string Tag { get; }
             public bool IsHeld => _count > 0;
             public void Acquire() => _count++;

@@ -12,7 +12,7 @@ namespace Android.OS
     {
         sealed partial class Message
         {
-            public long Due, Seq;
+            public long Due;
             public Action Action;
             public object Token;
         }
@@ -21,7 +21,6 @@ namespace Android.OS
         readonly List<Message> _queue = new List<Message>();
         readonly Stopwatch _clock = Stopwatch.StartNew();
         readonly Action<Exception> _onError;
-        long _seq;
         int _operations;
         bool _running, _quit;
 
@@ -38,14 +37,13 @@ namespace Android.OS
         internal bool IsCurrentThread => Thread.CurrentThread == Thread;
 
         public static Looper MainLooper => Host.AndroidDevice.Current?.Looper;
-        public static Looper MyLooper() => MainLooper is Looper l && l.IsCurrentThread ? l : null;
 
         internal void Post(Action action, long delayMillis = 0, object token = null)
         {
             lock (_lock)
             {
                 if (_quit) return;
-                var m = new Message { Due = _clock.ElapsedMilliseconds + Math.Max(0, delayMillis), Seq = _seq++, Action = action, Token = token };
+                var m = new Message { Due = _clock.ElapsedMilliseconds + Math.Max(0, delayMillis), Action = action, Token = token };
                 int i = _queue.FindIndex(q => q.Due > m.Due);
                 _queue.Insert(i < 0 ? _queue.Count : i, m);
                 Monitor.PulseAll(_lock);
@@ -152,10 +150,7 @@ namespace Android.OS
     public partial class Handler : Java.Lang.Object
     {
         readonly Looper _looper;
-        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper) { }
         public Handler(Looper looper) { _looper = looper ?? throw new InvalidOperationException("No looper"); }
-        public Looper Looper => _looper;
-        public bool Post(Action action) => PostDelayed(action, 0);
         public bool PostDelayed(Action action, long delayMillis)
         {
             _looper.Post(action, delayMillis, this);

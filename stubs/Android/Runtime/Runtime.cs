@@ -9,10 +9,7 @@ namespace Android.Runtime
 {
     public enum JniHandleOwnership
     {
-        DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
-        DoNotRegister = 16,
     }
 
     public partial interface IJavaObject : IDisposable
@@ -24,10 +21,8 @@ namespace Android.Runtime
     public sealed partial class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name) { Name = name; }
-        public RegisterAttribute(string name, string signature, string connector) : this(name) { Signature = signature; Connector = connector; }
+        public RegisterAttribute(string name, string signature, string connector) : this(name) { }
         public string Name { get; }
-        public string Signature { get; set; }
-        public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
     }
 

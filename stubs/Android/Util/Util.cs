@@ -7,9 +7,6 @@ namespace Android.Util
     /// <summary>The attributes of one layout element; a null namespace matches any namespace.</summary>
     public partial interface IAttributeSet : IJavaObject
     {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceURI, string name);
     }
 
@@ -23,7 +20,6 @@ namespace Android.Util
 
     public enum ComplexUnitType
     {
-        Px = 0,
         Dip = 1,
         Sp = 2,
     }

@@ -23,8 +23,6 @@ namespace Android.Views
 
         public virtual LayoutInflater CloneInContext(Context newContext) => new LayoutInflater(newContext) { Factory2 = Factory2 };
 
-        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
-
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             var element = XDocument.Load(Device.Require().Resources.Table.File(resource, "layout")).Root;
@@ -134,9 +132,6 @@ namespace Android.Views
         {
             readonly List<XAttribute> _attributes;
             public XmlAttributeSet(XElement element) { _attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToList(); }
-            public int AttributeCount => _attributes.Count;
-            public string GetAttributeName(int index) => _attributes[index].Name.LocalName;
-            public string GetAttributeValue(int index) => _attributes[index].Value;
             public string GetAttributeValue(string namespaceURI, string name) =>
                 _attributes.FirstOrDefault(a => a.Name.LocalName == name && (namespaceURI == null || a.Name.NamespaceName == namespaceURI))?.Value;
         }

@@ -21,7 +21,6 @@ namespace Android.Views
 
     public enum MeasureSpecMode
     {
-        Unspecified = 0,
         Exactly = 0x40000000,
         AtMost = unchecked((int)0x80000000),
     }
@@ -29,8 +28,6 @@ namespace Android.Views
     [Flags]
     public enum ScrollAxis
     {
-        None = 0,
-        Horizontal = 1,
         Vertical = 2,
     }
 
@@ -46,7 +43,6 @@ namespace Android.Views
         public const int NoId = -1;
         internal const string AndroidNs = "http://schemas.android.com/apk/res/android";
 
-        IOnClickListener _clickListener;
         IOnTouchListener _touchListener;
         ViewPropertyAnimator _animator;
         bool _enabled = true;
@@ -63,8 +59,6 @@ namespace Android.Views
             ContentDescription = table.Text(attrs.GetAttributeValue(AndroidNs, "contentDescription"));
         }
 
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
-        public View(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context, attrs) { }
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal static Android.Host.ResourceTable Attributes(IAttributeSet attrs) => attrs == null ? null : Device.Current?.Resources.Table;
@@ -75,7 +69,6 @@ namespace Android.Views
         public virtual ViewStates Visibility { get => _visibility; set => _visibility = value; }
         public virtual bool Enabled { get => _enabled; set => _enabled = value; }
         public bool Selected { get; set; }
-        public Java.Lang.Object Tag { get; set; }
         public string ContentDescription { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
@@ -83,7 +76,6 @@ namespace Android.Views
         public Animations.Animation Animation { get; private set; }
         public float TranslationX { get; set; }
         public IBinder WindowToken { get; } = new Binder();
-        public bool WillNotDraw { get; private set; }
 
         public int Left { get; private set; }
         public int Top { get; private set; }
@@ -98,14 +90,12 @@ namespace Android.Views
 
         public event EventHandler Click;
 
-        public bool HasOnClickListeners => _clickListener != null || Click != null;
-        public void SetOnClickListener(IOnClickListener l) => _clickListener = l;
+        public bool HasOnClickListeners => Click != null;
         public void SetOnTouchListener(IOnTouchListener l) => _touchListener = l;
         internal IOnTouchListener TouchListener => _touchListener;
 
         public virtual bool PerformClick()
         {
-            _clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);
             return HasOnClickListeners;
         }
@@ -116,7 +106,7 @@ namespace Android.Views
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
-        public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
+        public void SetWillNotDraw(bool willNotDraw) { }
         public void Invalidate() { }
         public void PostInvalidate() { }
         public virtual bool CanScrollVertically(int direction) => false;

@@ -14,17 +14,13 @@ namespace Android.Views
 
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int ChildCount => _children.Count;
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
         public int IndexOfChild(View child) => _children.IndexOf(child);
-        public bool DisallowIntercept { get; private set; }
 
         public void AddView(View child) => AddView(child, -1);
-        public void AddView(View child, LayoutParams @params) { child.LayoutParameters = @params; AddView(child, -1); }
 
         public virtual void AddView(View child, int index)
         {
@@ -45,7 +41,7 @@ namespace Android.Views
         }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
-        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) => DisallowIntercept = disallowIntercept;
+        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
         protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
 
         internal override View Find(int id)
@@ -60,17 +56,12 @@ namespace Android.Views
         {
             public const int MatchParent = -1;
             public const int WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; set; }
-            public int Height { get; set; }
+            public LayoutParams(int width, int height) { }
         }
 
         public partial class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
         }
     }

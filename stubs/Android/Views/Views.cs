@@ -41,10 +41,8 @@ namespace Android.Views
         public MenuItem(int itemId) { ItemId = itemId; }
         public int ItemId { get; }
         public Drawable Icon => null;
-        public bool Checkable { get; private set; }
-        public bool IsEnabled { get; private set; } = true;
-        public IMenuItem SetCheckable(bool checkable) { Checkable = checkable; return this; }
-        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
+        public IMenuItem SetCheckable(bool checkable) => this;
+        public IMenuItem SetEnabled(bool enabled) => this;
     }
 
     /// <summary>Applies the target values at once when started.</summary>
@@ -121,14 +119,13 @@ namespace Android.Views
         public float ScreenBrightness { get; set; } = -1f;
     }
 
-    /// <summary>No sensor here: it only keeps whether it is enabled.</summary>
+    /// <summary>No sensor here.</summary>
     public abstract partial class OrientationEventListener : Java.Lang.Object
     {
         protected OrientationEventListener(Context context) { }
-        public bool IsEnabled { get; private set; }
         public virtual bool CanDetectOrientation() => true;
-        public virtual void Enable() => IsEnabled = true;
-        public virtual void Disable() => IsEnabled = false;
+        public virtual void Enable() { }
+        public virtual void Disable() { }
         public abstract void OnOrientationChanged(int orientation);
     }
 

@@ -12,7 +12,6 @@ namespace Android.Webkit
     {
         readonly System.Collections.Generic.List<(string Url, string Data)> _history = new System.Collections.Generic.List<(string, string)>();
 
-        public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public string Url => _history.Count == 0 ? null : _history[_history.Count - 1].Url;

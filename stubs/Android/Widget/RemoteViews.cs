@@ -16,13 +16,6 @@ namespace Android.Widget
 
         readonly List<Call> _calls = new List<Call>();
 
-        public RemoteViews(string packageName, int layoutId)
-        {
-            PackageName = packageName;
-            LayoutId = layoutId;
-        }
-
-        public string PackageName { get; }
         public int LayoutId { get; }
         public IReadOnlyList<Call> Calls => _calls;
 
@@ -34,11 +27,8 @@ namespace Android.Widget
         public void SetViewVisibility(int viewId, ViewStates visibility) => Keep(viewId, nameof(SetViewVisibility), visibility);
         public void SetOnClickPendingIntent(int viewId, PendingIntent pendingIntent) => Keep(viewId, nameof(SetOnClickPendingIntent), pendingIntent);
         public void SetOnClickFillInIntent(int viewId, Intent fillInIntent) => Keep(viewId, nameof(SetOnClickFillInIntent), fillInIntent);
-        public void SetPendingIntentTemplate(int viewId, PendingIntent pendingIntentTemplate) => Keep(viewId, nameof(SetPendingIntentTemplate), pendingIntentTemplate);
         public void SetRemoteAdapter(int viewId, Intent intent) => Keep(viewId, nameof(SetRemoteAdapter), intent);
         public void SetEmptyView(int viewId, int emptyViewId) => Keep(viewId, nameof(SetEmptyView), emptyViewId);
-
-        internal void Merge(RemoteViews other) => _calls.AddRange(other._calls);
 
         public View Apply(Context context, ViewGroup parent)
         {

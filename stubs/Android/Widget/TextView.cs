@@ -22,7 +22,6 @@ namespace Android.Widget
             _text = table.Text(attrs.GetAttributeValue(AndroidNs, "text")) ?? "";
             Hint = table.Text(attrs.GetAttributeValue(AndroidNs, "hint"));
         }
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Text
@@ -30,40 +29,21 @@ namespace Android.Widget
             get => _text;
             set
             {
-                var before = _text;
                 _text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, before.Length, _text.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(_text)));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => new SpannableString(_text);
-            set => Text = value?.ToString();
-        }
-
-        public void SetText(int resid) => Text = Context.GetString(resid);
         public string Hint { get; set; }
-        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
-        public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+        public void SetTextColor(Color color) { }
         public IMovementMethod MovementMethod { get; set; }
 
-        public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
-    }
-
-    [Register("android/widget/EditText")]
-    public partial class EditText : TextView
-    {
-        public EditText(Context context) : base(context) { }
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     [Register("android/widget/Button")]
     public partial class Button : TextView
     {
-        public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
@@ -72,9 +52,7 @@ namespace Android.Widget
     public abstract partial class CompoundButton : Button
     {
         bool _checked;
-        IOnCheckedChangeListener _listener;
 
-        protected CompoundButton(Context context) : base(context) { }
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             _checked = attrs?.GetAttributeValue(AndroidNs, "checked") == "true";
@@ -88,13 +66,11 @@ namespace Android.Widget
             {
                 if (_checked == value) return;
                 _checked = value;
-                _listener?.OnCheckedChanged(this, value);
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
             }
         }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) => _listener = listener;
         public virtual void Toggle() => Checked = !Checked;
 
         public override bool PerformClick()
@@ -118,14 +94,6 @@ namespace Android.Widget
     [Register("android/widget/CheckBox")]
     public partial class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context) { }
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    [Register("android/widget/Switch")]
-    public partial class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context) { }
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -16,7 +16,7 @@ namespace Android.Widget
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             if (Attributes(attrs) is { } table && attrs.GetAttributeValue(AndroidNs, "src") is string src)
-                Drawable = new Drawable { ResourceId = table.IdOf(src), ResourceName = table.NameOf(table.IdOf(src)) };
+                Drawable = new Drawable { ResourceName = table.NameOf(table.IdOf(src)) };
         }
         public ImageView(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
         protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -29,7 +29,7 @@ namespace Android.Widget
             Drawable drawable = null;
             if (resId != 0)
                 try { drawable = Resources.GetDrawable(resId); }
-                catch (Content.Res.Resources.NotFoundException) { drawable = new Drawable { ResourceId = resId, ResourceName = Android.Host.AndroidDevice.Current?.Resources.Table.NameOf(resId) }; }
+                catch (Content.Res.Resources.NotFoundException) { drawable = new Drawable { ResourceName = Android.Host.AndroidDevice.Current?.Resources.Table.NameOf(resId) }; }
             SetImageDrawable(drawable);
         }
     }
@@ -37,7 +37,6 @@ namespace Android.Widget
     [Register("android/widget/ImageButton")]
     public partial class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { }
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -76,19 +75,12 @@ namespace Android.Widget
     [Register("android/widget/SeekBar")]
     public partial class SeekBar : ProgressBar
     {
-        public SeekBar(Context context) : base(context) { }
         public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        internal override void OnProgressChanged() => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, Progress, false));
+        internal override void OnProgressChanged() => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs());
 
-        public partial class ProgressChangedEventArgs : EventArgs
-        {
-            public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; }
-            public SeekBar SeekBar { get; }
-            public int Progress { get; }
-            public bool FromUser { get; }
-        }
+        public partial class ProgressChangedEventArgs : EventArgs { }
     }
 
     [Register("android/widget/FrameLayout")]
@@ -104,7 +96,6 @@ namespace Android.Widget
     [Register("android/widget/LinearLayout")]
     public partial class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -116,49 +107,26 @@ namespace Android.Widget
         public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
     }
 
-    [Register("android/widget/ScrollView")]
-    public partial class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     /// <summary>A group whose children are its rows; a tapped row raises ItemClick.</summary>
     [Register("android/widget/AdapterView")]
     public abstract partial class AdapterView : ViewGroup
     {
-        protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
         public bool PerformItemClick(View view, int position, long id)
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick?.Invoke(this, new ItemClickEventArgs());
             return ItemClick != null;
         }
 
-        public partial class ItemClickEventArgs : EventArgs
-        {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
-    }
-
-    public enum ScrollState
-    {
-        Idle = 0,
-        TouchScroll = 1,
-        Fling = 2,
+        public partial class ItemClickEventArgs : EventArgs { }
     }
 
     [Register("android/widget/AbsListView")]
     public abstract partial class AbsListView : AdapterView
     {
-        protected AbsListView(Context context) : base(context) { }
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int FirstVisiblePosition => 0;
@@ -167,28 +135,15 @@ namespace Android.Widget
 
         public partial class ScrollStateChangedEventArgs : EventArgs
         {
-            public ScrollStateChangedEventArgs(AbsListView view, ScrollState scrollState) { View = view; ScrollState = scrollState; }
             public AbsListView View { get; }
-            public ScrollState ScrollState { get; }
         }
 
-        public partial class ScrollEventArgs : EventArgs
-        {
-            public ScrollEventArgs(AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount)
-            {
-                View = view; FirstVisibleItem = firstVisibleItem; VisibleItemCount = visibleItemCount; TotalItemCount = totalItemCount;
-            }
-            public AbsListView View { get; }
-            public int FirstVisibleItem { get; }
-            public int VisibleItemCount { get; }
-            public int TotalItemCount { get; }
-        }
+        public partial class ScrollEventArgs : EventArgs { }
     }
 
     [Register("android/widget/ListView")]
     public partial class ListView : AbsListView
     {
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -198,8 +153,7 @@ namespace Android.Widget
         public EdgeEffect(Context context) { }
         public bool IsFinished => Pulled == 0;
         public float Pulled { get; private set; }
-        public Color Color { get; private set; }
-        public void SetColor(Color color) => Color = color;
+        public void SetColor(Color color) { }
         public void SetSize(int width, int height) { }
         public void OnPull(float deltaDistance) => Pulled += deltaDistance;
         public void OnPull(float deltaDistance, float displacement) => Pulled += deltaDistance;

@@ -13,16 +13,12 @@ namespace Android.Content.PM
 
     public enum PackageInfoFlags
     {
-        Activities = 1,
         Signatures = 64,
     }
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
-        Sensor = 4,
     }
 
     /// <summary>Knows the one installed app and a browser for web links.</summary>
@@ -41,13 +37,13 @@ namespace Android.Content.PM
         {
             Check(packageName);
             var v = _app.GetName().Version ?? new System.Version(1, 0);
-            return new PackageInfo { PackageName = packageName, VersionName = $"{v.Major}.{v.Minor}.{System.Math.Max(0, v.Build)}", VersionCode = 1 };
+            return new PackageInfo { VersionName = $"{v.Major}.{v.Minor}.{System.Math.Max(0, v.Build)}", VersionCode = 1 };
         }
 
         public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
         {
             Check(packageName);
-            return new ApplicationInfo { PackageName = packageName, TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
+            return new ApplicationInfo { TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
         }
 
         public Intent GetLaunchIntentForPackage(string packageName)
@@ -78,14 +74,12 @@ namespace Android.Content.PM
 
     public partial class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; set; }
         public string VersionName { get; set; }
         public int VersionCode { get; set; }
     }
 
     public partial class ApplicationInfo : Java.Lang.Object
     {
-        public string PackageName { get; set; }
         public int TargetSdkVersion { get; set; }
         public int Icon { get; set; }
     }

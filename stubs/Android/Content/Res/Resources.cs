@@ -12,7 +12,6 @@ namespace Android.Content.Res
 {
     public enum Orientation
     {
-        Undefined = 0,
         Portrait = 1,
         Landscape = 2,
         Square = 3,
@@ -33,31 +32,15 @@ namespace Android.Content.Res
         public Configuration Configuration { get; } = new Configuration();
 
         public string GetString(int id) => Table.Text(Table.Value(id, "string"));
-
-        public string GetString(int id, params Java.Lang.Object[] formatArgs)
-        {
-            int next = 0;
-            return Regex.Replace(GetString(id), @"%(?:(\d+)\$)?(?:\.(\d+))?([sdf%])", m =>
-            {
-                if (m.Groups[3].Value == "%") return "%";
-                var arg = formatArgs[m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++];
-                return m.Groups[3].Value == "f" && arg != null ? ((float)arg).ToString("F" + (m.Groups[2].Success ? m.Groups[2].Value : "6")) : arg?.ToString() ?? "null";
-            });
-        }
-
-        public string GetText(int id) => GetString(id);
-        public string[] GetStringArray(int id) => Table.TextArray(id);
         public Color GetColor(int id) => new Color(Table.Color(Table.Value(id, "color").Value.Trim()));
         public float GetDimension(int id) => Table.Dimension(Table.Value(id, "dimen").Value.Trim(), DisplayMetrics);
-        public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
         public bool GetBoolean(int id) => Table.Boolean(Table.Value(id, "bool").Value.Trim());
-        public int GetInteger(int id) => Table.Integer(Table.Value(id, "integer").Value.Trim());
 
         public Drawable GetDrawable(int id)
         {
             if (Table.NameOf(id, "color") != null) return new ColorDrawable(GetColor(id));
             var path = Table.FileOf(id) ?? throw new NotFoundException($"Resource ID #0x{id:x}");
-            return new Drawable { ResourceId = id, ResourceName = Table.NameOf(id), Size = Bitmap.SizeOf(path) };
+            return new Drawable { ResourceName = Table.NameOf(id), Size = Bitmap.SizeOf(path) };
         }
 
         public int GetIdentifier(string name, string defType, string defPackage)
@@ -89,11 +72,7 @@ namespace Android.Content.Res
 
         readonly string[] _names;
 
-        public int Length() => _raw.Length;
-        public bool HasValue(int index) => _raw[index] != null;
-        public string GetString(int index) => _raw[index] == null ? null : _resources.Table.Text(_raw[index]);
         public int GetInt(int index, int defValue) => _raw[index] == null ? defValue : _resources.Table.Integer(_raw[index], _names[index]);
-        public bool GetBoolean(int index, bool defValue) => _raw[index] == null ? defValue : _resources.Table.Boolean(_raw[index]);
         public float GetDimension(int index, float defValue) => _raw[index] == null ? defValue : _resources.Table.Dimension(_raw[index], _resources.DisplayMetrics);
         public Graphics.Color GetColor(int index, int defValue) => new Graphics.Color(_raw[index] == null ? defValue : _resources.Table.Color(_raw[index]));
         public void Recycle() { }
@@ -104,7 +83,5 @@ namespace Android.Content.Res
         readonly string _dir;
         internal AssetManager(string dir) { _dir = dir; }
         public Stream Open(string fileName) => File.OpenRead(System.IO.Path.Combine(_dir ?? "", fileName));
-        public string[] List(string path) =>
-            Directory.Exists(System.IO.Path.Combine(_dir ?? "", path)) ? Directory.GetFileSystemEntries(System.IO.Path.Combine(_dir, path)).Select(System.IO.Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
     }
 }

@@ -8,7 +8,6 @@ namespace Android.Gms.Common
     public partial class ConnectionResult : Java.Lang.Object
     {
         public const int Success = 0;
-        public const int ServiceMissing = 1;
     }
 
     /// <summary>Play services are available on this device.</summary>

@@ -4,17 +4,15 @@ namespace Android.Graphics.Drawables
 {
     public partial class Drawable : Java.Lang.Object
     {
-        internal int ResourceId;
         internal string ResourceName;
         internal (int Width, int Height) Size = (-1, -1);
 
         public virtual int IntrinsicWidth => Size.Width;
         public virtual int IntrinsicHeight => Size.Height;
         public int Alpha { get; set; } = 255;
-        public Rect Bounds { get; private set; }
 
         public Drawable Mutate() => this;
-        public void SetBounds(int left, int top, int right, int bottom) => Bounds = new Rect(left, top, right, bottom);
+        public void SetBounds(int left, int top, int right, int bottom) { }
         public virtual void Draw(Canvas canvas) { }
 
         public override string ToString() => ResourceName != null ? "@drawable/" + ResourceName : GetType().Name;

@@ -6,7 +6,6 @@ namespace Java.IO
     public partial class File : Java.Lang.Object
     {
         public File(string pathname) { Path = pathname; }
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.Path, child)) { }
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
         public override string ToString() => Path;

@@ -10,7 +10,6 @@ namespace Java.Interop
     {
         public JniObjectReference(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     [StructLayout(LayoutKind.Explicit)]
@@ -23,22 +22,17 @@ namespace Java.Interop
         [FieldOffset(0)] internal double d;
         [FieldOffset(0)] internal IntPtr l;
 
-        public JniArgumentValue(bool value) : this() { z = value; }
         public JniArgumentValue(int value) : this() { i = value; }
         public JniArgumentValue(long value) : this() { j = value; }
-        public JniArgumentValue(float value) : this() { f = value; }
-        public JniArgumentValue(double value) : this() { d = value; }
         public JniArgumentValue(IntPtr value) : this() { l = value; }
     }
 
     public sealed partial class JniType
     {
-        internal JniType(string name)
+        internal JniType()
         {
-            Name = name;
             PeerReference = new JniObjectReference(JNIEnv.NewHandle(this));
         }
-        public string Name { get; }
         public JniObjectReference PeerReference { get; }
     }
 
@@ -59,7 +53,7 @@ namespace Java.Interop
         {
             JniPeerTypeName = jniPeerTypeName;
             ManagedPeerType = managedPeerType;
-            JniPeerType = new JniType(jniPeerTypeName);
+            JniPeerType = new JniType();
             StaticFields = new JniStaticFields(this);
             InstanceFields = new JniInstanceFields(this);
             StaticMethods = new JniStaticMethods(this);

@@ -40,17 +40,8 @@ namespace Java.Lang
         public override string ToString() => Boxed != null ? Convert.ToString(Boxed, CultureInfo.InvariantCulture) : base.ToString();
 
         public static implicit operator Object(string value) => value == null ? null : new Object(value);
-        public static implicit operator Object(int value) => new Object(value);
-        public static implicit operator Object(long value) => new Object(value);
         public static implicit operator Object(float value) => new Object(value);
-        public static implicit operator Object(double value) => new Object(value);
-        public static implicit operator Object(bool value) => new Object(value);
-        public static explicit operator string(Object value) => value?.ToString();
-        public static explicit operator int(Object value) => Convert.ToInt32(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator long(Object value) => Convert.ToInt64(value.Boxed, CultureInfo.InvariantCulture);
         public static explicit operator float(Object value) => Convert.ToSingle(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator double(Object value) => Convert.ToDouble(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator bool(Object value) => Convert.ToBoolean(value.Boxed, CultureInfo.InvariantCulture);
     }
 
     public abstract partial class Enum : Object
@@ -58,19 +49,7 @@ namespace Java.Lang
         protected Enum(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
-    public sealed partial class Boolean : Object
-    {
-        public Boolean(bool value) : base(value) { }
-        public bool BooleanValue() => (bool)Boxed;
-    }
-
-    public sealed partial class Class : Object
-    {
-        Class(Type type) { Type = type; }
-        internal Type Type { get; }
-        public string Name => Type.FullName;
-        public static Class FromType(Type type) => new Class(type);
-    }
+    public sealed partial class Boolean : Object { }
 
     public static partial class JavaSystem
     {
@@ -79,8 +58,6 @@ namespace Java.Lang
 
     public partial interface ICharSequence : IJavaObject
     {
-        int Length();
-        char CharAt(int index);
         string ToString();
     }
 }

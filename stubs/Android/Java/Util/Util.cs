@@ -5,17 +5,15 @@ namespace Java.Util
 {
     public partial class Calendar : Java.Lang.Object
     {
-        Calendar(TimeZone zone) { TimeZone = zone; TimeInMillis = Lang.JavaSystem.CurrentTimeMillis(); }
-        public static Calendar GetInstance(TimeZone zone) => new Calendar(zone);
-        public TimeZone TimeZone { get; }
+        Calendar() { TimeInMillis = Lang.JavaSystem.CurrentTimeMillis(); }
+        public static Calendar GetInstance(TimeZone zone) => new Calendar();
         public long TimeInMillis { get; set; }
     }
 
     public partial class TimeZone : Java.Lang.Object
     {
-        TimeZone(string id) { ID = id; }
-        public string ID { get; }
-        public static TimeZone GetTimeZone(string id) => new TimeZone(id);
+        TimeZone() { }
+        public static TimeZone GetTimeZone(string id) => new TimeZone();
     }
 
     public sealed partial class Locale : Java.Lang.Object

@@ -15,19 +15,13 @@ namespace Android.Views.Animations
 
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
-        internal void Run() => Host.AndroidDevice.Current?.Post(() => AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this)));
+        internal void Run() => Host.AndroidDevice.Current?.Post(() => AnimationEnd?.Invoke(this, new AnimationEndEventArgs()));
 
-        public partial class AnimationEndEventArgs : EventArgs
-        {
-            public AnimationEndEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; }
-        }
+        public partial class AnimationEndEventArgs : EventArgs { }
     }
 
     public partial class AlphaAnimation : Animation
     {
-        public AlphaAnimation(float fromAlpha, float toAlpha) { FromAlpha = fromAlpha; ToAlpha = toAlpha; }
-        public float FromAlpha { get; }
-        public float ToAlpha { get; }
+        public AlphaAnimation(float fromAlpha, float toAlpha) { }
     }
 }

@@ -5,7 +5,6 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags
     {
         None = 0,
-        ImplicitOnly = 1,
     }
 
     /// <summary>Keeps which view the soft keyboard was last shown for.</summary>

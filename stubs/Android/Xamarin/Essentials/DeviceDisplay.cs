@@ -4,10 +4,8 @@ namespace Xamarin.Essentials
 {
     public readonly partial struct DisplayInfo
     {
-        public DisplayInfo(double width, double height, double density) { Width = width; Height = height; Density = density; }
-        public double Width { get; }
+        public DisplayInfo(double height) { Height = height; }
         public double Height { get; }
-        public double Density { get; }
     }
 
     public static partial class DeviceDisplay
@@ -17,7 +15,7 @@ namespace Xamarin.Essentials
             get
             {
                 var m = Android.Host.AndroidDevice.Current?.Resources.DisplayMetrics ?? new Android.Util.DisplayMetrics();
-                return new DisplayInfo(m.WidthPixels, m.HeightPixels, m.Density);
+                return new DisplayInfo(m.HeightPixels);
             }
         }
     }

@@ -11,7 +11,6 @@ namespace AndroidX.AppCompat.Widget
     [Register("androidx/appcompat/widget/Toolbar")]
     public partial class Toolbar : ViewGroup
     {
-        public Toolbar(Context context) : base(context) { }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             if (Attributes(attrs) is { } table) Title = table.Text(attrs.GetAttributeValue(null, "title"));
@@ -23,7 +22,6 @@ namespace AndroidX.AppCompat.Widget
     [Register("androidx/appcompat/widget/SwitchCompat")]
     public partial class SwitchCompat : CompoundButton
     {
-        public SwitchCompat(Context context) : base(context) { }
         public SwitchCompat(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected SwitchCompat(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }

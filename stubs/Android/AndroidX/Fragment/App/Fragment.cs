@@ -16,7 +16,6 @@ namespace AndroidX.Fragment.App
         FragmentManager _manager;
 
         public FragmentActivity() { }
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentManager SupportFragmentManager => _manager ??= new FragmentManager(this);
 
@@ -36,16 +35,12 @@ namespace AndroidX.Fragment.App
         internal int ContainerId;
 
         public Fragment() { }
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentActivity Activity { get; internal set; }
-        public Context Context => Activity;
         public View View { get; internal set; }
         public FragmentManager FragmentManager { get; internal set; }
         public bool IsAdded => FragmentManager != null;
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
-        public Bundle Arguments { get; set; }
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -113,7 +108,6 @@ namespace AndroidX.Fragment.App
             if (State > 0 && FragmentManager != null && Dialog != null) FragmentManager.BeginTransaction().Remove(this).CommitNow();
         }
 
-        public void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
         public void Dismiss() => Dialog?.Dismiss();
 
         internal override void CreateView()
@@ -151,11 +145,7 @@ namespace AndroidX.Fragment.App
 
         internal FragmentManager(FragmentActivity activity) { _activity = activity; }
 
-        public IList<Fragment> Fragments => _added.ToList();
-        public int BackStackEntryCount => _backStack.Count;
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-        public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => _added.LastOrDefault(f => f.ContainerId == id);
 
         int Target => _activity.State switch
         {
@@ -218,8 +208,6 @@ namespace AndroidX.Fragment.App
             return f;
         }
 
-        public void PopBackStack() => Device.Require().Post(() => PopBackStackImmediate());
-
         public bool PopBackStackImmediate()
         {
             if (_backStack.Count == 0) return false;
@@ -251,10 +239,7 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Keep(new Op(containerViewId, fragment, tag, false, false));
         public FragmentTransaction Add(Fragment fragment, string tag) => Keep(new Op(0, fragment, tag, false, false));
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Keep(new Op(containerViewId, fragment, tag, true, false));
         public FragmentTransaction Remove(Fragment fragment) => Keep(new Op(fragment.ContainerId, fragment, null, false, true));
-        public FragmentTransaction AddToBackStack(string name) { BackStack = true; return this; }
 
         public int Commit()
         {

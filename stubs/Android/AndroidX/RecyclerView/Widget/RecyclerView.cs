@@ -13,7 +13,6 @@ namespace AndroidX.RecyclerView.Widget
     {
         LayoutManager _layout;
 
-        public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public LayoutManager GetLayoutManager() => _layout ??= new LayoutManager(this);
@@ -48,7 +47,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public abstract partial class ViewHolder : Java.Lang.Object
         {
-            protected ViewHolder(View itemView) { ItemView = itemView; }
             public View ItemView { get; }
             public int ItemViewType { get; internal set; }
             public int AdapterPosition => (ItemView.Parent as RecyclerView)?.IndexOfChild(ItemView) ?? -1;
@@ -57,13 +55,12 @@ namespace AndroidX.RecyclerView.Widget
 
     public partial class OrientationHelper : Java.Lang.Object
     {
-        readonly RecyclerView.LayoutManager _manager;
         readonly bool _vertical;
 
-        OrientationHelper(RecyclerView.LayoutManager manager, bool vertical) { _manager = manager; _vertical = vertical; }
+        OrientationHelper(bool vertical) { _vertical = vertical; }
 
-        public static OrientationHelper CreateVerticalHelper(RecyclerView.LayoutManager layoutManager) => new OrientationHelper(layoutManager, true);
-        public static OrientationHelper CreateHorizontalHelper(RecyclerView.LayoutManager layoutManager) => new OrientationHelper(layoutManager, false);
+        public static OrientationHelper CreateVerticalHelper(RecyclerView.LayoutManager layoutManager) => new OrientationHelper(true);
+        public static OrientationHelper CreateHorizontalHelper(RecyclerView.LayoutManager layoutManager) => new OrientationHelper(false);
 
         public int StartAfterPadding => 0;
         public int EndAfterPadding => int.MaxValue;
@@ -73,7 +70,7 @@ namespace AndroidX.RecyclerView.Widget
 
     public partial class ItemTouchHelper : Java.Lang.Object
     {
-        public const int Up = 1, Down = 2, Left = 4, Right = 8, Start = 16, End = 32;
+        public const int Up = 1, Down = 2, Start = 16, End = 32;
 
         public abstract partial class Callback : Java.Lang.Object
         {
