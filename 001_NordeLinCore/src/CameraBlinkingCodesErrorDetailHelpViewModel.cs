@@ -1,3 +1,4 @@
+using QuasaDex.Network.Core;
 using QuasaDex.Resources.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;

@@ -1,4 +1,5 @@
 using System;
+using QuasaDex.Network.Core;
 using QuasaDex.Resources.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
