@@ -96,7 +96,16 @@ namespace Android.Widget
     [Register("android/widget/LinearLayout")]
     public partial class LinearLayout : ViewGroup
     {
+        public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public Orientation Orientation { get; set; }
+    }
+
+    public enum Orientation
+    {
+        Horizontal,
+        Vertical,
     }
 
     [Register("android/widget/RelativeLayout")]

@@ -479,3 +479,11 @@ namespace MvvmCross.Binding.BindingContext
             => new MvxFluentBindingDescriptionSet<TOwningTarget, TSource>(owner);
     }
 }
+
+namespace MvvmCross.Binding.Combiners
+{
+    /// <summary>Combines several source values into one (imported by the app's target bindings).</summary>
+    public interface IMvxValueCombiner
+    {
+    }
+}

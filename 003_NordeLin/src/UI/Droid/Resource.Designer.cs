@@ -25,6 +25,8 @@ namespace NordeLin.UI.Droid
 		{
 			public const int ControlSettingsToolbar = 2131361792;
 			public const int webView = 2131361793;
+			public const int helpEntriesListView = 2131362560;
+			public const int qrCodeImageView = 2131362561;
 		}
 
 		public partial class Layout
@@ -35,6 +37,10 @@ namespace NordeLin.UI.Droid
 			public const int CommissioningAnimationCameraReadyView = 2131427331;
 			public const int SettingsTermsAndConditionsView = 2131427332;
 			public const int SplashView = 2131427333;
+			public const int CameraHelpView = 2131428096;
+			public const int WebViewView = 2131428097;
+			public const int WifiDetailQRCodeView = 2131428098;
+			public const int AddingCameraSelectionView = 2131428099;
 		}
 
 		public partial class Styleable

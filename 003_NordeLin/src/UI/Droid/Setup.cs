@@ -66,6 +66,7 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
             Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
             Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
+            Mvx.LazyConstructAndRegisterSingleton<DialogService, FragmentBasedDialogService>();
             var contactPickerService = new ContactPickerService();
             Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
             Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);
@@ -77,6 +78,7 @@ namespace NordeLin.UI.Droid
             registry.RegisterCustomBindingFactory<TextView>("TextColorId", view => new TextColorIdBinding(view));
             registry.RegisterCustomBindingFactory<View>("BackgroundId", view => new BackgroundIdBinding(view));
             registry.RegisterCustomBindingFactory<SwitchCompat>("CheckedChanged", view => new SwitchCompatChangedBinding(view));
+            registry.RegisterCustomBindingFactory<WifiInfoView>("Percent", view => new WifiInfoViewPercentBinding(view));
         }
     }
 }
