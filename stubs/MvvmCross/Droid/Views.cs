@@ -24,7 +24,7 @@ namespace MvvmCross.Droid.Views
         IMvxViewModel ViewModel { get; set; }
     }
 
-    /// <summary>Maps each view model to its activity by the XViewModel / XView name rule and carries the request in the intent.</summary>
+    /// <summary>Maps each view model to its activity by the XViewModel / XView name rule, else by the type of the activity's ViewModel, and carries the request in the intent.</summary>
     public class MvxAndroidViewsContainer
     {
         private const string ExtraRequest = "MvxLaunchData";
@@ -38,8 +38,9 @@ namespace MvvmCross.Droid.Views
         public Type GetViewType(Type viewModelType)
         {
             var viewName = viewModelType.Name.Substring(0, viewModelType.Name.Length - "Model".Length);
-            return Mvx.Resolve<IMvxAndroidGlobals>().ExecutableAssembly.GetTypes()
-                .FirstOrDefault(t => t.Name == viewName && typeof(Activity).IsAssignableFrom(t))
+            var activities = Mvx.Resolve<IMvxAndroidGlobals>().ExecutableAssembly.GetTypes().Where(t => typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract).ToList();
+            return activities.FirstOrDefault(t => t.Name == viewName)
+                ?? activities.FirstOrDefault(t => t.GetProperties().FirstOrDefault(p => p.Name == "ViewModel")?.PropertyType == viewModelType)
                 ?? throw new InvalidOperationException("No view found for " + viewModelType.Name);
         }
 

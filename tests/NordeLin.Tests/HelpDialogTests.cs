@@ -1,0 +1,68 @@
+using System;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
+using NordeLin.Core;
+using NordeLin.UI.Droid;
+using Xunit;
+
+namespace NordeLin.Tests
+{
+    public class HelpDialogTests : IClassFixture<LaunchedApp>
+    {
+        private readonly LaunchedApp _app;
+
+        public HelpDialogTests(LaunchedApp app)
+        {
+            _app = app;
+            if (app.App.Device.TopDialog != null)
+                app.App.Device.Tap("OK");
+        }
+
+        private void Show(Type viewModelType)
+        {
+            _app.App.Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType)));
+            _app.App.Device.RunUntilIdle();
+        }
+
+        [Theory]
+        [InlineData(typeof(CameraIndoorHelpViewModel), typeof(CameraIndoorHelpView), "Indoor camera", "Where to put it")]
+        [InlineData(typeof(CameraExportAndShareVideoHelpViewModel), typeof(CameraExportAndVideoShareHelpView), "Export and share", "Export and share videos")]
+        [InlineData(typeof(CameraOutdoorHelpViewModel), typeof(CameraOutdoorHelpView), "Outdoor camera", null)]
+        [InlineData(typeof(CameraPrivaceZonesHelpViewModel), typeof(CameraPrivaceZonesHelpView), "Privacy zones", null)]
+        [InlineData(typeof(FavoritesHelpViewModel), typeof(FavoritesHelpView), "Favourites", null)]
+        [InlineData(typeof(FreeVideoClipsHelpViewModel), typeof(FreeVideoClipsHelpView), "Free video clips", null)]
+        [InlineData(typeof(OutdoorCameraZonesMotionAreasViewModel), typeof(OutdoorCameraZonesMotionAreasView), "Motion-sensitive areas", null)]
+        [InlineData(typeof(OutdoorCameraZonesPrivateMasksViewModel), typeof(OutdoorCameraZonesPrivateMasksView), "Privacy zones", null)]
+        [InlineData(typeof(CameraBlinkingCodesHelpViewModel), typeof(CameraBlinkingCodesHelpView), "Blinking codes", null)]
+        public void AHelpDialogOpensThroughNavigationWithItsTextsAndClosesToTheScreenBelow(Type viewModelType, Type viewType, string title, string entryTitle)
+        {
+            var device = _app.App.Device;
+            var below = device.TopActivity;
+
+            Show(viewModelType);
+
+            Assert.IsType(viewType, device.TopActivity);
+            var screen = device.Screen();
+            Assert.Contains("TextView #helpTitle \"" + title + "\"", screen);
+            if (entryTitle != null)
+                Assert.Contains("TextView #helpEntryTitle \"" + entryTitle + "\"", screen);
+            device.Back();
+            Assert.Same(below, device.TopActivity);
+        }
+
+        [Fact]
+        public void TheAddCameraScreenShowsTheChoicesAndOpensTheOnePicked()
+        {
+            var device = _app.App.Device;
+            Show(typeof(AddingCameraSelectionViewModel));
+            Assert.Contains("Button #outdoorButton \"Outdoor camera\"", device.Screen());
+
+            device.Tap("Indoor camera");
+
+            Assert.Contains("TextView #hwVersion \"INDOOR\"", device.Screen());
+            device.Back();
+            device.Back();
+        }
+    }
+}
