@@ -6,9 +6,11 @@ using System.IO;
 
 namespace Android.Graphics
 {
-    /// <summary>Keeps its size; a decoded file keeps the size from its header.</summary>
+    /// <summary>Keeps its size and the pixels set on it; a decoded file keeps the size from its header.</summary>
     public sealed partial class Bitmap : Java.Lang.Object
     {
+        int[] _pixels;
+
         internal Bitmap(int width, int height) { Width = width; Height = height; }
 
         public int Width { get; }
@@ -16,7 +18,14 @@ namespace Android.Graphics
 
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
 
-        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height) { }
+        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height)
+        {
+            _pixels ??= new int[Width * Height];
+            for (int row = 0; row < height; row++)
+                Array.Copy(pixels, offset + row * stride, _pixels, (y + row) * Width + x, width);
+        }
+
+        public int GetPixel(int x, int y) => _pixels == null ? 0 : _pixels[y * Width + x];
 
         internal static (int Width, int Height) SizeOf(string path)
         {
