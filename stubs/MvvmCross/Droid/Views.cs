@@ -94,8 +94,20 @@ namespace MvvmCross.Droid.Views
                 Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.StartActivity(intent);
         }
 
+        private readonly Dictionary<Type, Func<MvxPresentationHint, bool>> _hintHandlers = new Dictionary<Type, Func<MvxPresentationHint, bool>>();
+
+        public void AddPresentationHintHandler<THint>(Func<THint, bool> action) where THint : MvxPresentationHint
+            => _hintHandlers[typeof(THint)] = hint => action((THint)hint);
+
+        /// <summary>The handler added for the hint's own type, else for its nearest base type.</summary>
         public virtual void ChangePresentation(MvxPresentationHint hint)
         {
+            for (var type = hint.GetType(); type != null; type = type.BaseType)
+                if (_hintHandlers.TryGetValue(type, out var handler))
+                {
+                    handler(hint);
+                    return;
+                }
             if (hint is MvxClosePresentationHint close)
                 Close(close.ViewModelToClose);
         }

@@ -32,7 +32,11 @@ namespace NordeLin.UI.Droid
 
         protected override IMvxAndroidViewPresenter CreateViewPresenter()
         {
-            return new IxdalinCamAndroidViewPresenter();
+            var presenter = new IxdalinCamAndroidViewPresenter();
+            presenter.AddPresentationHintHandler<NMCloseToViewModelPresentationHint>(hint => presenter.CloseToViewModel(hint.ViewModelType));
+            presenter.AddPresentationHintHandler<NMPopViewModelToRootPresentationHint>(hint => presenter.CloseToRoot());
+            presenter.AddPresentationHintHandler<NMCloseModalToRootPresentationHint>(hint => presenter.CloseToRoot());
+            return presenter;
         }
 
         protected override MvxAndroidViewsContainer CreateViewsContainer(Context applicationContext)
