@@ -24,7 +24,7 @@ namespace MvvmCross.Droid.Views
         IMvxViewModel ViewModel { get; set; }
     }
 
-    /// <summary>Maps each view model to its activity by the XViewModel / XView name rule and carries the request in the intent.</summary>
+    /// <summary>Maps each view model to its activity by the XViewModel / XView name rule, else by the type of the activity's ViewModel, and carries the request in the intent.</summary>
     public class MvxAndroidViewsContainer
     {
         private const string ExtraRequest = "MvxLaunchData";
@@ -38,8 +38,9 @@ namespace MvvmCross.Droid.Views
         public Type GetViewType(Type viewModelType)
         {
             var viewName = viewModelType.Name.Substring(0, viewModelType.Name.Length - "Model".Length);
-            return Mvx.Resolve<IMvxAndroidGlobals>().ExecutableAssembly.GetTypes()
-                .FirstOrDefault(t => t.Name == viewName && typeof(Activity).IsAssignableFrom(t))
+            var activities = Mvx.Resolve<IMvxAndroidGlobals>().ExecutableAssembly.GetTypes().Where(t => typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract).ToList();
+            return activities.FirstOrDefault(t => t.Name == viewName)
+                ?? activities.FirstOrDefault(t => t.GetProperties().FirstOrDefault(p => p.Name == "ViewModel")?.PropertyType == viewModelType)
                 ?? throw new InvalidOperationException("No view found for " + viewModelType.Name);
         }
 
@@ -93,8 +94,20 @@ namespace MvvmCross.Droid.Views
                 Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.StartActivity(intent);
         }
 
+        private readonly Dictionary<Type, Func<MvxPresentationHint, bool>> _hintHandlers = new Dictionary<Type, Func<MvxPresentationHint, bool>>();
+
+        public void AddPresentationHintHandler<THint>(Func<THint, bool> action) where THint : MvxPresentationHint
+            => _hintHandlers[typeof(THint)] = hint => action((THint)hint);
+
+        /// <summary>The handler added for the hint's own type, else for its nearest base type.</summary>
         public virtual void ChangePresentation(MvxPresentationHint hint)
         {
+            for (var type = hint.GetType(); type != null; type = type.BaseType)
+                if (_hintHandlers.TryGetValue(type, out var handler))
+                {
+                    handler(hint);
+                    return;
+                }
             if (hint is MvxClosePresentationHint close)
                 Close(close.ViewModelToClose);
         }

@@ -32,7 +32,11 @@ namespace NordeLin.UI.Droid
 
         protected override IMvxAndroidViewPresenter CreateViewPresenter()
         {
-            return new IxdalinCamAndroidViewPresenter();
+            var presenter = new IxdalinCamAndroidViewPresenter();
+            presenter.AddPresentationHintHandler<NMCloseToViewModelPresentationHint>(hint => presenter.CloseToViewModel(hint.ViewModelType));
+            presenter.AddPresentationHintHandler<NMPopViewModelToRootPresentationHint>(hint => presenter.CloseToRoot());
+            presenter.AddPresentationHintHandler<NMCloseModalToRootPresentationHint>(hint => presenter.CloseToRoot());
+            return presenter;
         }
 
         protected override MvxAndroidViewsContainer CreateViewsContainer(Context applicationContext)
@@ -66,6 +70,7 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
             Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
             Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
+            Mvx.LazyConstructAndRegisterSingleton<DialogService, FragmentBasedDialogService>();
             var contactPickerService = new ContactPickerService();
             Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
             Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);
@@ -77,6 +82,7 @@ namespace NordeLin.UI.Droid
             registry.RegisterCustomBindingFactory<TextView>("TextColorId", view => new TextColorIdBinding(view));
             registry.RegisterCustomBindingFactory<View>("BackgroundId", view => new BackgroundIdBinding(view));
             registry.RegisterCustomBindingFactory<SwitchCompat>("CheckedChanged", view => new SwitchCompatChangedBinding(view));
+            registry.RegisterCustomBindingFactory<WifiInfoView>("Percent", view => new WifiInfoViewPercentBinding(view));
         }
     }
 }
