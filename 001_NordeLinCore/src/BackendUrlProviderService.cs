@@ -44,6 +44,36 @@ namespace NordeLin.Core
             return Backend("cameras");
         }
 
+        public Uri GetCameraSnapshotUrl(string cameraId)
+        {
+            return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/snapshot");
+        }
+
+        public Uri GetCameraEnabledUrl(string cameraId)
+        {
+            return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/enabled");
+        }
+
+        public Uri GetCameraNotificationsUrl(string cameraId)
+        {
+            return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/notifications");
+        }
+
+        public Uri GetCameraLightingUrl(string cameraId)
+        {
+            return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/lighting");
+        }
+
+        public Uri GetEventsUrl()
+        {
+            return Backend("events");
+        }
+
+        public Uri GetEventSnapshotUrl(string eventId)
+        {
+            return Backend($"events/{Uri.EscapeDataString(eventId)}/snapshot");
+        }
+
         public Uri GetSupportMailUrl(string emailAddress, string subject)
         {
             return new Uri($"mailto:{emailAddress}?subject={Uri.EscapeDataString(subject)}");

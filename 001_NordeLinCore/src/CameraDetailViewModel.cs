@@ -5,5 +5,11 @@ namespace NordeLin.Core
     /// </summary>
     public class CameraDetailViewModel : RALRAREXViewModel
     {
+        public string CameraId { get; private set; }
+
+        public void Init(string cameraId)
+        {
+            CameraId = cameraId;
+        }
     }
 }

@@ -23,6 +23,8 @@ namespace NordeLin.Core
 
         public bool IsCameraBeingSharedWithMe { get; set; }
 
+        public bool IsSeen { get; set; }
+
         public DateTime Time { get; set; }
 
         /// <summary>

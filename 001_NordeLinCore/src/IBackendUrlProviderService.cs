@@ -19,6 +19,18 @@ namespace NordeLin.Core
 
         Uri GetCamerasUrl();
 
+        Uri GetCameraSnapshotUrl(string cameraId);
+
+        Uri GetCameraEnabledUrl(string cameraId);
+
+        Uri GetCameraNotificationsUrl(string cameraId);
+
+        Uri GetCameraLightingUrl(string cameraId);
+
+        Uri GetEventsUrl();
+
+        Uri GetEventSnapshotUrl(string eventId);
+
         Uri GetSupportMailUrl(string emailAddress, string subject);
     }
 }

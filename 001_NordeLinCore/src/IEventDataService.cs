@@ -7,7 +7,7 @@ namespace NordeLin.Core
     /// </summary>
     public interface IEventDataService
     {
-        IList<Event> Events { get; }
+        IList<Event> Events { get; set; }
         IList<Event> GetEvents(string cameraId);
         int GetUnseenEventsTotal(string cameraId);
     }

@@ -1,6 +1,7 @@
 // Stand-in for the camera cloud's REST backend: a small HTTP server on 127.0.0.1 answering the
 // requests the app's own services make, from in-memory data seeded from seed.json. Sign-in is not
-// rebuilt: requests are not asked for a token.
+// rebuilt: requests are not asked for a token. Switching a camera or its notifications off for a time
+// switches it on again when the time is over; snapshots are small blank pictures.
 using System;
 using System.IO;
 using System.Linq;
@@ -16,6 +17,7 @@ namespace NordeLin.Backend
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly JObject _data;
+        private static readonly byte[] Snapshot = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAKAAAABaCAIAAACwpMoFAAAAnElEQVR42u3RAQEAAAjCMPqXhh66R/hSnS4WABZgARZgARZgAQYswAIswAIswAIMWIAFWIAFWIAFWIABC7AAC7AAC7AAAxZgARZgARZgAQYswAIswAIswAIswIAFWIAFWIAFWIABC7AAC7AAC7AAAxZgARZgARZgARZgwAIswAIswAIswIAFWIAFWIAFWIAFGLAAC7AAC7AAC/CvBmdTIRl48NlvAAAAAElFTkSuQmCC");
         private readonly object _lock = new object();
         private string _acceptedTermsIdentifier;
 
@@ -55,18 +57,18 @@ namespace NordeLin.Backend
             var request = context.Request;
             var path = request.Url.AbsolutePath.Trim('/').Split('/');
             int status;
-            string body;
+            object body;
             lock (_lock)
                 (status, body) = Route(request.HttpMethod, path, request);
             Console.WriteLine($"{request.HttpMethod} {request.Url.PathAndQuery} -> {status}");
-            var bytes = Encoding.UTF8.GetBytes(body ?? "");
+            var bytes = body as byte[] ?? Encoding.UTF8.GetBytes((string)body ?? "");
             context.Response.StatusCode = status;
-            context.Response.ContentType = body != null && body.StartsWith("<") ? "text/html; charset=utf-8" : "application/json";
+            context.Response.ContentType = body is byte[] ? "image/png" : body is string text && text.StartsWith("<") ? "text/html; charset=utf-8" : "application/json";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
 
-        private (int, string) Route(string method, string[] path, HttpListenerRequest request)
+        private (int, object) Route(string method, string[] path, HttpListenerRequest request)
         {
             var route = method + " " + string.Join("/", path);
             if (route == "GET termsandconditions")
@@ -95,8 +97,56 @@ namespace NordeLin.Backend
             if (route == "GET features")
                 return (200, _data["features"].ToString(Formatting.None));
             if (route == "GET cameras")
-                return (200, _data["cameras"].ToString(Formatting.None));
+                return (200, Cameras().ToString(Formatting.None));
+            if (method == "GET" && path.Length == 3 && path[0] == "cameras" && path[2] == "snapshot")
+                return Camera(path[1]) == null ? (404, Error("Unknown camera")) : (200, Snapshot);
+            if (method == "POST" && path.Length == 3 && path[0] == "cameras")
+                return Switch(Camera(path[1]), path[2], JObject.Parse(new StreamReader(request.InputStream).ReadToEnd()));
+            if (route == "GET events")
+                return (200, new JArray(_data["events"].Select(e => (e, c: Camera((string)e["cameraId"]))).Where(x => x.c != null).Select(x => new JObject((JObject)x.e)
+                    { ["cameraTitleText"] = x.c["title"], ["isCameraBeingSharedWithMe"] = x.c["isCameraBeingSharedWithMe"] ?? false })).ToString(Formatting.None));
+            if (method == "GET" && path.Length == 3 && path[0] == "events" && path[2] == "snapshot")
+                return _data["events"].Any(e => (string)e["eventId"] == path[1]) ? (200, Snapshot) : (404, Error("Unknown event"));
             return (404, Error("Not found"));
+        }
+
+        // The cameras, each switched on again where its off time is over.
+        private JToken Cameras()
+        {
+            foreach (var camera in _data["cameras"])
+                foreach (var (flag, until) in new[] { ("enabled", "enabledOffUntil"), ("areNotificationsEnabled", "notificationsOffUntil") })
+                    if (camera[until] is JToken t && (DateTime)t <= DateTime.UtcNow)
+                    {
+                        camera[flag] = true;
+                        ((JObject)camera).Remove(until);
+                    }
+            return _data["cameras"];
+        }
+
+        private JToken Camera(string cameraId) => Cameras().FirstOrDefault(c => (string)c["cameraId"] == cameraId);
+
+        // Camera, notification and light switches: an unknown camera is refused with 404, an offline one with 409.
+        private (int, object) Switch(JToken camera, string what, JObject change)
+        {
+            if (camera == null)
+                return (404, Error("Unknown camera"));
+            if (!(bool)camera["isOnline"])
+                return (409, Error("Camera offline"));
+            if (what == "lighting")
+                camera["cameraLighting"]["frontLightOn"] = (bool)change["frontLightOn"];
+            else if (what == "enabled" || what == "notifications")
+            {
+                var (flag, until) = what == "enabled" ? ("enabled", "enabledOffUntil") : ("areNotificationsEnabled", "notificationsOffUntil");
+                var on = (bool)change["enabled"];
+                var seconds = (int)change["offForSeconds"];
+                camera[flag] = on;
+                ((JObject)camera).Remove(until);
+                if (!on && seconds > 0)
+                    camera[until] = DateTime.UtcNow.AddSeconds(seconds);
+            }
+            else
+                return (404, Error("Not found"));
+            return (200, camera.ToString(Formatting.None));
         }
 
         private JToken LatestTerms(string languageId, string deviceType)

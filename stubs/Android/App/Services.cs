@@ -22,7 +22,7 @@ namespace Android.App
     /// <summary>Keeps its intent; asking again for an equal one (same kind, request code and intent) gives the same token.</summary>
     public sealed partial class PendingIntent : Java.Lang.Object, IParcelable
     {
-        internal enum Kind { Activity, Broadcast }
+        internal enum Kind { Activity, Broadcast, Service }
 
         readonly Kind _kind;
         readonly int _requestCode;
@@ -38,6 +38,7 @@ namespace Android.App
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Activity, requestCode, intent, flags);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Broadcast, requestCode, intent, flags);
+        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(Kind.Service, requestCode, intent, flags);
 
         static PendingIntent Get(Kind kind, int requestCode, Intent intent, PendingIntentFlags flags)
         {
@@ -72,6 +73,7 @@ namespace Android.App
             {
                 case Kind.Activity: device.StartActivity(i.AddFlags(ActivityFlags.NewTask), null, -1); break;
                 case Kind.Broadcast: device.Post(() => device.DeliverBroadcast(i)); break;
+                case Kind.Service: device.StartService(i); break;
             }
         }
 
@@ -119,12 +121,31 @@ namespace Android.App
         }
     }
 
-    /// <summary>Started by the device from an Intent: one instance per class while it runs.</summary>
+    public enum StartCommandResult
+    {
+        NotSticky = 2,
+    }
+
+    [Flags]
+    public enum StartCommandFlags
+    {
+        None = 0,
+    }
+
+    /// <summary>Started by the device from an Intent: one instance per class while it runs; it stops when it stops itself after its latest start.</summary>
     public abstract partial class Service : ContextWrapper
     {
         protected Service() : base(null) { }
 
+        internal int LastStartId;
+
         public virtual void OnCreate() { }
+        public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.NotSticky;
         public virtual void OnDestroy() { }
+
+        public void StopSelf(int startId)
+        {
+            if (startId == LastStartId) Device.Require().StopService(this);
+        }
     }
 }

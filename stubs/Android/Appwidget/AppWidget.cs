@@ -1,4 +1,5 @@
 // Part of the plain stand-in for the Android platform (as Xamarin.Android binds it).
+using System.Linq;
 using Android.Content;
 using Android.Widget;
 using Device = Android.Host.AndroidDevice;
@@ -26,5 +27,28 @@ namespace Android.Appwidget
         internal AppWidgetManager() { }
 
         public static AppWidgetManager GetInstance(Context context) => Device.Require().AppWidgetManager;
+
+        static Device.Widget[] Placed(int[] appWidgetIds)
+        {
+            var widgets = Device.Require().Widgets;
+            lock (widgets) return appWidgetIds.Where(widgets.ContainsKey).Select(id => widgets[id]).ToArray();
+        }
+
+        public int[] GetAppWidgetIds(ComponentName provider)
+        {
+            var widgets = Device.Require().Widgets;
+            lock (widgets) return widgets.Where(w => w.Value.Provider == provider.Type).Select(w => w.Key).ToArray();
+        }
+
+        public void UpdateAppWidget(ComponentName provider, RemoteViews views)
+        {
+            foreach (var widget in Placed(GetAppWidgetIds(provider))) widget.Views = views;
+        }
+
+        public void NotifyAppWidgetViewDataChanged(int[] appWidgetIds, int viewId)
+        {
+            foreach (var widget in Placed(appWidgetIds))
+                if (widget.Adapters.TryGetValue(viewId, out var adapter)) adapter.Changed = true;
+        }
     }
 }

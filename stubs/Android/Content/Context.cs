@@ -48,6 +48,8 @@ namespace Android.Content
             Device.Require().StartActivity(intent, null, -1);
         }
 
+        public virtual ComponentName StartService(Intent service) => Device.Require().StartService(service);
+
         public Res.TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) =>
             new Res.TypedArray(Resources, set, attrs);
     }
@@ -71,6 +73,7 @@ namespace Android.Content
     {
         public ComponentName(string pkg, string cls) { PackageName = pkg; ClassName = cls; }
         internal ComponentName(string pkg, Type type) : this(pkg, JavaName(type)) { Type = type; }
+        public ComponentName(Context pkg, Java.Lang.Class cls) : this(pkg.PackageName, cls.Type) { }
         public string PackageName { get; }
         public string ClassName { get; }
         internal Type Type { get; }

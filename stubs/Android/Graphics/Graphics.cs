@@ -15,6 +15,7 @@ namespace Android.Graphics
         public int Height { get; }
 
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
 
         public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height) { }
 

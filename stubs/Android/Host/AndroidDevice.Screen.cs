@@ -139,11 +139,50 @@ namespace Android.Host
             return sb.ToString();
         }
 
+        Type _shownWidget;
+
+        /// <summary>The provider of the widget shown last, if any.</summary>
+        public string ShownWidget => _shownWidget?.FullName;
+
         /// <summary>The widget of the provider: its views with their texts, images and visibility, and the rows its list adapters give.</summary>
         public string WidgetScreen(string providerClassName)
         {
             var type = AppType(providerClassName, typeof(Appwidget.AppWidgetProvider));
-            WaitIdle();
+            var (id, root) = ShowWidget(type);
+            var sb = new StringBuilder($"Widget {type.FullName}{(id == 0 ? "" : " #" + id)}\n");
+            if (root == null) return sb.AppendLine("No views").ToString();
+            _shownWidget = type;
+            Print(sb, root, 0, true);
+            return sb.ToString();
+        }
+
+        /// <summary>Taps the view of the widget shown last with that id name or text (ID[N]: the N-th of them); false if it has none.</summary>
+        public bool TapWidget(string idOrText)
+        {
+            var (root, n) = (_shownWidget == null ? null : ShowWidget(_shownWidget).Root, 1);
+            var m = Regex.Match(idOrText, @"^(.*)\[(\d+)\]$");
+            if (m.Success) (idOrText, n) = (m.Groups[1].Value, int.Parse(m.Groups[2].Value));
+            var found = new List<View>();
+            if (root != null) Find(root, v => { if (Shown(v) && (IdName(v) == idOrText || string.Equals(TextOf(v), idOrText, StringComparison.OrdinalIgnoreCase))) found.Add(v); return false; });
+            if (found.Count < n) return false;
+            RunOnMain(() => Click(found[n - 1]));
+            return true;
+        }
+
+        // Builds the widget's views on the main thread, as often as its lists say their data changed while they were drawn.
+        (int Id, View Root) ShowWidget(Type type)
+        {
+            for (int round = 0; ; round++)
+            {
+                WaitIdle();
+                var (id, root, changed) = Invoke(() => BuildWidget(type));
+                WaitIdle();
+                if (!changed() || round == 10) return (id, root);
+            }
+        }
+
+        (int, View, Func<bool>) BuildWidget(Type type)
+        {
             int id;
             Widget widget;
             RemoteViews views;
@@ -152,17 +191,18 @@ namespace Android.Host
                 (id, widget) = Widgets.FirstOrDefault(w => w.Value.Provider == type);
                 views = widget?.Views;
             }
-            var sb = new StringBuilder($"Widget {type.FullName}{(widget == null ? "" : " #" + id)}\n");
-            if (views == null) return sb.AppendLine("No views").ToString();
+            if (views == null) return (id, null, () => false);
             var root = views.Apply(Application, null);
+            var adapters = new List<Adapter>();
             foreach (var call in views.Calls.Where(c => c.Method == nameof(RemoteViews.SetRemoteAdapter)))
             {
                 var intent = (Intent)call.Value;
                 if (!widget.Adapters.TryGetValue(call.ViewId, out var adapter) || !adapter.Intent.FilterEquals(intent))
                     widget.Adapters[call.ViewId] = adapter = new Adapter { Intent = intent };
+                adapters.Add(adapter);
                 if (adapter.Factory == null)
                 {
-                    adapter.Factory = Invoke(() => ((RemoteViewsService)RunningService(intent.Component.Type)).OnGetViewFactory(intent));
+                    adapter.Factory = ((RemoteViewsService)RunningService(intent.Component.Type)).OnGetViewFactory(intent);
                     adapter.Factory.OnCreate();
                 }
                 if (adapter.Changed)
@@ -182,8 +222,7 @@ namespace Android.Host
                     if (list != null) list.Visibility = count == 0 ? ViewStates.Gone : ViewStates.Visible;
                 }
             }
-            Print(sb, root, 0, true);
-            return sb.ToString();
+            return (id, root, () => Invoke(() => adapters.Any(a => a.Changed) || widget.Views != views));
         }
 
         void Print(StringBuilder sb, View view, int depth, bool images)
@@ -192,6 +231,7 @@ namespace Android.Host
             if (IdName(view) is string id) sb.Append(" #").Append(id);
             sb.Append(Quote(TextOf(view)));
             if (images && view is ImageView { Drawable: { } drawable }) sb.Append(' ').Append(drawable);
+            if (images && RemoteViews.TapOf(view) is string tap) sb.Append(" [tap: ").Append(tap).Append(']');
             if (view.Visibility == ViewStates.Gone) sb.Append(" [gone]");
             if (view.Visibility == ViewStates.Invisible) sb.Append(" [invisible]");
             if (view is CompoundButton { Checked: true }) sb.Append(" [checked]");

@@ -423,6 +423,26 @@ namespace Android.Host
             return service;
         }
 
+        /// <summary>Starts the app's service the intent names (creating it if it is not running) and hands it the intent on the main thread.</summary>
+        internal ComponentName StartService(Intent intent)
+        {
+            var type = intent.Component?.Type;
+            if (type == null || !typeof(Service).IsAssignableFrom(type) || type.GetCustomAttribute<ServiceAttribute>() == null) return null;
+            var copy = new Intent(intent);
+            Post(() =>
+            {
+                var service = RunningService(type);
+                service.OnStartCommand(copy, StartCommandFlags.None, ++service.LastStartId);
+            });
+            return intent.Component;
+        }
+
+        internal void StopService(Service service) => Post(() =>
+        {
+            if (_running.TryGetValue(service.GetType(), out var running) && running == service && _running.Remove(service.GetType()))
+                service.OnDestroy();
+        });
+
         internal sealed partial class Widget
         {
             public Type Provider;

@@ -25,6 +25,7 @@ namespace Android.OS
 
         public void PutString(string key, string value) => Values[key] = value;
         public string GetString(string key) => Get<string>(key, null);
+        public void PutInt(string key, int value) => Values[key] = value;
         public int GetInt(string key) => Get(key, 0);
         public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
         public void PutBoolean(string key, bool value) => Values[key] = value;

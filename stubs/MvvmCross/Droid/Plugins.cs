@@ -13,11 +13,15 @@ namespace MvvmCross.Plugins.File.Droid
     {
         public void WriteFile(string path, Action<Stream> writeMethod)
         {
-            var fullPath = Path.Combine(Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.FilesDir.AbsolutePath, path);
+            var fullPath = NativePath(path);
             Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
             using (var stream = System.IO.File.Create(fullPath))
                 writeMethod(stream);
         }
+
+        public bool Exists(string path) => System.IO.File.Exists(NativePath(path));
+
+        public string NativePath(string path) => Path.Combine(Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.FilesDir.AbsolutePath, path);
     }
 
     public class Plugin : IMvxPlugin

@@ -9,6 +9,8 @@ namespace MvvmCross.Plugins.File
     public interface IMvxFileStore
     {
         void WriteFile(string path, Action<Stream> writeMethod);
+        bool Exists(string path);
+        string NativePath(string path);
     }
 
     public class PluginLoader : IMvxPluginLoader

@@ -66,6 +66,9 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
             Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
             Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetCameraListProcessService, WidgetCameraListProcessService>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetEventListProcessService, WidgetEventListProcessService>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetService, WidgetService>();
             var contactPickerService = new ContactPickerService();
             Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
             Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);

@@ -60,4 +60,11 @@ namespace Java.Lang
     {
         string ToString();
     }
+
+    public sealed partial class Class : Object
+    {
+        Class(Type type) { Type = type; }
+        internal Type Type { get; }
+        public static Class FromType(Type type) => new Class(type);
+    }
 }

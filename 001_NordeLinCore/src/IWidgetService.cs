@@ -1,0 +1,14 @@
+namespace NordeLin.Core
+{
+    /// <summary>
+    /// Refreshes the home-screen widgets: both, one of them, or one row of each.
+    /// </summary>
+    public interface IWidgetService
+    {
+        void RefreshWidgets();
+        void RefreshCamerasWidget();
+        void RefreshEventsWidget();
+        void RefreshCamera(string cameraId, bool forceRefreshImage);
+        void RefreshEvent(string eventId, bool forceRefreshImage);
+    }
+}

@@ -1,0 +1,17 @@
+using Android.App;
+using Android.OS;
+using MvvmCross.Droid.Views;
+using NordeLin.Core;
+
+namespace NordeLin.UI.Droid
+{
+    [Activity(Label = "Ixdalin Cam")]
+    public class CameraDetailView : MvxActivity<CameraDetailViewModel>
+    {
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.CameraDetailView);
+        }
+    }
+}
