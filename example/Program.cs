@@ -29,7 +29,12 @@ namespace NordeLin.Example
                 {
                     switch (command)
                     {
-                        case "tap": device.Tap(rest); break;
+                        case "tap":
+                            if (device.TapWidget(rest))
+                                Console.WriteLine(device.WidgetScreen(device.ShownWidget));
+                            else
+                                device.Tap(rest);
+                            break;
                         case "type": device.Type(restWords[0], restWords.Length > 1 ? restWords[1] : ""); break;
                         case "back": device.Back(); break;
                         case "broadcast": device.Broadcast(restWords[0], restWords.Length > 1 ? restWords[1] : null); break;

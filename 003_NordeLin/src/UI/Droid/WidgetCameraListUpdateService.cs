@@ -282,6 +282,7 @@ namespace NordeLin.UI.Droid
                         : Mvx.Resolve<ITimeCalculationService>().GetNumberOfSecondsForCameraOffTimeOption(CameraOffTimeOption.OneHour);
 
                     camera = await _widgetCameraListProcessService.SwitchCameraOnOrOff(camera, on, additionalSeconds);
+                    NotifyItemChanged(WidgetCameraListItem.FromCamera(camera), false);
                 }
                 catch (Exception e)
                 {
