@@ -37,7 +37,7 @@ namespace NordeLin.Tests
             Device = Boot();
         }
 
-        public BackendServer Backend { get; }
+        public BackendServer Backend { get; private set; }
         public string BackendUrl { get; }
         public AndroidDevice Device { get; private set; }
 
@@ -48,6 +48,18 @@ namespace NordeLin.Tests
             Device = AndroidDevice.Boot(typeof(NordeLin.UI.Droid.Setup).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"),
                 Path.Combine(_directory, "Assets"), packageName, Path.Combine(_directory, "data"));
             return Device;
+        }
+
+        /// <summary>Starts the backend stand-in again on the same address with its seed changed, as if its data had changed meanwhile.</summary>
+        public void ChangeBackend(Action<JObject> changeSeed)
+        {
+            Backend.Dispose();
+            var seed = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")));
+            changeSeed(seed);
+            var seedFile = Path.Combine(_directory, "seed.json");
+            File.WriteAllText(seedFile, seed.ToString());
+            Backend = new BackendServer(seedFile, BackendUrl);
+            Backend.Start();
         }
 
         public void Dispose()

@@ -56,5 +56,54 @@ namespace NordeLin.Tests
                 Assert.Empty(app.Device.Exceptions);
             }
         }
+    
+        [Fact]
+        public void ANotificationSwitchTheBackendRefusesIsRolledBack()
+        {
+            using (var app = new TestApp())
+            {
+                Show(app.Device, Cameras);
+                app.ChangeBackend(seed => seed["cameras"].First(c => (string)c["cameraId"] == "cam-1").Remove());
+
+                app.Device.TapWidget("widgetNotificationOnOffImageView[1]");
+                app.Device.TapWidget("widgetNotificationOnOffImageView[2]");
+
+                var screen = app.Device.WidgetScreen(Cameras);
+                Assert.Contains("@drawable/ic_notification_on", Row(screen, "cam-1"));
+                Assert.Contains("@drawable/ic_notification_off", Row(screen, "cam-2"));
+                Assert.Empty(app.Device.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void ASwitchOfACameraTheBackendCannotReachRefetchesTheCameras()
+        {
+            using (var app = new TestApp())
+            {
+                Show(app.Device, Cameras);
+                app.ChangeBackend(seed => seed["cameras"].First(c => (string)c["cameraId"] == "cam-1")["isOnline"] = false);
+
+                app.Device.TapWidget("widgetOnOffImageView[1]");
+
+                Assert.Contains("ImageView #widgetOnOffImageView @drawable/ic_device_on [tap: SwitchCameraOnOff CameraIdKey=cam-1 ValueKey=False] [gone]", Row(app.Device.WidgetScreen(Cameras), "cam-1"));
+            }
+        }
+
+        [Fact]
+        public void TheWidgetSaysWhenThereIsNothingToShowAndWhenTheLoadFailed()
+        {
+            using (var app = new TestApp())
+            {
+                app.ChangeBackend(seed => seed["cameras"] = new JArray());
+                Assert.Contains("TextView #widgetMessageTextView \"Nothing to show yet.\"", Show(app.Device, Cameras));
+
+                app.Backend.Dispose();
+                app.Device.TapWidget("widgetRefetchButtonView");
+
+                var screen = app.Device.WidgetScreen(Cameras);
+                Assert.Contains("TextView #widgetMessageTextView \"Could not load. Tap refresh to try again.\"", screen);
+                Assert.Contains("ListView #widgetListView [gone]", screen);
+            }
+        }
     }
 }

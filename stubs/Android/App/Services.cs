@@ -132,7 +132,7 @@ namespace Android.App
         None = 0,
     }
 
-    /// <summary>Started by the device from an Intent: one instance per class while it runs; it stops when it stops itself after its latest start.</summary>
+    /// <summary>Started by the device from an Intent: one instance per class, kept running.</summary>
     public abstract partial class Service : ContextWrapper
     {
         protected Service() : base(null) { }
@@ -142,10 +142,5 @@ namespace Android.App
         public virtual void OnCreate() { }
         public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.NotSticky;
         public virtual void OnDestroy() { }
-
-        public void StopSelf(int startId)
-        {
-            if (startId == LastStartId) Device.Require().StopService(this);
-        }
     }
 }

@@ -437,12 +437,6 @@ namespace Android.Host
             return intent.Component;
         }
 
-        internal void StopService(Service service) => Post(() =>
-        {
-            if (_running.TryGetValue(service.GetType(), out var running) && running == service && _running.Remove(service.GetType()))
-                service.OnDestroy();
-        });
-
         internal sealed partial class Widget
         {
             public Type Provider;

@@ -17,8 +17,8 @@ namespace NordeLin.UI.Droid
     /// <summary>
     /// Fills a home-screen widget: started with an action, it shows the loading state, loads the
     /// data, and shows the list (rows from TRVService), or a message when there is nothing or the
-    /// load failed. Taps on rows come back here as the list's fill-in intents. The service stops
-    /// itself once its latest start is handled.
+    /// load failed. Taps on rows come back here as the list's fill-in intents. The service keeps
+    /// running for the next start until Android stops it; work still running then is cancelled.
     /// </summary>
     public abstract class BaseWidgetUpdateService<TData, TItem, TSelf, TRVService> : Service
         where TSelf : BaseWidgetUpdateService<TData, TItem, TSelf, TRVService>, new()
@@ -98,11 +98,11 @@ namespace NordeLin.UI.Droid
 
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
-            HandleStart(intent, startId);
+            HandleStart(intent);
             return StartCommandResult.NotSticky;
         }
 
-        private async void HandleStart(Intent intent, int startId)
+        private async void HandleStart(Intent intent)
         {
             try
             {
@@ -112,8 +112,6 @@ namespace NordeLin.UI.Droid
             {
                 HandleException(ex);
             }
-
-            StopSelf(startId);
         }
 
         /// <summary>
