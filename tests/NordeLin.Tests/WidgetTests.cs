@@ -105,5 +105,52 @@ namespace NordeLin.Tests
                 Assert.Contains("ListView #widgetListView [gone]", screen);
             }
         }
+    
+        [Fact]
+        public void TheEventWidgetShowsEachCamerasNewestEventAndItsTapsOpenTheEventScreens()
+        {
+            using (var app = new TestApp())
+            {
+                var screen = Show(app.Device, Events);
+                var frontDoor = Row(screen, "ev-1");
+                Assert.Contains("ImageView #widget_event_list_item_iv_snapshot bitmap 288x162", frontDoor);
+                Assert.Contains("ImageView #widget_event_list_item_iv_event @drawable/event_list_motion", frontDoor);
+                Assert.Contains("TextView #widget_event_list_item_tv_message \"Motion detected\"", frontDoor);
+                Assert.Contains("TextView #widget_event_list_item_tv_event_count \"2\"", frontDoor);
+                Assert.Contains("@drawable/widget_event_list_status_alarm_off", Row(screen, "ev-4"));
+                Assert.Contains("ImageView #widget_event_list_item_iv_shared @drawable/ic_shared\n", Row(screen, "ev-5"));
+
+                app.Device.TapWidget("widget_event_list_item_lo_parent[2]");
+                var detail = Assert.IsType<EventDetailView>(app.Device.TopActivity);
+                Assert.Equal(("cam-2", "ev-4"), (detail.ViewModel.CameraId, detail.ViewModel.EventId));
+                app.Device.TapWidget("widget_event_list_item_tv_event_count[1]");
+                Assert.IsType<AllEventsListView>(app.Device.TopActivity);
+                Assert.Empty(app.Device.Exceptions);
+            }
+        }
+
+        [Theory]
+        [InlineData(99, "99")]
+        [InlineData(100, "99+")]
+        public void AnEventRowShowsTheNewestEventOfItsCameraAndCapsItsUnseenCount(int unseen, string count)
+        {
+            using (var app = new TestApp())
+            {
+                app.ChangeBackend(seed =>
+                {
+                    for (int i = 0; i < unseen; i++)
+                    {
+                        ((JArray)seed["events"]).Add(new JObject { ["eventId"] = "old-" + i, ["cameraId"] = "cam-2", ["type"] = "Motion", ["title"] = "Old", ["time"] = new DateTime(2026, 1, 1, 0, i % 60, 0, DateTimeKind.Utc) });
+                    }
+                    ((JArray)seed["cameras"]).Add(new JObject { ["cameraId"] = "cam-4", ["isOnline"] = true, ["cameraLighting"] = new JObject() });
+                });
+
+                var screen = Show(app.Device, Events);
+                var row = Row(screen, "ev-4");
+                Assert.Contains("TextView #widget_event_list_item_tv_message \"Alarm off\"", row);
+                Assert.Contains($"TextView #widget_event_list_item_tv_event_count \"{count}\"", row);
+                Assert.DoesNotContain("cam-4", screen);
+            }
+        }
     }
 }
