@@ -152,5 +152,29 @@ namespace NordeLin.Tests
                 Assert.DoesNotContain("cam-4", screen);
             }
         }
+    
+        [Fact]
+        public async Task TheWidgetServiceRedrawsACameraRowAndRefetchesBothWidgets()
+        {
+            using (var app = new TestApp())
+            {
+                Show(app.Device, Cameras);
+                Show(app.Device, Events);
+                await Mvx.Resolve<ICameraProcessService>().SwitchCameraOnOrOff(new Camera { CameraId = "cam-1" }, false, -1);
+
+                Mvx.Resolve<IWidgetService>().RefreshCamera("cam-1", false);
+                Assert.Contains("\"Camera off\"", Row(app.Device.WidgetScreen(Cameras), "cam-1"));
+
+                app.ChangeBackend(seed =>
+                {
+                    ((JArray)seed["cameras"]).Add(new JObject { ["cameraId"] = "cam-4", ["enabled"] = true, ["isOnline"] = true, ["cameraLighting"] = new JObject() });
+                    ((JArray)seed["events"]).Add(new JObject { ["eventId"] = "ev-9", ["cameraId"] = "cam-4", ["type"] = "SMSAlarm", ["title"] = "Alarm" });
+                });
+                Mvx.Resolve<IWidgetService>().RefreshWidgets();
+
+                Assert.Contains("ic_device_on", Row(app.Device.WidgetScreen(Cameras), "cam-4"));
+                Assert.Contains("@drawable/widget_event_list_status_disarmed", Row(app.Device.WidgetScreen(Events), "ev-9"));
+            }
+        }
     }
 }
