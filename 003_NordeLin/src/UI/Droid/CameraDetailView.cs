@@ -1,4 +1,5 @@
 using Android.App;
+using Android.OS;
 using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
@@ -7,5 +8,10 @@ namespace NordeLin.UI.Droid
     [Activity(Label = "Ixdalin Cam", Exported = false)]
     public class CameraDetailView : MvxActivity<CameraDetailViewModel>
     {
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.CameraDetailView);
+        }
     }
 }

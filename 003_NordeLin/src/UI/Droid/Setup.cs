@@ -71,6 +71,9 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
             Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
             Mvx.LazyConstructAndRegisterSingleton<DialogService, FragmentBasedDialogService>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetCameraListProcessService, WidgetCameraListProcessService>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetEventListProcessService, WidgetEventListProcessService>();
+            Mvx.LazyConstructAndRegisterSingleton<IWidgetService, WidgetService>();
             var contactPickerService = new ContactPickerService();
             Mvx.RegisterSingleton<IContactPickerService>(contactPickerService);
             Mvx.RegisterSingleton<ITransformToActivityService>(contactPickerService);
