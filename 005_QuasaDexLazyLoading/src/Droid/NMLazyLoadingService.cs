@@ -18,7 +18,8 @@ namespace QuasaDex.LazyLoading.Droid
 {
     /// <summary>
     /// Downloads pictures into the app's cache folder, one file per address and key prefix, and
-    /// sets them on image views; a new load for a view cancels the one it had running.
+    /// sets them on image views; a new load for a view cancels the one it had running. Loads of one
+    /// file share one download, which no single view's cancellation aborts.
     /// </summary>
     public class NMLazyLoadingService : INMLazyLoadingService<Bitmap, ImageView>, INMDiskCachingLazyLoadingService
     {
@@ -27,6 +28,7 @@ namespace QuasaDex.LazyLoading.Droid
         private readonly Context _context;
         private readonly INMImageLoadingService<Bitmap> _imageLoadingService;
         private readonly Dictionary<ImageView, CancellationTokenSource> _loads = new Dictionary<ImageView, CancellationTokenSource>();
+        private readonly NMTaskCollapser<string> _downloads = new NMTaskCollapser<string>("NMLazyLoadingDownloads");
 
         public NMLazyLoadingService(IMvxAndroidGlobals globals, INMImageLoadingService<Bitmap> imageLoadingService)
         {
@@ -56,7 +58,7 @@ namespace QuasaDex.LazyLoading.Droid
                 var filePath = GetCachedImageFilePathForUrl(imageUrl, cacheKeyPrefix);
                 if (!allowCachedResult || !File.Exists(filePath))
                 {
-                    await Download(imageUrl, filePath, cancellation.Token);
+                    await _downloads.RunCollapsed(filePath, () => Download(imageUrl, filePath, CancellationToken.None), cancellation.Token);
                 }
 
                 var size = scaleImage ? new NMImageSize(imageView.Width, imageView.Height) : default(NMImageSize);
@@ -113,7 +115,7 @@ namespace QuasaDex.LazyLoading.Droid
             return Path.Combine(_context.CacheDir.AbsolutePath, "NMLazyLoading", name);
         }
 
-        private static async Task Download(Uri imageUrl, string filePath, CancellationToken cancellationToken)
+        private static async Task<string> Download(Uri imageUrl, string filePath, CancellationToken cancellationToken)
         {
             using (var response = await HttpClient.GetAsync(imageUrl, cancellationToken))
             {
@@ -124,6 +126,7 @@ namespace QuasaDex.LazyLoading.Droid
                 await File.WriteAllBytesAsync(partialPath, bytes, cancellationToken);
                 File.Move(partialPath, filePath, true);
             }
+            return filePath;
         }
     }
 }
