@@ -78,7 +78,7 @@ namespace NordeLin.UI.Droid
 			{
 				// The shift keeps 12 magnitude bits plus sign, and the mask maps the result to an
 				// index from 0 to 8191.
-				b8[offset2] = table13to8[(b16[i] >> 4) & 0x1FFF];
+				b8[offset2] = table13to8[(b16[i] >> 3) & 0x1FFF];
 				i++;
 				offset2++;
 			}

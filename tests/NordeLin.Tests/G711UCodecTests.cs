@@ -1,0 +1,24 @@
+using NordeLin.UI.Droid;
+using Xunit;
+
+namespace NordeLin.Tests
+{
+    public class G711UCodecTests
+    {
+        // G.711 mu-law codes of positive samples (0 → 0xFF, 1000 → 0xCE, 8000 → 0xA0), here with the
+        // codec's own sign convention: positive samples take the codes without the high bit.
+        [Theory]
+        [InlineData(0, 0x7F)]
+        [InlineData(1000, 0x4E)]
+        [InlineData(8000, 0x20)]
+        [InlineData(-1000, 0xCE)]
+        public void ASampleEncodesToItsMuLawCode(short sample, int code)
+        {
+            var encoded = new byte[1];
+
+            new G711UCodec().encode(new[] { sample }, 1, encoded, 0);
+
+            Assert.Equal(code, encoded[0]);
+        }
+    }
+}
