@@ -104,14 +104,7 @@ namespace Android.App
 
         public void OverridePendingTransition(int enterAnim, int exitAnim) { }
 
-        public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => new EmptyCursor();
-
-        sealed partial class EmptyCursor : Java.Lang.Object, ICursor
-        {
-            public bool MoveToFirst() => false;
-            public string GetString(int columnIndex) => throw new InvalidOperationException("The cursor is empty");
-            public int GetColumnIndexOrThrow(string columnName) => throw new ArgumentException("column '" + columnName + "' does not exist");
-        }
+        public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => Device.Require().Query(uri);
     }
 
     public partial class Application : ContextWrapper

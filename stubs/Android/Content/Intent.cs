@@ -27,6 +27,7 @@ namespace Android.Content
 
         Bundle _extras;
 
+        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Net.Uri uri) : this(action) { Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext.PackageName, type); }

@@ -214,6 +214,7 @@ namespace Android.Host
             if (type == null)
             {
                 lock (StartedExternalIntents) StartedExternalIntents.Add(copy);
+                if (IsContactPick(copy) && caller != null && requestCode >= 0) Post(() => PickContact(caller, requestCode));
                 return;
             }
             Post(() => Start(type, copy, caller, requestCode));

@@ -6,7 +6,7 @@ using NordeLin.Core;
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", Exported = false)]
-    public class CameraBlinkingCodesErrorDetailHelpView : MvxActivity<CameraBlinkingCodesErrorDetailHelpViewModel>
+    public class CameraBlinkingCodesErrorDetailHelpView : NordeLinActivity<CameraBlinkingCodesErrorDetailHelpViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {

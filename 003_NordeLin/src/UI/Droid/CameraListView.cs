@@ -6,7 +6,7 @@ using NordeLin.Core;
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam")]
-    public class CameraListView : MvxActivity<CameraListViewModel>
+    public class CameraListView : NordeLinActivity<CameraListViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {

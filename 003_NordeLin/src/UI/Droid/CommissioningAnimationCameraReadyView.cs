@@ -6,7 +6,7 @@ using NordeLin.Core;
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", Exported = false)]
-    public class CommissioningAnimationCameraReadyView : MvxActivity<CommissioningAnimationCameraReadyViewModel>
+    public class CommissioningAnimationCameraReadyView : NordeLinActivity<CommissioningAnimationCameraReadyViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {

@@ -5,7 +5,7 @@ using NordeLin.Core;
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", Exported = false)]
-    public class CommissioninigGen2QrCodeTutorialView : MvxActivity<CommissioninigGen2QrCodeTutorialViewModel>
+    public class CommissioninigGen2QrCodeTutorialView : NordeLinActivity<CommissioninigGen2QrCodeTutorialViewModel>
     {
     }
 }

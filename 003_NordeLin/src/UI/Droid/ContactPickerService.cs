@@ -34,13 +34,13 @@ namespace NordeLin.UI.Droid
 
 		public Contact GetSelectedContact()
 		{
-			return null;
+			return _contact;
 		}
 
 		public Action<Contact> ContactSelected
 		{
-			get { return null; }
-			set { }
+			get;
+			set;
 		}
 
 		private Contact _contact;
@@ -63,7 +63,8 @@ namespace NordeLin.UI.Droid
 					{
 						var firstName = cursor.GetString(cursor.GetColumnIndexOrThrow(ContactsContract.Data.InterfaceConsts.DisplayName));
 
-						_contact.NickName = firstName;
+						_contact = new Contact { NickName = firstName };
+						ContactSelected?.Invoke(_contact);
 					}
 				}
 			}

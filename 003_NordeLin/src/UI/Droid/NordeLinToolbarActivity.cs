@@ -7,7 +7,7 @@ namespace NordeLin.UI.Droid
     /// <summary>
     /// A screen whose layout holds a toolbar that serves as its action bar.
     /// </summary>
-    public abstract class NordeLinToolbarActivity<TViewModel> : MvxActivity<TViewModel> where TViewModel : class, IMvxViewModel
+    public abstract class NordeLinToolbarActivity<TViewModel> : NordeLinActivity<TViewModel> where TViewModel : class, IMvxViewModel
     {
         protected abstract int ToolbarResourceId { get; }
 

@@ -6,7 +6,7 @@ using NordeLin.Core;
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", NoHistory = true)]
-    public class SplashView : MvxActivity<SplashViewModel>
+    public class SplashView : NordeLinActivity<SplashViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {
