@@ -22,6 +22,9 @@ namespace Android
         {
             public const string BindJobService = "android.permission.BIND_JOB_SERVICE";
             public const string BindRemoteviews = "android.permission.BIND_REMOTEVIEWS";
+            public const string ReadContacts = "android.permission.READ_CONTACTS";
+            public const string RecordAudio = "android.permission.RECORD_AUDIO";
+            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
         }
     }
 }

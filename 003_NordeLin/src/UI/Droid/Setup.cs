@@ -60,6 +60,7 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<INMAppLaunchService, NMAppLaunchService>();
             Mvx.LazyConstructAndRegisterSingleton<INMDeviceDisplayService, NMDeviceDisplayService>();
             Mvx.LazyConstructAndRegisterSingleton<INativeRuntimePermissionsService, NativeRuntimePermissionsService>();
+            Mvx.LazyConstructAndRegisterSingleton<IPlatformPermissionService, PlatformPermissionService>();
             Mvx.LazyConstructAndRegisterSingleton<ICleanupSharedFilesService, CleanupSharedFilesService>();
             Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
             Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();

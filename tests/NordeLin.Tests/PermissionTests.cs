@@ -1,0 +1,29 @@
+using System.Threading.Tasks;
+using MvvmCross.Platform;
+using NordeLin.Core;
+using Xunit;
+
+namespace NordeLin.Tests
+{
+    public class PermissionTests
+    {
+        [Theory]
+        [InlineData("Allow", true)]
+        [InlineData("Deny", false)]
+        public async Task ThePermissionDialogsAnswerGoesToTheCallbackOrFailsTheRequest(string answer, bool granted)
+        {
+            using var app = new TestApp();
+            app.Device.Launch();
+            var called = false;
+            Task request = null;
+
+            app.Device.RunOnMain(() => request = Mvx.Resolve<IPlatformPermissionService>().EnsureReadContactsPermissionGranted(() => called = true));
+            Assert.Contains("Allow com.ixdalin.cam to use READ_CONTACTS?", app.Device.Screen());
+            app.Device.Tap(answer);
+
+            if (granted) await request; else await Assert.ThrowsAsync<MissingReadContactsPermissionException>(() => request);
+            Assert.Equal(granted, called);
+            Assert.DoesNotContain("READ_CONTACTS", app.Device.Screen());
+        }
+    }
+}
