@@ -87,6 +87,8 @@ namespace Android.Host
         public List<Exception> Exceptions { get; } = new List<Exception>();
         public List<Intent> StartedExternalIntents { get; } = new List<Intent>();
         public ISet<string> GrantedPermissions { get; } = new HashSet<string>();
+        /// <summary>The phone's time zone setting (an IANA id).</summary>
+        public string TimeZoneId { get; set; } = TimeZoneInfo.Local.Id;
         public Activity TopActivity { get { lock (_activities) return _activities.LastOrDefault(); } }
         public IReadOnlyList<Activity> Activities { get { lock (_activities) return _activities.ToList(); } }
         public Dialog TopDialog { get { lock (_dialogs) return _dialogs.LastOrDefault(); } }

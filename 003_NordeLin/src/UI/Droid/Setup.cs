@@ -61,6 +61,9 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<INMDeviceDisplayService, NMDeviceDisplayService>();
             Mvx.LazyConstructAndRegisterSingleton<INativeRuntimePermissionsService, NativeRuntimePermissionsService>();
             Mvx.LazyConstructAndRegisterSingleton<IPlatformPermissionService, PlatformPermissionService>();
+            Mvx.LazyConstructAndRegisterSingleton<ITimeZoneDataService, TimeZoneDataService>();
+            Mvx.LazyConstructAndRegisterSingleton<IServicePointManagerConfigurationService, ServicePointManagerConfigurationService>();
+            Mvx.Resolve<IServicePointManagerConfigurationService>().ApplyConfiguration();
             Mvx.LazyConstructAndRegisterSingleton<ICleanupSharedFilesService, CleanupSharedFilesService>();
             Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
             Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();

@@ -12,8 +12,10 @@ namespace Java.Util
 
     public partial class TimeZone : Java.Lang.Object
     {
-        TimeZone() { }
-        public static TimeZone GetTimeZone(string id) => new TimeZone();
+        TimeZone(string id) { ID = id; }
+        public string ID { get; }
+        public static TimeZone Default => new TimeZone(Android.Host.AndroidDevice.Current?.TimeZoneId ?? System.TimeZoneInfo.Local.Id);
+        public static TimeZone GetTimeZone(string id) => new TimeZone(id);
     }
 
     public sealed partial class Locale : Java.Lang.Object
