@@ -47,6 +47,8 @@ namespace Android.Host
             _app = app;
             _dataDir = Path.GetFullPath(dataDir);
             System.IO.Directory.CreateDirectory(_dataDir);
+            // On Android the app's personal folder is its files folder; .NET on Linux takes it from here.
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory("files").AbsolutePath);
             PackageName = packageName;
             Assemblies = AppAssemblies(app);
             Resources = new Resources(new ResourceTable(resourcesDir, app, Assemblies));
