@@ -80,6 +80,22 @@ namespace Belrevex.Mediaplayer.Sdk
 			}
 		}
 
+		[Register ("Open", "(Lveg/mediaplayer/sdk/MediaPlayerConfig;Lveg/mediaplayer/sdk/MediaPlayer$MediaPlayerCallback;)I", "")]
+		public virtual unsafe int Open (global::Belrevex.Mediaplayer.Sdk.MediaPlayerConfig p0, global::Belrevex.Mediaplayer.Sdk.MediaPlayer.IMediaPlayerCallback p1)
+		{
+			const string __id = "Open.(Lveg/mediaplayer/sdk/MediaPlayerConfig;Lveg/mediaplayer/sdk/MediaPlayer$MediaPlayerCallback;)I";
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
+				return __rm;
+			} finally {
+				global::System.GC.KeepAlive (p0);
+				global::System.GC.KeepAlive (p1);
+			}
+		}
+
 		[Register ("onMarkerReached", "(Landroid/media/AudioTrack;)V", "")]
 		public virtual unsafe void OnMarkerReached (global::Android.Media.AudioTrack p0)
 		{

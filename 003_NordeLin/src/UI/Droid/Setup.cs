@@ -62,6 +62,8 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<INativeRuntimePermissionsService, NativeRuntimePermissionsService>();
             Mvx.LazyConstructAndRegisterSingleton<IPlatformPermissionService, PlatformPermissionService>();
             Mvx.LazyConstructAndRegisterSingleton<ITimeZoneDataService, TimeZoneDataService>();
+            Mvx.LazyConstructAndRegisterSingleton<IMediaPlayerBufferingStrategy, MediaPlayerBufferingStrategy>();
+            Mvx.LazyConstructAndRegisterSingleton<IPlayerConfigurationService, PlayerConfigurationService>();
             Mvx.LazyConstructAndRegisterSingleton<IServicePointManagerConfigurationService, ServicePointManagerConfigurationService>();
             Mvx.Resolve<IServicePointManagerConfigurationService>().ApplyConfiguration();
             Mvx.LazyConstructAndRegisterSingleton<ICleanupSharedFilesService, CleanupSharedFilesService>();

@@ -157,6 +157,11 @@ namespace Java.Interop
                 _m.Invoke(encodedMember, self, parameters);
                 return 0;
             }
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaObject self, JniArgumentValue* parameters)
+            {
+                _m.Invoke(encodedMember, self, parameters);
+                return 0;
+            }
             public void InvokeVirtualVoidMethod(string encodedMember, IJavaObject self, JniArgumentValue* parameters) => _m.Invoke(encodedMember, self, parameters);
             public void FinishCreateInstance(string constructorSignature, IJavaObject self, JniArgumentValue* parameters) => _m.Invoke(constructorSignature, self, parameters);
         }
