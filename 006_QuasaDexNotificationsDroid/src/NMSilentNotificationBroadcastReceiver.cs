@@ -1,6 +1,7 @@
 using System;
 using Android.App;
 using Android.Content;
+using MvvmCross.Droid.Platform;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using QuasaDex.Core.Droid;
@@ -12,12 +13,14 @@ namespace QuasaDex.Notifications.Droid
     /// Receives the notifications sent to the app as broadcasts (see
     /// <see cref="NMNotificationHelper"/>) and builds them only now, so their size is not limited.
     /// In the foreground, or when there is nothing to show, the app gets an
-    /// <see cref="NMNotificationMessage"/>; otherwise the notification is posted.
+    /// <see cref="NMNotificationMessage"/>; otherwise the notification is posted. The app need not
+    /// be running: its setup runs first.
     /// </summary>
-    public abstract class NMSilentNotificationBroadcastReceiver : BroadcastReceiver
+    public abstract class NMSilentNotificationBroadcastReceiver : MvxBroadcastReceiver
     {
         public override void OnReceive(Context context, Intent intent)
         {
+            base.OnReceive(context, intent);
             Guid notificationId = NMNotificationHelper.GuidFromDataUri<NMSilentNotificationBroadcastReceiver>(intent.Data);
             Mvx.Resolve<INMLocalNotificationInfoDataService>().RemoveScheduledNotification(notificationId);
 

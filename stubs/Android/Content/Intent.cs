@@ -20,6 +20,7 @@ namespace Android.Content
 
     public partial class Intent : Java.Lang.Object, IParcelable
     {
+        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionPick = "android.intent.action.PICK";

@@ -105,7 +105,7 @@ namespace Android.Host
 
         // The screen as text.
 
-        /// <summary>The top activity (class name, title, toolbar) and its views, one a line indented by depth; then the dialogs on top.</summary>
+        /// <summary>The top activity (class name, title, toolbar) and its views, one a line indented by depth; then the dialogs on top and the notifications posted.</summary>
         public string Screen()
         {
             WaitIdle();
@@ -136,6 +136,10 @@ namespace Android.Host
                 }
                 for (int i = 0; i < dialog.Content.ChildCount; i++) Print(sb, dialog.Content.GetChildAt(i), 1, false);
             }
+            var posted = ((NotificationManager)GetSystemService(Context.NotificationService)).Posted;
+            lock (posted)
+                foreach (var n in posted.Values)
+                    sb.AppendLine($"Notification{Quote(n.Extras.GetString(Notification.ExtraTitle))}{Quote(n.Extras.GetString(Notification.ExtraText))}");
             return sb.ToString();
         }
 

@@ -458,14 +458,16 @@ namespace Android.Host
             });
         }
 
+        /// <summary>Fires the alarms that are due (set for now or earlier), in their order.</summary>
         public void FireAlarms() => RunOnMain(() =>
         {
             var manager = (AlarmManager)GetSystemService(Context.AlarmService);
             List<AlarmManager.Alarm> due;
             lock (manager.Alarms)
             {
-                due = manager.Alarms.OrderBy(a => a.TriggerAtMillis).ToList();
-                manager.Alarms.Clear();
+                var now = Java.Lang.JavaSystem.CurrentTimeMillis();
+                due = manager.Alarms.Where(a => a.TriggerAtMillis <= now).OrderBy(a => a.TriggerAtMillis).ToList();
+                manager.Alarms.RemoveAll(due.Contains);
             }
             foreach (var alarm in due) alarm.Operation.Send();
         });

@@ -125,6 +125,16 @@ namespace MvvmCross.Droid.Platform
     {
         private static Context _context;
 
+        /// <summary>Runs the app's Setup (a class named Setup among the loaded assemblies) for a start without the launcher.</summary>
+        public static void EnsureInitialized(Context applicationContext) =>
+            EnsureInitialized(applicationContext, AppDomain.CurrentDomain.GetAssemblies().First(HasSetup));
+
+        private static bool HasSetup(Assembly assembly)
+        {
+            try { return assembly.GetTypes().Any(t => t.Name == "Setup" && typeof(MvxAndroidSetup).IsAssignableFrom(t)); }
+            catch (ReflectionTypeLoadException) { return false; }
+        }
+
         public static void EnsureInitialized(Context applicationContext, Assembly appAssembly)
         {
             if (_context == applicationContext)
