@@ -3,6 +3,7 @@
 // and prints the screen after each. It holds no app logic.
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Android.Host;
 
@@ -38,10 +39,13 @@ namespace NordeLin.Example
                             Console.WriteLine(device.WidgetScreen(rest));
                             break;
                         case "alarm": device.FireAlarms(); break;
+                        case "push":
+                            device.Push(rest.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)).ToDictionary(p => p[0].Trim(), p => p.Length > 1 ? p[1] : ""));
+                            break;
                         case "screen": break;
                         case "quit": return;
                         default:
-                            Console.WriteLine("Commands: tap ID|TEXT, type ID TEXT, back, broadcast ACTION [DATA-URI], widget PROVIDER, alarm, screen, quit");
+                            Console.WriteLine("Commands: tap ID|TEXT, type ID TEXT, back, broadcast ACTION [DATA-URI], widget PROVIDER, alarm, push KEY=VALUE[;KEY=VALUE...], screen, quit");
                             continue;
                     }
                 }

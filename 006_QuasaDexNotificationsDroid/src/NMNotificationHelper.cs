@@ -33,7 +33,16 @@ namespace QuasaDex.Notifications.Droid
 
         public static PendingIntent CreateShowNotificationPendingIntent(Context context, Guid guid, string title, string text, string action, Uri sound, string categoryIdentifier, NMNotificationType type, IDictionary<string, string> userInfo, long when, bool autoCancel)
         {
-            var intent = CreateShowNotificationIntent(guid)
+            var intent = CreateShowNotificationIntent(guid, title, text, action, sound, categoryIdentifier, type, userInfo, when, autoCancel);
+            return PendingIntent.GetBroadcast(context, 0, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
+        }
+
+        /// <summary>
+        /// The broadcast itself, for a notification that is to be shown at once.
+        /// </summary>
+        public static Intent CreateShowNotificationIntent(Guid guid, string title, string text, string action, Uri sound, string categoryIdentifier, NMNotificationType type, IDictionary<string, string> userInfo, long when, bool autoCancel)
+        {
+            return CreateShowNotificationIntent(guid)
                 .PutExtra(TitleKey, title)
                 .PutExtra(TextKey, text)
                 .PutExtra(ActionKey, action)
@@ -43,7 +52,6 @@ namespace QuasaDex.Notifications.Droid
                 .PutExtra(UserInfoKey, JsonConvert.SerializeObject(userInfo ?? new Dictionary<string, string>()))
                 .PutExtra(WhenKey, when)
                 .PutExtra(AutoCancelKey, autoCancel);
-            return PendingIntent.GetBroadcast(context, 0, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
         }
 
         /// <summary>

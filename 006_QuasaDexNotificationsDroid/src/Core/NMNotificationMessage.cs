@@ -8,7 +8,8 @@ namespace QuasaDex.Notifications.Core
     /// </summary>
     public enum NMNotificationType
     {
-        LocalNotification
+        LocalNotification,
+        PushNotification
     }
 
     /// <summary>

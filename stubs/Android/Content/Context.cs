@@ -39,6 +39,13 @@ namespace Android.Content
         public virtual Java.Lang.Object GetSystemService(string name) =>
             name == LayoutInflaterService ? _inflater ??= new LayoutInflater(this) : Device.Require().GetSystemService(name);
 
+        public virtual void SendBroadcast(Intent intent)
+        {
+            var device = Device.Require();
+            var copy = new Intent(intent);
+            device.Post(() => device.DeliverBroadcast(copy));
+        }
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Device.Require().SharedPreferences(name);
 
         public virtual void StartActivity(Intent intent)

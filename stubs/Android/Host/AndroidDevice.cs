@@ -419,6 +419,18 @@ namespace Android.Host
                 f.DataPathPattern != null && Regex.IsMatch(data.Path, "^" + Regex.Escape(f.DataPathPattern).Replace("\\.", ".").Replace("\\*", "*") + "$");
         }
 
+        /// <summary>Delivers a Firebase push with that data to the app's messaging service, started if it is not running.</summary>
+        public void Push(IDictionary<string, string> data) => RunOnMain(() =>
+        {
+            var type = AppTypes(typeof(Firebase.Messaging.FirebaseMessagingService)).FirstOrDefault(t => t.GetCustomAttribute<ServiceAttribute>() != null &&
+                t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(Firebase.Messaging.FirebaseMessagingService.MessagingEvent)))
+                ?? throw new InvalidOperationException("The app has no Firebase messaging service");
+            var message = new Firebase.Messaging.RemoteMessage();
+            foreach (var entry in data) message.Data[entry.Key] = entry.Value;
+            try { ((Firebase.Messaging.FirebaseMessagingService)RunningService(type)).OnMessageReceived(message); }
+            catch (Exception e) { Report(e); }
+        });
+
         Service RunningService(Type type)
         {
             if (_running.TryGetValue(type, out var service)) return service;

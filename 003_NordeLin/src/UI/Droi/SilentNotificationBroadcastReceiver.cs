@@ -4,6 +4,8 @@ using Android.Util;
 using QuasaDex.Notifications.Core;
 using QuasaDex.Notifications.Droid;
 using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using NordeLin.Core;
 
 namespace NordeLin.UI.Droi
 {
@@ -19,5 +21,24 @@ namespace NordeLin.UI.Droi
 		private const string IntentFilterDataHost = "notification";
 		private const string IntentFilterDataPath = "guid";
 		private const string IntentFilterDataPathPattern = "/guid/.*";
+		private const string TypeKey = "type";
+		private const string CameraIdKey = "cameraId";
+
+		/// <summary>
+		/// A silent notification (nothing to show) tells the app of a change at a camera: the push's
+		/// data names its type and camera id.
+		/// </summary>
+		public override void OnReceive(Context context, Intent intent)
+		{
+			base.OnReceive(context, intent);
+			var extras = intent.Extras;
+			if (string.IsNullOrEmpty(NMNotificationHelper.TitleFromBundle(extras)) && string.IsNullOrEmpty(NMNotificationHelper.TextFromBundle(extras)))
+			{
+				var data = NMNotificationHelper.UserInfoFromBundle(extras);
+				data.TryGetValue(TypeKey, out var type);
+				data.TryGetValue(CameraIdKey, out var cameraId);
+				Mvx.Resolve<IMvxMessenger>().Publish(new SilentNotificationMessage(this, type, cameraId));
+			}
+		}
 	}
 }
