@@ -20,6 +20,7 @@ namespace Android.Content
 
     public partial class Intent : Java.Lang.Object, IParcelable
     {
+        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionPick = "android.intent.action.PICK";
@@ -27,6 +28,7 @@ namespace Android.Content
 
         Bundle _extras;
 
+        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Net.Uri uri) : this(action) { Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext.PackageName, type); }

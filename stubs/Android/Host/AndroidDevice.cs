@@ -47,6 +47,8 @@ namespace Android.Host
             _app = app;
             _dataDir = Path.GetFullPath(dataDir);
             System.IO.Directory.CreateDirectory(_dataDir);
+            // On Android the app's personal folder is its files folder; .NET on Linux takes it from here.
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory("files").AbsolutePath);
             PackageName = packageName;
             Assemblies = AppAssemblies(app);
             Resources = new Resources(new ResourceTable(resourcesDir, app, Assemblies));
@@ -87,6 +89,8 @@ namespace Android.Host
         public List<Exception> Exceptions { get; } = new List<Exception>();
         public List<Intent> StartedExternalIntents { get; } = new List<Intent>();
         public ISet<string> GrantedPermissions { get; } = new HashSet<string>();
+        /// <summary>The phone's time zone setting (an IANA id).</summary>
+        public string TimeZoneId { get; set; } = TimeZoneInfo.Local.Id;
         public Activity TopActivity { get { lock (_activities) return _activities.LastOrDefault(); } }
         public IReadOnlyList<Activity> Activities { get { lock (_activities) return _activities.ToList(); } }
         public Dialog TopDialog { get { lock (_dialogs) return _dialogs.LastOrDefault(); } }
@@ -214,6 +218,7 @@ namespace Android.Host
             if (type == null)
             {
                 lock (StartedExternalIntents) StartedExternalIntents.Add(copy);
+                if (IsContactPick(copy) && caller != null && requestCode >= 0) Post(() => PickContact(caller, requestCode));
                 return;
             }
             Post(() => Start(type, copy, caller, requestCode));
@@ -414,6 +419,18 @@ namespace Android.Host
                 f.DataPathPattern != null && Regex.IsMatch(data.Path, "^" + Regex.Escape(f.DataPathPattern).Replace("\\.", ".").Replace("\\*", "*") + "$");
         }
 
+        /// <summary>Delivers a Firebase push with that data to the app's messaging service, started if it is not running.</summary>
+        public void Push(IDictionary<string, string> data) => RunOnMain(() =>
+        {
+            var type = AppTypes(typeof(Firebase.Messaging.FirebaseMessagingService)).FirstOrDefault(t => t.GetCustomAttribute<ServiceAttribute>() != null &&
+                t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(Firebase.Messaging.FirebaseMessagingService.MessagingEvent)))
+                ?? throw new InvalidOperationException("The app has no Firebase messaging service");
+            var message = new Firebase.Messaging.RemoteMessage();
+            foreach (var entry in data) message.Data[entry.Key] = entry.Value;
+            try { ((Firebase.Messaging.FirebaseMessagingService)RunningService(type)).OnMessageReceived(message); }
+            catch (Exception e) { Report(e); }
+        });
+
         Service RunningService(Type type)
         {
             if (_running.TryGetValue(type, out var service)) return service;
@@ -467,14 +484,16 @@ namespace Android.Host
             });
         }
 
+        /// <summary>Fires the alarms that are due (set for now or earlier), in their order.</summary>
         public void FireAlarms() => RunOnMain(() =>
         {
             var manager = (AlarmManager)GetSystemService(Context.AlarmService);
             List<AlarmManager.Alarm> due;
             lock (manager.Alarms)
             {
-                due = manager.Alarms.OrderBy(a => a.TriggerAtMillis).ToList();
-                manager.Alarms.Clear();
+                var now = Java.Lang.JavaSystem.CurrentTimeMillis();
+                due = manager.Alarms.Where(a => a.TriggerAtMillis <= now).OrderBy(a => a.TriggerAtMillis).ToList();
+                manager.Alarms.RemoveAll(due.Contains);
             }
             foreach (var alarm in due) alarm.Operation.Send();
         });

@@ -64,6 +64,12 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<INMAppLaunchService, NMAppLaunchService>();
             Mvx.LazyConstructAndRegisterSingleton<INMDeviceDisplayService, NMDeviceDisplayService>();
             Mvx.LazyConstructAndRegisterSingleton<INativeRuntimePermissionsService, NativeRuntimePermissionsService>();
+            Mvx.LazyConstructAndRegisterSingleton<IPlatformPermissionService, PlatformPermissionService>();
+            Mvx.LazyConstructAndRegisterSingleton<ITimeZoneDataService, TimeZoneDataService>();
+            Mvx.LazyConstructAndRegisterSingleton<IMediaPlayerBufferingStrategy, MediaPlayerBufferingStrategy>();
+            Mvx.LazyConstructAndRegisterSingleton<IPlayerConfigurationService, PlayerConfigurationService>();
+            Mvx.LazyConstructAndRegisterSingleton<IServicePointManagerConfigurationService, ServicePointManagerConfigurationService>();
+            Mvx.Resolve<IServicePointManagerConfigurationService>().ApplyConfiguration();
             Mvx.LazyConstructAndRegisterSingleton<ICleanupSharedFilesService, CleanupSharedFilesService>();
             Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
             Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();
