@@ -15,17 +15,11 @@ namespace Android.Views
         Up = 1,
         Move = 2,
         Cancel = 3,
+        PointerDown = 5,
+        PointerUp = 6,
         Mask = 255,
-    }
-
-    public sealed partial class MotionEvent : Java.Lang.Object
-    {
-        internal MotionEvent(MotionEventActions action, float x, float y) { Action = action; RawX = x; RawY = y; }
-        public MotionEventActions Action { get; }
-        public float RawX { get; }
-        public float RawY { get; }
-        public int PointerCount => 1;
-        public void Transform(Matrix matrix) { }
+        PointerIndexMask = 0xff00,
+        PointerIndexShift = 8,
     }
 
     public partial interface IMenuItem : IJavaObject
@@ -59,29 +53,6 @@ namespace Android.Views
             _translationX = null;
         }
         public void Cancel() => _translationX = null;
-    }
-
-    /// <summary>Reports a press as OnDown and a release as OnSingleTapUp.</summary>
-    public partial class GestureDetector : Java.Lang.Object
-    {
-        readonly IOnGestureListener _listener;
-        public GestureDetector(IOnGestureListener listener) { _listener = listener; }
-        public virtual bool OnTouchEvent(MotionEvent e) => (e.Action & MotionEventActions.Mask) switch
-        {
-            MotionEventActions.Down => _listener.OnDown(e),
-            MotionEventActions.Up => _listener.OnSingleTapUp(e),
-            _ => false,
-        };
-
-        public partial interface IOnGestureListener : IJavaObject
-        {
-            bool OnDown(MotionEvent e);
-            bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
-            void OnLongPress(MotionEvent e);
-            bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
-            void OnShowPress(MotionEvent e);
-            bool OnSingleTapUp(MotionEvent e);
-        }
     }
 
     public partial interface IWindowManager : IJavaObject
