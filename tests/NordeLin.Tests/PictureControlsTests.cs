@@ -69,5 +69,32 @@ namespace NordeLin.Tests
             Assert.Equal((30f, -300f), (pan.CurrentAngleInDegrees, child.TranslationX));
             Assert.Equal(new[] { "started", "end limit", "ended 30" }, events);
         }
+        [Fact]
+        public void APinchZoomsTheGroupUpToItsLimitAndASwipeCountsOnlyWhenNotZoomed()
+        {
+            var device = _app.App.Device;
+            var events = new List<string>();
+            var canvas = new Android.Graphics.Canvas();
+            device.RunOnMain(() =>
+            {
+                var zoom = Place(new ZoomableViewGroup(device.TopActivity) { MaxScale = 2 }, 800, 600);
+                zoom.SwipeLeft += (s, e) => events.Add("left");
+                zoom.SwipeRight += (s, e) => events.Add("right");
+                zoom.ScaleChanged += (s, scaling) => events.Add("scale " + zoom.Scale + (scaling ? "" : " done"));
+                Send(zoom, Touch(MotionEventActions.Down, 600, 300), Touch(MotionEventActions.Move, 400, 300), Touch(MotionEventActions.Up, 200, 300));
+
+                Send(zoom, Touch(MotionEventActions.Down, 300, 300), PointerTouch(MotionEventActions.PointerDown, 1, 300, 300, 500, 300),
+                    Touch(MotionEventActions.Move, 200, 300, 600, 300), Touch(MotionEventActions.Move, 100, 300, 700, 300),
+                    Touch(MotionEventActions.Move, 0, 300, 800, 300), Touch(MotionEventActions.Move, -100, 300, 900, 300),
+                    PointerTouch(MotionEventActions.PointerUp, 1, -100, 300, 900, 300), Touch(MotionEventActions.Up, -100, 300));
+                // Zoomed, a fast drag to the right moves the content to its left border and pulls that edge's glow.
+                Send(zoom, Touch(MotionEventActions.Down, 100, 300), Touch(MotionEventActions.Move, 400, 300), Touch(MotionEventActions.Move, 700, 300), Touch(MotionEventActions.Up, 700, 300));
+                zoom.Draw(canvas);
+            });
+
+            Assert.Equal(new[] { "left", "scale 1", "scale 1.5", "scale 2", "scale 2", "scale 2 done" }, events);
+            Assert.Contains("Concat(Matrix{[2, 0, 0][0, 2, -300][0, 0, 1]})", canvas.Calls);
+            Assert.Contains("Rotate(270)", canvas.Calls);
+        }
     }
 }
