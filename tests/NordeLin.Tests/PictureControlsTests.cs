@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using Android.Graphics;
 using Android.Views;
 using Android.Widget;
+using NordeLin.Core;
 using NordeLin.UI.Droid;
+using Color = Android.Graphics.Color;
+using Point = NordeLin.Core.Point;
+using Size = NordeLin.Core.Size;
 using Xunit;
 
 namespace NordeLin.Tests
@@ -95,6 +100,67 @@ namespace NordeLin.Tests
             Assert.Equal(new[] { "left", "scale 1", "scale 1.5", "scale 2", "scale 2", "scale 2 done" }, events);
             Assert.Contains("Concat(Matrix{[2, 0, 0][0, 2, -300][0, 0, 1]})", canvas.Calls);
             Assert.Contains("Rotate(270)", canvas.Calls);
+        }
+        private PhotoPaintableView Photo(List<string> events)
+        {
+            var photo = Place(new PhotoPaintableView(_app.App.Device.TopActivity) { CanPaint = true, ShowZones = true, ZoneColor = Color.Red, HorizontalTolerance = 20, VerticalTolerance = 20 }, 400, 300);
+            photo.SetImageBitmap(Bitmap.CreateBitmap(800, 600, Bitmap.Config.Argb8888));
+            photo.Zones = new List<Zone> { new Zone { ZonePosition = new Point(0.5f, 0.5f), ZoneSize = new Size(0.25f, 0.25f) } };
+            photo.ZonesChanged += (s, e) => events.Add(string.Join(" ", photo.Zones.Select(z => z.TranslateToNewImageSize(new Size(800, 600)))
+                .Select(z => $"{z.ZonePosition.X:0.#},{z.ZonePosition.Y:0.#},{z.ZoneSize.Width:0.#},{z.ZoneSize.Height:0.#}")));
+            return photo;
+        }
+
+        private string Drawn(View view)
+        {
+            var canvas = new Canvas();
+            view.Draw(canvas);
+            return string.Join(" ", canvas.Calls.Where(c => c.StartsWith("DrawPath")));
+        }
+
+        [Fact]
+        public void ADragPaintsAZoneOnThePhotoAndAPinchZoomsItOnlyWhenAllowed()
+        {
+            var device = _app.App.Device;
+            var events = new List<string>();
+            PhotoPaintableView photo = null;
+            var drawn = new List<string>();
+            var scales = new List<float>();
+            device.RunOnMain(() =>
+            {
+                photo = Photo(events);
+                // The image is shown at half size: (5, 50)-(105, 150) on the view is (10, 100)-(210, 300) on it, and 10 is within the tolerance of the left border.
+                Send(photo, Touch(MotionEventActions.Down, 5, 50), Touch(MotionEventActions.Move, 55, 100), Touch(MotionEventActions.Move, 105, 150), Touch(MotionEventActions.Up, 105, 150));
+                drawn.Add(Drawn(photo));
+                photo.ShowZones = false;
+                drawn.Add(Drawn(photo));
+
+                foreach (var canZoom in new[] { false, true })
+                {
+                    photo.CanZoom = canZoom;
+                    Send(photo, Touch(MotionEventActions.Down, 100, 150), PointerTouch(MotionEventActions.PointerDown, 1, 100, 150, 200, 150),
+                        Touch(MotionEventActions.Move, 50, 150, 250, 150), Touch(MotionEventActions.Move, 0, 150, 300, 150), Touch(MotionEventActions.Up, 0, 150));
+                    scales.Add(photo.Scale);
+                }
+                photo.CleanUp();
+            });
+
+            Assert.Equal(new[] { "400,300,200,150 0,100,210,200" }, events);
+            Assert.Equal(new[] { "DrawPath(Path[rect(400, 300, 600, 450)], #FFFF0000) DrawPath(Path[rect(10, 100, 210, 300)], #FFFF0000)", "" }, drawn);
+            Assert.Equal(new[] { 1f, 1.5f }, scales);
+            Assert.Null(photo.Drawable);
+        }
+        [Theory]
+        [InlineData(300, 200, 395, 295, "400,300,200,150 600,400,200,200")]
+        [InlineData(300, 200, 450, 350, "400,300,200,150 600,400,200,200")]
+        [InlineData(410, 10, 450, 100, "400,300,200,150")]
+        public void APaintedZoneSnapsToTheImageBorderWithinTheToleranceAndStaysOnTheImage(float x1, float y1, float x2, float y2, string zones)
+        {
+            var events = new List<string>();
+            _app.App.Device.RunOnMain(() =>
+                Send(Photo(events), Touch(MotionEventActions.Down, x1, y1), Touch(MotionEventActions.Move, x2, y2), Touch(MotionEventActions.Up, x2, y2)));
+
+            Assert.Equal(new[] { zones }, events);
         }
     }
 }

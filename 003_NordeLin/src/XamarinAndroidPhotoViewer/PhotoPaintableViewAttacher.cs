@@ -99,12 +99,13 @@ namespace XamarinAndroidPhotoViewer
 
 			if (path != null)
 			{
-				PhotoView.ShowPaintedPath(null);
-
 				if (keep)
 				{
 					PhotoView.Paths = new List<Path>(PhotoView.Paths ?? new List<Path>()) { path };
 				}
+
+				// Redraws the zones, the kept one among them.
+				PhotoView.ShowPaintedPath(null);
 			}
 		}
 	}
