@@ -120,7 +120,6 @@ namespace Android.Graphics
         readonly float[] _v = { 1, 0, 0, 0, 1, 0 };
 
         public Matrix() { }
-        public Matrix(Matrix src) { Set(src); }
 
         public void Set(Matrix src) => Array.Copy(src._v, _v, 6);
         public void Reset() => Set(new Matrix());
@@ -205,8 +204,6 @@ namespace Android.Graphics
         readonly List<RectF> _rects = new List<RectF>();
 
         public void AddRect(RectF rect, Direction dir) => _rects.Add(new RectF(rect.Left, rect.Top, rect.Right, rect.Bottom));
-        public void AddRect(float left, float top, float right, float bottom, Direction dir) => AddRect(new RectF(left, top, right, bottom), dir);
-        public void Reset() => _rects.Clear();
 
         public void ComputeBounds(RectF bounds, bool exact)
         {

@@ -30,14 +30,11 @@ namespace Android.Views
             _y = new[] { y };
         }
 
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState) =>
-            new MotionEvent(action, x, y) { DownTime = downTime, EventTime = eventTime };
-
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, int pointerCount, int[] pointerIds,
             PointerCoords[] pointerCoords, MetaKeyStates metaState, float xPrecision, float yPrecision, int deviceId, Edge edgeFlags,
             InputSourceType source, MotionEventFlags flags)
         {
-            var e = new MotionEvent { Action = action, DownTime = downTime, EventTime = eventTime, _ids = new int[pointerCount], _x = new float[pointerCount], _y = new float[pointerCount] };
+            var e = new MotionEvent { Action = action, EventTime = eventTime, _ids = new int[pointerCount], _x = new float[pointerCount], _y = new float[pointerCount] };
             for (int i = 0; i < pointerCount; i++)
             {
                 e._ids[i] = pointerIds[i];
@@ -48,13 +45,12 @@ namespace Android.Views
         }
 
         public static MotionEvent Obtain(MotionEvent other) =>
-            new MotionEvent { Action = other.Action, DownTime = other.DownTime, EventTime = other.EventTime, _ids = (int[])other._ids.Clone(),
+            new MotionEvent { Action = other.Action, EventTime = other.EventTime, _ids = (int[])other._ids.Clone(),
                 _x = (float[])other._x.Clone(), _y = (float[])other._y.Clone(), _rawDx = other._rawDx, _rawDy = other._rawDy };
 
         public MotionEventActions Action { get; private set; }
         public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
         public int ActionIndex => (int)(Action & MotionEventActions.PointerIndexMask) >> (int)MotionEventActions.PointerIndexShift;
-        public long DownTime { get; private set; }
         public long EventTime { get; private set; }
         public int PointerCount => _ids.Length;
         public float X => _x[0];
@@ -82,10 +78,6 @@ namespace Android.Views
             _rawDx += _x[0] - x0;
             _rawDy += _y[0] - y0;
         }
-
-        public void Recycle() { }
-
-        public override string ToString() => $"MotionEvent {{ action={Action}, x={X}, y={Y}, pointers={PointerCount} }}";
 
         public partial class PointerCoords : Java.Lang.Object
         {
