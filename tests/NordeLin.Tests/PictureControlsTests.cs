@@ -74,6 +74,23 @@ namespace NordeLin.Tests
             Assert.Equal((30f, -300f), (pan.CurrentAngleInDegrees, child.TranslationX));
             Assert.Equal(new[] { "started", "end limit", "ended 30" }, events);
         }
+        private sealed class TouchKeeper : Java.Lang.Object, View.IOnTouchListener
+        {
+            private readonly List<string> _events;
+
+            public TouchKeeper(List<string> events)
+            {
+                _events = events;
+            }
+
+            public bool OnTouch(View v, MotionEvent e)
+            {
+                if (e.ActionMasked != MotionEventActions.Move)
+                    _events.Add("child " + e.ActionMasked + (e.ActionMasked == MotionEventActions.Down ? $" {e.X},{e.Y}" : ""));
+                return true;
+            }
+        }
+
         [Fact]
         public void APinchZoomsTheGroupUpToItsLimitAndASwipeCountsOnlyWhenNotZoomed()
         {
@@ -82,7 +99,12 @@ namespace NordeLin.Tests
             var canvas = new Android.Graphics.Canvas();
             device.RunOnMain(() =>
             {
-                var zoom = Place(new ZoomableViewGroup(device.TopActivity) { MaxScale = 2 }, 800, 600);
+                var zoom = new ZoomableViewGroup(device.TopActivity) { MaxScale = 2 };
+                var child = new View(device.TopActivity);
+                child.SetOnTouchListener(new TouchKeeper(events));
+                zoom.AddView(child);
+                child.Layout(0, 0, 800, 600);
+                Place(zoom, 800, 600);
                 zoom.SwipeLeft += (s, e) => events.Add("left");
                 zoom.SwipeRight += (s, e) => events.Add("right");
                 zoom.ScaleChanged += (s, scaling) => events.Add("scale " + zoom.Scale + (scaling ? "" : " done"));
@@ -97,7 +119,9 @@ namespace NordeLin.Tests
                 zoom.Draw(canvas);
             });
 
-            Assert.Equal(new[] { "left", "scale 1", "scale 1.5", "scale 2", "scale 2", "scale 2 done" }, events);
+            // The child has each gesture until a pinch or a pan takes it over, and is touched where its content was drawn.
+            Assert.Equal(new[] { "child Down 600,300", "left", "child Up", "child Down 300,300", "child PointerDown", "scale 1", "child Cancel",
+                "scale 1.5", "scale 2", "scale 2", "scale 2 done", "child Down 250,300", "child Cancel" }, events);
             Assert.Contains("Concat(Matrix{[2, 0, 0][0, 2, -300][0, 0, 1]})", canvas.Calls);
             Assert.Contains("Rotate(270)", canvas.Calls);
         }

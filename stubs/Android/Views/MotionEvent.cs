@@ -48,7 +48,7 @@ namespace Android.Views
             new MotionEvent { Action = other.Action, EventTime = other.EventTime, _ids = (int[])other._ids.Clone(),
                 _x = (float[])other._x.Clone(), _y = (float[])other._y.Clone(), _rawDx = other._rawDx, _rawDy = other._rawDy };
 
-        public MotionEventActions Action { get; private set; }
+        public MotionEventActions Action { get; set; }
         public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
         public int ActionIndex => (int)(Action & MotionEventActions.PointerIndexMask) >> (int)MotionEventActions.PointerIndexShift;
         public long EventTime { get; private set; }
@@ -62,6 +62,17 @@ namespace Android.Views
         public float GetY(int pointerIndex) => _y[pointerIndex];
         public int GetPointerId(int pointerIndex) => _ids[pointerIndex];
         public int FindPointerIndex(int pointerId) => Array.IndexOf(_ids, pointerId);
+
+        public void OffsetLocation(float deltaX, float deltaY)
+        {
+            for (int i = 0; i < _ids.Length; i++)
+            {
+                _x[i] += deltaX;
+                _y[i] += deltaY;
+            }
+            _rawDx += deltaX;
+            _rawDy += deltaY;
+        }
 
         public void Transform(Matrix matrix)
         {

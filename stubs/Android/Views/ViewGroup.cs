@@ -41,7 +41,66 @@ namespace Android.Views
         }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
-        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
+
+        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept)
+        {
+            _disallowIntercept = disallowIntercept;
+            Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept);
+        }
+
+        View _touchTarget;
+        bool _disallowIntercept;
+
+        /// <summary>
+        /// As Android's: a press goes to the topmost child under it (in the child's coordinates) that takes it, unless
+        /// OnInterceptTouchEvent (asked while a child has the gesture, and not disallowed) takes the gesture, the child
+        /// then getting a cancel; without a child the group handles the gesture itself.
+        /// </summary>
+        public override bool DispatchTouchEvent(MotionEvent e)
+        {
+            var action = e.ActionMasked;
+            if (action == MotionEventActions.Down)
+            {
+                _touchTarget = null;
+                _disallowIntercept = false;
+            }
+            var intercepted = action != MotionEventActions.Down && _touchTarget == null || !_disallowIntercept && OnInterceptTouchEvent(e);
+            bool handled;
+            if (!intercepted && action == MotionEventActions.Down)
+                for (int i = _children.Count - 1; i >= 0 && _touchTarget == null; i--)
+                {
+                    var child = _children[i];
+                    float x = e.X - child.Left - child.TranslationX, y = e.Y - child.Top;
+                    if (x >= 0 && y >= 0 && x < child.Width && y < child.Height && DispatchToChild(e, child, false))
+                        _touchTarget = child;
+                }
+            if (_touchTarget == null)
+                handled = base.DispatchTouchEvent(e);
+            else if (action == MotionEventActions.Down && !intercepted)
+                handled = true;
+            else
+            {
+                handled = DispatchToChild(e, _touchTarget, intercepted);
+                if (intercepted) _touchTarget = null;
+            }
+            if (action == MotionEventActions.Up || action == MotionEventActions.Cancel)
+            {
+                _touchTarget = null;
+                _disallowIntercept = false;
+            }
+            return handled;
+        }
+
+        static bool DispatchToChild(MotionEvent e, View child, bool cancel)
+        {
+            var action = e.Action;
+            if (cancel) e.Action = MotionEventActions.Cancel;
+            e.OffsetLocation(-child.Left - child.TranslationX, -child.Top);
+            var handled = child.DispatchTouchEvent(e);
+            e.OffsetLocation(child.Left + child.TranslationX, child.Top);
+            e.Action = action;
+            return handled;
+        }
         protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
 
         internal override View Find(int id)
