@@ -14,5 +14,8 @@ namespace NordeLin.Core
         bool UseResponseChallengeForComissioning { get; }
         string AllowedSSLCipherSuites { get; }
         IList<string> TrustedRootCACertificates { get; }
+        string DiscoveryAddress { get; }
+        int DiscoveryPort { get; }
+        int CameraHttpsPort { get; }
     }
 }

@@ -22,6 +22,7 @@ namespace Android
         {
             public const string BindJobService = "android.permission.BIND_JOB_SERVICE";
             public const string BindRemoteviews = "android.permission.BIND_REMOTEVIEWS";
+            public const string RecordAudio = "android.permission.RECORD_AUDIO";
         }
     }
 }

@@ -28,5 +28,8 @@ namespace NordeLin.UI.Droid
         public bool UseResponseChallengeForComissioning { get; set; }
         public string AllowedSSLCipherSuites { get; set; }
         public IList<string> TrustedRootCACertificates { get; set; }
+        public string DiscoveryAddress { get; set; }
+        public int DiscoveryPort { get; set; }
+        public int CameraHttpsPort { get; set; }
     }
 }

@@ -11,6 +11,7 @@ using MvvmCross.Platform.Platform;
 using NordeLin.Core;
 using NordeLin.Library.Core;
 using NordeLin.Shared;
+using NordeLin.UI.Droid.Audio;
 using QuasaDex.Notifications.Core.PushNotifications;
 
 namespace NordeLin.UI.Droid
@@ -64,6 +65,12 @@ namespace NordeLin.UI.Droid
             Mvx.LazyConstructAndRegisterSingleton<IQRCodeGenerator, QRCodeGenerator>();
             Mvx.LazyConstructAndRegisterSingleton<ISecurityService, SecurityService>();
             Mvx.LazyConstructAndRegisterSingleton<IResponseChallengeValidationService, ResponseChallengeValidationService>();
+            Mvx.LazyConstructAndRegisterSingleton<ICameraAutoDetectService, CameraAutoDetectService>();
+            Mvx.RegisterType<ITcpSocketOutputService, TcpClientBasedTcpSocketOutputService>();
+            Mvx.LazyConstructAndRegisterSingleton<ILocalCameraConnectionSslSessionCacheService, LocalCameraConnectionSslSessionCacheService>();
+            Mvx.LazyConstructAndRegisterSingleton<ISslSocketFactory, SslSocketFactory>();
+            Mvx.LazyConstructAndRegisterSingleton<INMAudioRecorderService, AndroidAudioRecorderService>();
+            Mvx.LazyConstructAndRegisterSingleton<ICameraAudioBackService, CameraAudioBackService>();
             Mvx.LazyConstructAndRegisterSingleton<PushNotificationService, SafePushNotificationService>();
             Mvx.LazyConstructAndRegisterSingleton<IPushNotificationExceptionResolver, PushNotificationExceptionResolver>();
             var contactPickerService = new ContactPickerService();
@@ -77,6 +84,7 @@ namespace NordeLin.UI.Droid
             registry.RegisterCustomBindingFactory<TextView>("TextColorId", view => new TextColorIdBinding(view));
             registry.RegisterCustomBindingFactory<View>("BackgroundId", view => new BackgroundIdBinding(view));
             registry.RegisterCustomBindingFactory<SwitchCompat>("CheckedChanged", view => new SwitchCompatChangedBinding(view));
+            registry.RegisterCustomBindingFactory<AudioPlayBackView>("AudioBackStatus", view => new AudioBackStatusBinding(view));
         }
     }
 }

@@ -22,16 +22,24 @@ namespace Javax.Net.Ssl
         {
             _ssl = new SslStream(base.Stream, false, (s, certificate, c, errors) => true);
             _ssl.AuthenticateAsClient(host);
-            Session = new SslSession();
+            Session = new SslSession(_ssl.RemoteCertificate);
         }
 
         internal override Stream Stream => _ssl;
         public ISSLSession Session { get; }
 
-        sealed partial class SslSession : Java.Lang.Object, ISSLSession { }
+        sealed partial class SslSession : Java.Lang.Object, ISSLSession
+        {
+            readonly X509Certificate _peer;
+            internal SslSession(X509Certificate peer) { _peer = peer; }
+            public Java.Security.Cert.Certificate[] GetPeerCertificates() => new[] { new Java.Security.Cert.Certificate(_peer.GetRawCertData()) };
+        }
     }
 
-    public partial interface ISSLSession : IJavaObject { }
+    public partial interface ISSLSession : IJavaObject
+    {
+        Java.Security.Cert.Certificate[] GetPeerCertificates();
+    }
 
     public partial interface IHostnameVerifier : IJavaObject
     {
