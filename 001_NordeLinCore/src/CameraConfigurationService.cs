@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Security;
 using System.Net.Sockets;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -36,16 +35,16 @@ namespace NordeLin.Core
         /// </summary>
         public async Task<string> GetCameraMacFromCertificateSubject(string ipAddress, string wifiConfigToken)
         {
-            X509Certificate certificate = null;
+            string subject = null;
             using (var tcpClient = new TcpClient())
             {
                 await tcpClient.ConnectAsync(ipAddress, _configurationService.CameraHttpsPort);
-                using (var sslStream = new SslStream(tcpClient.GetStream(), false, (sender, cert, chain, errors) => (certificate = cert) != null))
+                using (var sslStream = new SslStream(tcpClient.GetStream(), false, (sender, cert, chain, errors) => (subject = cert?.Subject) != null))
                 {
                     await sslStream.AuthenticateAsClientAsync(ipAddress);
                 }
             }
-            return Regex.Match(certificate.Subject, @"CN\s*=\s*([^,]*)").Groups[1].Value;
+            return Regex.Match(subject, @"CN\s*=\s*([^,]*)").Groups[1].Value;
         }
 
         public async Task<string> GetMediaTunnelSessionId(Uri cameraBaseUrl)

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using Android.Host;
 using Newtonsoft.Json.Linq;
 using NordeLin.Backend;
+using NordeLin.LocalCamera;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,15 +15,18 @@ using Xunit;
 namespace NordeLin.Tests
 {
     /// <summary>
-    /// The app as a phone runs it: the backend stand-in on a free port of 127.0.0.1, the app's
-    /// settings pointed at it, and the Android stand-in booted with the app.
+    /// The app as a phone runs it: the backend and camera stand-ins on free ports of 127.0.0.1, the
+    /// app's settings pointed at them, and the Android stand-in booted with the app.
     /// </summary>
     public sealed class TestApp : IDisposable
     {
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "nordelin-tests-" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culture;
 
-        public TestApp(string culture = "en-GB")
+        public const string CameraUser = "camera-user";
+        public const string CameraPassword = "camera-password";
+
+        public TestApp(string culture = "en-GB", Action<JObject> configure = null)
         {
             var port = FreePort();
             BackendUrl = $"http://127.0.0.1:{port}/";
@@ -31,6 +35,11 @@ namespace NordeLin.Tests
             var assets = Directory.CreateDirectory(Path.Combine(_directory, "Assets")).FullName;
             var settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.json")));
             settings["BackendUrl"] = BackendUrl;
+            Camera = new CameraServer("00075F0A1B2C", CameraUser, CameraPassword);
+            Camera.Start(0, 0);
+            settings["DiscoveryPort"] = Camera.DiscoveryPort;
+            settings["CameraHttpsPort"] = Camera.HttpsPort;
+            configure?.Invoke(settings);
             File.WriteAllText(Path.Combine(assets, "settings.json"), settings.ToString());
             _culture = CultureInfo.DefaultThreadCurrentCulture;
             CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(culture);
@@ -38,6 +47,7 @@ namespace NordeLin.Tests
         }
 
         public BackendServer Backend { get; }
+        public CameraServer Camera { get; }
         public string BackendUrl { get; }
         public AndroidDevice Device { get; private set; }
 
@@ -54,6 +64,7 @@ namespace NordeLin.Tests
         {
             Device.Shutdown();
             Backend.Dispose();
+            Camera.Dispose();
             CultureInfo.DefaultThreadCurrentCulture = _culture;
             Directory.Delete(_directory, true);
         }
