@@ -38,9 +38,9 @@ namespace NordeLin.LocalCamera
             MacAddress = macAddress;
             _user = user;
             _password = password;
-            using (var key = RSA.Create(2048))
+            using (var key = ECDsa.Create())
             {
-                var request = new CertificateRequest("CN=" + macAddress, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                var request = new CertificateRequest("CN=" + macAddress, key, HashAlgorithmName.SHA256);
                 var names = new SubjectAlternativeNameBuilder();
                 names.AddDnsName("localhost");
                 request.CertificateExtensions.Add(names.Build());

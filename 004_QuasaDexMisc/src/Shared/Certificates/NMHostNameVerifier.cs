@@ -19,7 +19,7 @@ namespace QuasaDex.Misc.Shared.Certificates
         /// Takes the first "CN=" value in the subject string, up to the next comma.
         /// </summary>
         readonly Regex cnRegex = new Regex(@"CN\s*=\s*([^,]*)", RegexOptions.CultureInvariant | RegexOptions.Singleline | RegexOptions.Compiled);
-        readonly Regex subjectAlternativeNameEntryRegex = new Regex(@"^DNS Name\s*=\s*(.*)$", RegexOptions.CultureInvariant | RegexOptions.Singleline | RegexOptions.Compiled);
+        readonly Regex subjectAlternativeNameEntryRegex = new Regex(@"^DNS(?: Name\s*=|:)\s*(.*)$", RegexOptions.CultureInvariant | RegexOptions.Singleline | RegexOptions.Compiled);
 
         /// <summary>
         /// Accepts only X509Certificate or a subclass. Any other type, null included, throws
@@ -62,13 +62,13 @@ namespace QuasaDex.Misc.Shared.Certificates
             // Add host names from certificate subject alternative name entries
             if (!string.IsNullOrEmpty(san))
             {
-                // Format(true) puts each entry on its own line. Empty pieces from the "\r\n" split
-                // are dropped.
-                var entries = san.Split(new[] { "\n", "\r", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Format(true) puts each entry on its own line ("DNS Name=x"), or, on Linux, all on
+                // one line ("DNS:x, DNS:y"). Empty pieces from the "\r\n" split are dropped.
+                var entries = san.Split(new[] { "\n", "\r", "\r\n", ", " }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (var entry in entries)
                 {
-                    // Only "DNS Name=" lines count, so other alternative name kinds never become
-                    // patterns.
+                    // Only "DNS Name=" or "DNS:" entries count, so other alternative name kinds never
+                    // become patterns.
                     var m = subjectAlternativeNameEntryRegex.Match(entry);
                     if (m.Success)
                     {
