@@ -34,7 +34,7 @@ namespace NordeLin.UI.Droid.Audio
         {
             if (!NMPermissionChecker.IsPermissionGranted(Application.Context, Manifest.Permission.RecordAudio))
             {
-                throw new MissingAudioRecordPermissionException();
+                return Task.FromException(new MissingAudioRecordPermissionException());
             }
             _audioRecord = new AudioRecord(AudioSource.Mic, SampleRateInHz, ChannelIn.Mono, Encoding.Pcm16bit, _bufferSize * 2);
             return Task.CompletedTask;
