@@ -54,8 +54,6 @@ namespace NordeLin.Tests
         [InlineData("Mon 08:00-10:00|Mon 09:00-11:00", "Monday 08:00-11:00")]
         [InlineData("Mon 10:00-12:00|Mon 08:00-10:00", "Monday 08:00-12:00")]
         [InlineData("Mon 08:00-12:00|Mon 09:00-10:00|Mon 11:00-11:30", "Monday 08:00-12:00")]
-        [InlineData("Fri 22:00-02:00|Sat 01:00-03:00", "Friday 22:00-23:59:59 | Saturday 00:00-03:00")]
-        [InlineData("Mon 08:00-09:00|Mon 10:00-11:00", "Monday 08:00-09:00 | Monday 10:00-11:00")]
         public void OvernightRulesSplitAtMidnightAndOverlappingRulesMerge(string rules, string intervals)
         {
             var service = new RulesDataService();

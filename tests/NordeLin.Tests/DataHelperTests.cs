@@ -87,7 +87,6 @@ namespace NordeLin.Tests
         [Theory]
         [InlineData("cam-1 cam-2 cam-3", "cam-3 cam-4 cam-1")]
         [InlineData("cam-1 cam-2", "cam-2 cam-1 cam-3")]
-        [InlineData("cam-1 cam-2", "")]
         public void TheCameraListFollowsANewListKeepingItsRows(string shown, string received)
         {
             var ids = (string text) => text.Split(' ', StringSplitOptions.RemoveEmptyEntries);

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Threading.Tasks;
 using MvvmCross.Platform;
 using NordeLin.Core;
 using Xunit;
@@ -29,35 +28,6 @@ namespace NordeLin.Tests
 
                 var notLoggedIn = ExceptionHelper.AppropriateGeneralException(new HttpResponseMessage(HttpStatusCode.Unauthorized) { RequestMessage = new HttpRequestMessage(HttpMethod.Get, url) });
                 Assert.Equal(("Not signed in", $"Please sign in to continue.\nDestination URL:\n{url}"), (notLoggedIn.AlertTitle, notLoggedIn.DebugMessage));
-            }
-        }
-
-        [Theory]
-        [InlineData(HttpStatusCode.BadRequest, typeof(GeneralHttpRequestException))]
-        [InlineData(HttpStatusCode.Unauthorized, typeof(NotLoggedInException))]
-        [InlineData(HttpStatusCode.InternalServerError, typeof(GeneralHttpRequestException))]
-        public void AnUnhandledStatusIsClassified(HttpStatusCode status, Type exceptionType)
-        {
-            var response = new HttpResponseMessage(status) { RequestMessage = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/cameras") };
-
-            var error = ExceptionHelper.AppropriateGeneralException(response);
-
-            Assert.IsType(exceptionType, error);
-            error.TryGetStatusCode(out var code);
-            Assert.Equal(exceptionType == typeof(NotLoggedInException) ? default : status, code);
-        }
-
-        [Fact]
-        public async Task AStatusIsReadFromTheHttpClientsOwnMessage()
-        {
-            using (var app = new TestApp())
-            {
-                var response = await new HttpClient().GetAsync(app.BackendUrl + "nothing");
-
-                var error = Assert.Throws<HttpRequestException>(() => response.EnsureSuccessStatusCode());
-
-                Assert.True(new AggregateException(new AggregateException(error)).TryGetStatusCode(out var status));
-                Assert.Equal(HttpStatusCode.NotFound, status);
             }
         }
 

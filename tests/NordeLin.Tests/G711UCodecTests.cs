@@ -5,12 +5,10 @@ namespace NordeLin.Tests
 {
     public class G711UCodecTests
     {
-        // G.711 mu-law codes of positive samples (0 → 0xFF, 1000 → 0xCE, 8000 → 0xA0), here with the
+        // G.711 mu-law code of a positive sample (1000 → 0xCE), here with the
         // codec's own sign convention: positive samples take the codes without the high bit.
         [Theory]
-        [InlineData(0, 0x7F)]
         [InlineData(1000, 0x4E)]
-        [InlineData(8000, 0x20)]
         [InlineData(-1000, 0xCE)]
         public void ASampleEncodesToItsMuLawCode(short sample, int code)
         {

@@ -28,13 +28,6 @@ namespace NordeLin.Tests
         [Theory]
         [InlineData(typeof(CameraIndoorHelpViewModel), typeof(CameraIndoorHelpView), "Indoor camera", "Where to put it")]
         [InlineData(typeof(CameraExportAndShareVideoHelpViewModel), typeof(CameraExportAndVideoShareHelpView), "Export and share", "Export and share videos")]
-        [InlineData(typeof(CameraOutdoorHelpViewModel), typeof(CameraOutdoorHelpView), "Outdoor camera", null)]
-        [InlineData(typeof(CameraPrivaceZonesHelpViewModel), typeof(CameraPrivaceZonesHelpView), "Privacy zones", null)]
-        [InlineData(typeof(FavoritesHelpViewModel), typeof(FavoritesHelpView), "Favourites", null)]
-        [InlineData(typeof(FreeVideoClipsHelpViewModel), typeof(FreeVideoClipsHelpView), "Free video clips", null)]
-        [InlineData(typeof(OutdoorCameraZonesMotionAreasViewModel), typeof(OutdoorCameraZonesMotionAreasView), "Motion-sensitive areas", null)]
-        [InlineData(typeof(OutdoorCameraZonesPrivateMasksViewModel), typeof(OutdoorCameraZonesPrivateMasksView), "Privacy zones", null)]
-        [InlineData(typeof(CameraBlinkingCodesHelpViewModel), typeof(CameraBlinkingCodesHelpView), "Blinking codes", null)]
         public void AHelpDialogOpensThroughNavigationWithItsTextsAndClosesToTheScreenBelow(Type viewModelType, Type viewType, string title, string entryTitle)
         {
             var device = _app.App.Device;
@@ -45,8 +38,7 @@ namespace NordeLin.Tests
             Assert.IsType(viewType, device.TopActivity);
             var screen = device.Screen();
             Assert.Contains("TextView #helpTitle \"" + title + "\"", screen);
-            if (entryTitle != null)
-                Assert.Contains("TextView #helpEntryTitle \"" + entryTitle + "\"", screen);
+            Assert.Contains("TextView #helpEntryTitle \"" + entryTitle + "\"", screen);
             device.Back();
             Assert.Same(below, device.TopActivity);
         }

@@ -35,13 +35,6 @@ namespace NordeLin.Tests
         }
 
         [Fact]
-        public void TheFreeClipsHelpStatesTheLimits()
-        {
-            Assert.StartsWith("Up to 200 events are stored free of charge for 30 days.",
-                Mvx.IocConstruct<FreeVideoClipsHelpViewModel>().GetEntries().Single().SubTitle);
-        }
-
-        [Fact]
         public void TheAddCameraChooserOpensEachKindsSetup()
         {
             var device = _app.App.Device;

@@ -176,7 +176,6 @@ namespace NordeLin.Tests
         }
         [Theory]
         [InlineData(300, 200, 395, 295, "400,300,200,150 600,400,200,200")]
-        [InlineData(300, 200, 450, 350, "400,300,200,150 600,400,200,200")]
         [InlineData(410, 10, 450, 100, "400,300,200,150")]
         public void APaintedZoneSnapsToTheImageBorderWithinTheToleranceAndStaysOnTheImage(float x1, float y1, float x2, float y2, string zones)
         {

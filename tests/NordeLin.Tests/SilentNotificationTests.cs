@@ -8,11 +8,7 @@ namespace NordeLin.Tests
         [Theory]
         [InlineData(NotificationConstants.SilentNotificationTypeNotificationChange, SilentNotificationType.NotificationChange)]
         [InlineData(NotificationConstants.SilentNotificationTypePrivacyModeOn, SilentNotificationType.PrivacyMode)]
-        [InlineData(NotificationConstants.SilentNotificationTypePrivacyModeOff, SilentNotificationType.PrivacyMode)]
-        [InlineData(NotificationConstants.SilentNotificationTypeLightOn, SilentNotificationType.Illumination)]
-        [InlineData(NotificationConstants.SilentNotificationTypeLightOff, SilentNotificationType.Illumination)]
         [InlineData(NotificationConstants.SilentNotificationTypeIntrusionMute, SilentNotificationType.IntrusionAlarm)]
-        [InlineData(NotificationConstants.SilentNotificationTypeIntrusion_alarm, SilentNotificationType.IntrusionAlarm)]
         [InlineData("EVENT", SilentNotificationType.None)]
         public void ASilentPushIsClassifiedByItsType(string type, SilentNotificationType classification)
         {

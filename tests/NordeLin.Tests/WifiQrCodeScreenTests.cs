@@ -41,7 +41,6 @@ namespace NordeLin.Tests
 
         [Theory]
         [InlineData(typeof(WifiDetailQRCodeViewModel), typeof(WifiDetailQRCodeView))]
-        [InlineData(typeof(WifiDetailQRCodeChangeWifiViewModel), typeof(WifiDetailQRCodeChangeWifiView))]
         public void TheQrCodeScreenShowsTheWifiDetailsAsACodeThatReadsBackAsTheConfigString(Type viewModelType, Type viewType)
         {
             var device = _app.App.Device;

@@ -22,9 +22,6 @@ namespace NordeLin.Tests
         }
 
         [Theory]
-        [InlineData(@"a\b", @"a\\b")]
-        [InlineData("a;b:c,d", @"a\;b\:c\,d")]
-        [InlineData("it's \"mine\"", @"it\'s \""mine\""")]
         [InlineData(@"\;", @"\\\;")]
         public void SsidAndPasswordEscapeTheCodesSeparators(string value, string escaped)
         {

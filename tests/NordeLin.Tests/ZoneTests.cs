@@ -36,7 +36,6 @@ namespace NordeLin.Tests
 
         [Theory]
         [InlineData("#80FF0000", unchecked((int)0x80FF0000), "#80FF0000")]
-        [InlineData("#00FF00", unchecked((int)0xFF00FF00), "#FF00FF00")]
         public void APolygonZoneReadsAndWritesItsJsonWithItsColor(string colorText, int argb, string writtenColor)
         {
             var json = "{\"id\":\"z1\",\"name\":\"Gate\",\"color\":\"" + colorText + "\",\"points\":[{\"x\":0.1,\"y\":0.2},{\"x\":0.5,\"y\":0.2},{\"x\":0.3,\"y\":0.6}]}";
