@@ -1,7 +1,4 @@
 using System;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Core.Views;
-using MvvmCross.Platform;
 using NordeLin.Core;
 using NordeLin.UI.Droid;
 using Xunit;
@@ -19,12 +16,6 @@ namespace NordeLin.Tests
                 app.App.Device.Tap("OK");
         }
 
-        private void Show(Type viewModelType)
-        {
-            _app.App.Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType)));
-            _app.App.Device.RunUntilIdle();
-        }
-
         [Theory]
         [InlineData(typeof(CameraIndoorHelpViewModel), typeof(CameraIndoorHelpView), "Indoor camera", "Where to put it")]
         [InlineData(typeof(CameraExportAndShareVideoHelpViewModel), typeof(CameraExportAndVideoShareHelpView), "Export and share", "Export and share videos")]
@@ -33,7 +24,7 @@ namespace NordeLin.Tests
             var device = _app.App.Device;
             var below = device.TopActivity;
 
-            Show(viewModelType);
+            _app.App.Show(viewModelType);
 
             Assert.IsType(viewType, device.TopActivity);
             var screen = device.Screen();
@@ -47,7 +38,7 @@ namespace NordeLin.Tests
         public void TheAddCameraScreenShowsTheChoicesAndOpensTheOnePicked()
         {
             var device = _app.App.Device;
-            Show(typeof(AddingCameraSelectionViewModel));
+            _app.App.Show(typeof(AddingCameraSelectionViewModel));
             Assert.Contains("Button #outdoorButton \"Outdoor camera\"", device.Screen());
 
             device.Tap("Indoor camera");

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using QuasaDex.LazyLoading.Droid.Widgets;
@@ -20,10 +19,7 @@ namespace NordeLin.Tests
         [Fact]
         public void TwoViewsOfOnePictureShareOneDownloadAndBothShowIt()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = TestApp.FreePort();
             using var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();

@@ -1,5 +1,4 @@
 using System;
-using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Platform;
 using NordeLin.Core;
@@ -26,17 +25,17 @@ namespace NordeLin.Tests
                     device.RunUntilIdle();
                 }
 
-                Run(d => d.ShowViewModel(new MvxViewModelRequest(typeof(CameraDetailViewModel))));
+                app.Show(typeof(CameraDetailViewModel));
                 var detail = Assert.IsType<CameraDetailView>(device.TopActivity);
-                Run(d => d.ShowViewModel(new MvxViewModelRequest(typeof(AllEventsListViewModel))));
+                app.Show(typeof(AllEventsListViewModel));
                 Assert.IsType<AllEventsListView>(device.TopActivity);
-                Run(d => d.ShowViewModel(new MvxViewModelRequest(typeof(MissingNetworkConnectionViewModel))));
+                app.Show(typeof(MissingNetworkConnectionViewModel));
                 Assert.IsType<MissingNetworkConnectionView>(device.TopActivity);
 
                 Run(d => d.ChangePresentation(new NMCloseToViewModelWithActionPresentationHint(typeof(CameraDetailViewModel))));
                 Assert.Equal(new object[] { root, detail }, device.Activities);
 
-                Run(d => d.ShowViewModel(new MvxViewModelRequest(typeof(AllEventsListViewModel))));
+                app.Show(typeof(AllEventsListViewModel));
                 Run(d => d.ChangePresentation(new NMPopViewModelToRootPresentationHint()));
                 Assert.Equal(new object[] { root }, device.Activities);
             }

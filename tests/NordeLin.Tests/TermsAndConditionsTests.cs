@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Core.Views;
-using MvvmCross.Platform;
 using NordeLin.Core;
 using QuasaDex.Resources.Core;
 using NordeLin.UI.Droid;
@@ -99,9 +96,8 @@ namespace NordeLin.Tests
                 app.Device.Tap("OK");
                 app.Device.Tap("Accept");
 
-                app.Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(SettingsTermsAndConditionsViewModel),
-                    new MvxBundle(new Dictionary<string, string> { ["languageId"] = "en", ["hideAcceptAndDeclineButtons"] = "true", ["shouldShowTermsAndConditionsChangesOnly"] = "true" }))));
-                app.Device.RunUntilIdle();
+                app.Show(typeof(SettingsTermsAndConditionsViewModel),
+                    new Dictionary<string, string> { ["languageId"] = "en", ["hideAcceptAndDeclineButtons"] = "true", ["shouldShowTermsAndConditionsChangesOnly"] = "true" });
 
                 var screen = app.Device.Screen();
                 Assert.Contains("Event clips are now kept for 30 days instead of 14.", screen);

@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Xml.Linq;
 using Android.Host;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
 using Newtonsoft.Json.Linq;
 using NordeLin.Backend;
 using NordeLin.LocalCamera;
@@ -72,6 +76,13 @@ namespace NordeLin.Tests
             Backend.Start();
         }
 
+        /// <summary>Shows a view model through the app's view dispatcher, as the app's own navigation does.</summary>
+        public void Show(Type viewModelType, IDictionary<string, string> parameters = null)
+        {
+            Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType, new MvxBundle(parameters))));
+            Device.RunUntilIdle();
+        }
+
         public void Dispose()
         {
             Device.Shutdown();
@@ -81,7 +92,7 @@ namespace NordeLin.Tests
             Directory.Delete(_directory, true);
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

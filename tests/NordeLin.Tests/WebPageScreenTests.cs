@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Core.Views;
-using MvvmCross.Platform;
 using NordeLin.Core;
 using NordeLin.UI.Droid;
 using Xunit;
@@ -10,12 +7,8 @@ namespace NordeLin.Tests
 {
     public class WebPageScreenTests
     {
-        private static void Show(TestApp app, string title, string url, string html)
-        {
-            app.Device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(WebViewViewModel),
-                new MvxBundle(new Dictionary<string, string> { ["title"] = title, ["url"] = url, ["htmlContent"] = html }))));
-            app.Device.RunUntilIdle();
-        }
+        private static void Show(TestApp app, string title, string url, string html) =>
+            app.Show(typeof(WebViewViewModel), new Dictionary<string, string> { ["title"] = title, ["url"] = url, ["htmlContent"] = html });
 
         [Fact]
         public void TheWebPageShowsWhatItWasHandedBackWalksTheHistoryThenCloses()

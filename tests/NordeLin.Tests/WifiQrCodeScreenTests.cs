@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.Graphics.Drawables;
 using Android.Widget;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Core.Views;
-using MvvmCross.Platform;
 using NordeLin.Core;
 using NordeLin.UI.Droid;
 using Xunit;
@@ -44,11 +41,10 @@ namespace NordeLin.Tests
         public void TheQrCodeScreenShowsTheWifiDetailsAsACodeThatReadsBackAsTheConfigString(Type viewModelType, Type viewType)
         {
             var device = _app.App.Device;
-            device.RunOnMain(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType, new MvxBundle(new Dictionary<string, string>
+            _app.App.Show(viewModelType, new Dictionary<string, string>
             {
                 ["ssid"] = "Home", ["password"] = "se;cret", ["wifiConfigToken"] = "token-1", ["scanId"] = "scan-7", ["responseChallenge"] = "challenge"
-            }))));
-            device.RunUntilIdle();
+            });
 
             Assert.IsType(viewType, device.TopActivity);
             var view = (AbstractWifiDetailQRCodeView)device.TopActivity;
