@@ -2,9 +2,6 @@ namespace QuasaDex.Misc.Core.App
 {
     public interface INMAppInfoService
     {
-        string AppId { get; }
-        string CurrentVersionName { get; }
-        string CurrentVersionCode { get; }
     }
 
     public abstract class AbstractNMAppInfoService : INMAppInfoService

@@ -2,6 +2,5 @@ namespace QuasaDex.Misc.Core.Backup
 {
     public interface INMBackupService
     {
-        void SetSkipBackupAttribute(string filename, bool skipBackup);
     }
 }
