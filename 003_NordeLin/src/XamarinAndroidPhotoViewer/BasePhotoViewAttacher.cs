@@ -11,8 +11,8 @@ namespace XamarinAndroidPhotoViewer
 	/// </summary>
 	public class BasePhotoViewAttacher : Java.Lang.Object, View.IOnTouchListener, IOnGestureListener
 	{
-		public const float DefaultMinScale = 1f;
-		public const float DefaultMaxScale = 3f;
+		private const float MinScale = 1f;
+		private const float MaxScale = 3f;
 
 		protected readonly PhotoView PhotoView;
 		protected readonly IGestureDetector GestureDetector;
@@ -29,9 +29,6 @@ namespace XamarinAndroidPhotoViewer
 			GestureDetector.SetOnGestureListener(this);
 			photoView.SetOnTouchListener(this);
 		}
-
-		public float MinScale { get; set; } = DefaultMinScale;
-		public float MaxScale { get; set; } = DefaultMaxScale;
 
 		public float Scale
 		{
