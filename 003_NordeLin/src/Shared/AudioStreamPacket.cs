@@ -16,7 +16,7 @@ namespace NordeLin.Shared
 		{
 			_sourceId = sourceId;
 			_sequenceNumber = sequenceNumber;
-			_payload = (byte[])payload.Clone();
+			_payload = payload;
 		}
 
 		public byte[] GetData()
