@@ -1,5 +1,4 @@
 using Android.App;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid

@@ -1,6 +1,5 @@
 using AndroidX.AppCompat.Widget;
 using MvvmCross.Core.ViewModels;
-using MvvmCross.Droid.Views;
 
 namespace NordeLin.UI.Droid
 {

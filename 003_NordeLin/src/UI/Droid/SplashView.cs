@@ -1,6 +1,5 @@
 using Android.App;
 using Android.OS;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid
