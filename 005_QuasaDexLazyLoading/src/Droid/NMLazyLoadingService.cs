@@ -21,7 +21,7 @@ namespace QuasaDex.LazyLoading.Droid
     /// sets them on image views; a new load for a view cancels the one it had running. Loads of one
     /// file share one download, which no single view's cancellation aborts.
     /// </summary>
-    public class NMLazyLoadingService : INMLazyLoadingService<Bitmap, ImageView>, INMDiskCachingLazyLoadingService
+    public class NMLazyLoadingService : INMLazyLoadingService<Bitmap, ImageView>
     {
         private static readonly HttpClient HttpClient = new HttpClient();
 
@@ -108,7 +108,7 @@ namespace QuasaDex.LazyLoading.Droid
             }
         }
 
-        public string GetCachedImageFilePathForUrl(Uri imageUrl, string cacheKeyPrefix = null)
+        private string GetCachedImageFilePathForUrl(Uri imageUrl, string cacheKeyPrefix = null)
         {
             var hash = SHA1.HashData(Encoding.UTF8.GetBytes(imageUrl.AbsoluteUri));
             var name = (cacheKeyPrefix ?? string.Empty) + string.Concat(hash.Select(b => b.ToString("x2")));
