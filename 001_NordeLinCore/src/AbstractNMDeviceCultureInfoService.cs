@@ -6,8 +6,6 @@ namespace NordeLin.Core
     public interface INMDeviceCultureInfoService
     {
         string DeviceLanguage { get; }
-
-        string DeviceCountry { get; }
     }
 
     public abstract class AbstractNMDeviceCultureInfoService : INMDeviceCultureInfoService

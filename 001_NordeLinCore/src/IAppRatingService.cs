@@ -10,17 +10,12 @@ namespace NordeLin.Core
         void EventIsCreatedAndWatched();
         void EventIsFavourite();
         void EventIsShared();
-        void EventsAreShared(int numberOfEvents);
-        void NotificationWithLiveIsPressedAndVideoIsWatched();
         void WidgetsAreUsed();
         void RateLater();
-        void DoNotLikeTheApp();
-        void RateApp();
         void CloseRate();
         void DidTriggerSKStoreReview();
         bool ShouldTriggerAppRating();
         bool ShouldTriggerSKStoreReview();
-        void ResetTriggers();
         void ShowAppRating();
         void ProcessedWithFeedback();
         void CheckIfAppRatingEnabled();

@@ -5,6 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface IAppSettingsService
     {
-        void OpenAppSettings();
     }
 }

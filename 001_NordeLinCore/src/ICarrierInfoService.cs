@@ -5,6 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface ICarrierInfoService
     {
-        string GetCountryCode();
     }
 }

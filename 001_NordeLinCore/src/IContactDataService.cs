@@ -8,6 +8,5 @@ namespace NordeLin.Core
     public interface IContactDataService
     {
         IList<Contact> Contacts { get; set; }
-        IList<SharedCameraInfo> SharedCameraInfos { get; set; }
     }
 }

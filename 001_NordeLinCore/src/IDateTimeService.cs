@@ -10,7 +10,6 @@ namespace NordeLin.Core
         DateTime Now { get; }
         DateTime Today { get; }
         DateTime UtcNow { get; }
-        DateTime TodayWithUtcKind { get; }
         double DifferenceBetweenDateAndCurrentDateInWeeks(DateTime date);
     }
 }

@@ -5,8 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface IDeviceAutoLockService
     {
-        void DisableAutoLock();
-
-        void EnableAutoLock();
     }
 }

@@ -5,8 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface ILocationService
     {
-        bool IsLocationServiceEnabled();
-
-        void OpenLocationSettings();
     }
 }

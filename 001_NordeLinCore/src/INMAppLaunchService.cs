@@ -5,6 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface INMAppLaunchService
     {
-        void LaunchApp(NMDeepLink deepLink = null);
     }
 }

@@ -5,6 +5,5 @@ namespace NordeLin.Core
     /// </summary>
     public interface INMDeviceDisplayService
     {
-        float Brightness { get; set; }
     }
 }

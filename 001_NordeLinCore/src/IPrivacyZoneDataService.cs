@@ -9,6 +9,5 @@ namespace NordeLin.Core
     {
         IDictionary<string, IList<Zone>> CameraPrivacyZones { get; set; }
         Zone GetPrivacyZone(Camera camera, string zoneId);
-        IList<Zone> GetPrivacyZonesForCamera(Camera camera);
     }
 }

@@ -9,7 +9,6 @@ namespace NordeLin.Core
     {
         IDictionary<string, IList<Rule>> CameraRules { get; set; }
         Rule GetRule(Camera camera, string ruleId);
-        IList<Rule> GetRulesForCamera(Camera camera);
         List<RuleTimeInterval> GetRulesSortedByDay(Camera camera, bool onlyActiveRules = false);
     }
 }

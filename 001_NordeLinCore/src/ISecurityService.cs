@@ -7,9 +7,6 @@ namespace NordeLin.Core
     /// </summary>
     public interface ISecurityService
     {
-        byte[] HashSha256(byte[] data);
-
-        string GenerateRandomString(int length, string allowedCharacters);
 
         string GenerateRandomAlphanumericString(int numberOfCharacters = 16);
 

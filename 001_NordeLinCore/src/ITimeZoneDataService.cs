@@ -7,12 +7,8 @@ namespace NordeLin.Core
     /// </summary>
     public interface ITimeZoneDataService
     {
-        string CurrentDeviceTimeZone { get; }
-
         IDictionary<string, string> SupportedTimeZones { get; }
 
         string CurrentDeviceTimeZoneOrSupportedFallbackTimeZone { get; }
-
-        void RefreshSupportedTimeZones();
     }
 }

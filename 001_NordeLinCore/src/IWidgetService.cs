@@ -6,8 +6,6 @@ namespace NordeLin.Core
     public interface IWidgetService
     {
         void RefreshWidgets();
-        void RefreshCamerasWidget();
-        void RefreshEventsWidget();
         void RefreshCamera(string cameraId, bool forceRefreshImage);
         void RefreshEvent(string eventId, bool forceRefreshImage);
     }

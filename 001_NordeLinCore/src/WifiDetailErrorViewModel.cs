@@ -11,10 +11,7 @@ namespace NordeLin.Core
     {
         protected WifiDetailErrorViewModel(IWifiConfigDataService wifiConfigDataService)
         {
-            WifiConfigDataService = wifiConfigDataService;
         }
-
-        protected IWifiConfigDataService WifiConfigDataService { get; }
 
         public Camera.HWVersion CameraType { get; private set; }
 
