@@ -12,10 +12,5 @@ namespace QuasaDex.Core.Droid
 
     public class NMSupportFragment<TViewModel> : NMSupportFragment where TViewModel : class, IMvxViewModel
     {
-        public new TViewModel ViewModel
-        {
-            get => (TViewModel)base.ViewModel;
-            set => base.ViewModel = value;
-        }
     }
 }
