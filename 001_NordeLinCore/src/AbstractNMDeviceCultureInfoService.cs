@@ -1,7 +1,7 @@
 namespace NordeLin.Core
 {
     /// <summary>
-    /// The device's language and country.
+    /// The device's language.
     /// </summary>
     public interface INMDeviceCultureInfoService
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace NordeLin.Core
 {
     /// <summary>
-    /// The contacts the user shares cameras with, and what is shared.
+    /// The contacts the user shares cameras with.
     /// </summary>
     public interface IContactDataService
     {

@@ -1,7 +1,7 @@
 namespace NordeLin.Core
 {
     /// <summary>
-    /// Refreshes the home-screen widgets: both, one of them, or one row of each.
+    /// Refreshes the home-screen widgets: both, or one row of each.
     /// </summary>
     public interface IWidgetService
     {
