@@ -1,13 +1,11 @@
 namespace NordeLin.Core
 {
     /// <summary>
-    /// The device's language and country.
+    /// The device's language.
     /// </summary>
     public interface INMDeviceCultureInfoService
     {
         string DeviceLanguage { get; }
-
-        string DeviceCountry { get; }
     }
 
     public abstract class AbstractNMDeviceCultureInfoService : INMDeviceCultureInfoService

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 namespace NordeLin.Core
 {
     /// <summary>
-    /// The contacts the user shares cameras with, and what is shared.
+    /// The contacts the user shares cameras with.
     /// </summary>
     public interface IContactDataService
     {
         IList<Contact> Contacts { get; set; }
-        IList<SharedCameraInfo> SharedCameraInfos { get; set; }
     }
 }

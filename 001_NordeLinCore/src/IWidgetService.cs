@@ -1,13 +1,11 @@
 namespace NordeLin.Core
 {
     /// <summary>
-    /// Refreshes the home-screen widgets: both, one of them, or one row of each.
+    /// Refreshes the home-screen widgets: both, or one row of each.
     /// </summary>
     public interface IWidgetService
     {
         void RefreshWidgets();
-        void RefreshCamerasWidget();
-        void RefreshEventsWidget();
         void RefreshCamera(string cameraId, bool forceRefreshImage);
         void RefreshEvent(string eventId, bool forceRefreshImage);
     }
