@@ -25,14 +25,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var element = XDocument.Load(Device.Require().Resources.Table.File(resource, "layout")).Root;
-            if (element.Name.LocalName == "merge")
-            {
-                if (root == null || !attachToRoot) throw new InflateException("<merge /> can be used only with a valid ViewGroup root and attachToRoot=true");
-                Children(element, root);
-                return root;
-            }
-            var view = Build(root, element);
+            var view = Build(root, XDocument.Load(Device.Require().Resources.Table.File(resource, "layout")).Root);
             if (root == null || !attachToRoot) return view;
             root.AddView(view);
             return root;
@@ -41,42 +34,11 @@ namespace Android.Views
         View Build(View parent, XElement element)
         {
             var attrs = new XmlAttributeSet(element);
-            var name = element.Name.LocalName == "view" ? (string)element.Attribute("class") : element.Name.LocalName;
+            var name = element.Name.LocalName;
             var view = Factory2?.OnCreateView(parent, name, Context, attrs) ?? CreateViewFromTag(parent, name, Context, attrs);
-            view.LayoutParameters ??= new ViewGroup.LayoutParams(Size(attrs, "layout_width"), Size(attrs, "layout_height"));
-            Children(element, view);
-            view.FinishInflate();
-            return view;
-        }
-
-        static int Size(IAttributeSet attrs, string name) => attrs.GetAttributeValue(View.AndroidNs, name) switch
-        {
-            "match_parent" or "fill_parent" or null => ViewGroup.LayoutParams.MatchParent,
-            "wrap_content" => ViewGroup.LayoutParams.WrapContent,
-            var v => (int)Device.Require().Resources.Table.Dimension(v, Device.Require().Resources.DisplayMetrics),
-        };
-
-        void Children(XElement element, View parent)
-        {
             foreach (var child in element.Elements())
-            {
-                var group = parent as ViewGroup ?? throw new InflateException($"{parent.GetType().Name} cannot have children");
-                switch (child.Name.LocalName)
-                {
-                    case "requestFocus":
-                        break;
-                    case "include":
-                        var layout = Device.Require().Resources.Table.IdOf((string)child.Attribute("layout"));
-                        var index = group.ChildCount;
-                        Inflate(layout, group, true);
-                        if (child.Attribute(XName.Get("id", View.AndroidNs)) is XAttribute id && group.GetChildAt(index) is View included)
-                            included.Id = Device.Require().Resources.Table.IdOf(id.Value);
-                        break;
-                    default:
-                        group.AddView(Build(parent, child));
-                        break;
-                }
-            }
+                (view as ViewGroup ?? throw new InflateException($"{view.GetType().Name} cannot have children")).AddView(Build(view, child));
+            return view;
         }
 
         public View CreateViewFromTag(View parent, string name, Context context, IAttributeSet attrs)
@@ -84,12 +46,7 @@ namespace Android.Views
             var type = FindViewType(name) ?? throw new InflateException($"Error inflating class {name}");
             try
             {
-                var view = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) is ConstructorInfo c
-                    ? (View)c.Invoke(new object[] { context, attrs })
-                    : (View)Activator.CreateInstance(type, context);
-                if (view.Id == View.NoId && attrs.GetAttributeValue(View.AndroidNs, "id") is string id)
-                    view.Id = Device.Require().Resources.Table.IdOf(id);
-                return view;
+                return (View)Activator.CreateInstance(type, context, attrs);
             }
             catch (TargetInvocationException e)
             {
@@ -102,11 +59,11 @@ namespace Android.Views
 
         static Type FindViewType(string name)
         {
-            var keys = name.Contains('.') ? new[] { name.ToLowerInvariant() } : new[] { "android.widget.", "android.view.", "android.webkit." }.Select(p => (p + name).ToLowerInvariant()).ToArray();
+            var key = (name.Contains('.') ? name : "android.widget." + name).ToLowerInvariant();
             lock (typeof(LayoutInflater))
             {
                 var assemblies = AppDomain.CurrentDomain.GetAssemblies();
-                if (_types == null || (keys.All(k => !_types.ContainsKey(k)) && assemblies.Length != _assemblyCount))
+                if (_types == null || (!_types.ContainsKey(key) && assemblies.Length != _assemblyCount))
                 {
                     _assemblyCount = assemblies.Length;
                     _types = new Dictionary<string, Type>();
@@ -119,7 +76,7 @@ namespace Android.Views
                                 _types[r.Name.Replace('/', '.').Replace('$', '.').ToLowerInvariant()] = t;
                         }
                 }
-                return keys.Select(k => _types.GetValueOrDefault(k)).FirstOrDefault(t => t != null);
+                return _types.GetValueOrDefault(key);
             }
         }
 

@@ -45,18 +45,12 @@ namespace Android.Views
 
         IOnTouchListener _touchListener;
         ViewPropertyAnimator _animator;
-        bool _enabled = true;
-        ViewStates _visibility;
 
         public View(Context context) { Context = context; }
 
         public View(Context context, IAttributeSet attrs) : this(context)
         {
-            if (Attributes(attrs) is not { } table) return;
-            if (attrs.GetAttributeValue(AndroidNs, "id") is string id) Id = table.IdOf(id);
-            _visibility = attrs.GetAttributeValue(AndroidNs, "visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => ViewStates.Visible };
-            _enabled = attrs.GetAttributeValue(AndroidNs, "enabled") != "false";
-            ContentDescription = table.Text(attrs.GetAttributeValue(AndroidNs, "contentDescription"));
+            if (Attributes(attrs) is { } table && attrs.GetAttributeValue(AndroidNs, "id") is string id) Id = table.IdOf(id);
         }
 
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -66,8 +60,8 @@ namespace Android.Views
         public Context Context { get; }
         public Resources Resources => Context.Resources;
         public int Id { get; set; } = NoId;
-        public virtual ViewStates Visibility { get => _visibility; set => _visibility = value; }
-        public virtual bool Enabled { get => _enabled; set => _enabled = value; }
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
         public bool Selected { get; set; }
         public string ContentDescription { get; set; }
         public IViewParent Parent { get; internal set; }
@@ -141,8 +135,6 @@ namespace Android.Views
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
-        protected virtual void OnFinishInflate() { }
-        internal void FinishInflate() => OnFinishInflate();
 
         public virtual void Draw(Canvas canvas)
         {

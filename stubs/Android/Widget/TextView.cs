@@ -18,9 +18,7 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            if (Attributes(attrs) is not { } table) return;
-            _text = table.Text(attrs.GetAttributeValue(AndroidNs, "text")) ?? "";
-            Hint = table.Text(attrs.GetAttributeValue(AndroidNs, "hint"));
+            if (Attributes(attrs) is { } table) _text = table.Text(attrs.GetAttributeValue(AndroidNs, "text")) ?? "";
         }
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
@@ -53,10 +51,7 @@ namespace Android.Widget
     {
         bool _checked;
 
-        protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            _checked = attrs?.GetAttributeValue(AndroidNs, "checked") == "true";
-        }
+        protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual bool Checked

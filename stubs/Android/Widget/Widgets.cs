@@ -46,12 +46,7 @@ namespace Android.Widget
         int _progress;
 
         public ProgressBar(Context context) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            if (Attributes(attrs) is not { } table) return;
-            if (attrs.GetAttributeValue(AndroidNs, "max") is string max) Max = table.Integer(max);
-            if (attrs.GetAttributeValue(AndroidNs, "progress") is string p) _progress = table.Integer(p);
-        }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ProgressBar(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
         protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
@@ -116,21 +111,14 @@ namespace Android.Widget
         public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
     }
 
-    /// <summary>A group whose children are its rows; a tapped row raises ItemClick.</summary>
+    /// <summary>A group whose children are its rows.</summary>
     [Register("android/widget/AdapterView")]
     public abstract partial class AdapterView : ViewGroup
     {
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public event EventHandler<ItemClickEventArgs> ItemClick;
-
-        public bool PerformItemClick(View view, int position, long id)
-        {
-            ItemClick?.Invoke(this, new ItemClickEventArgs());
-            return ItemClick != null;
-        }
-
-        public partial class ItemClickEventArgs : EventArgs { }
+        /// <summary>No item click listener is set here: false.</summary>
+        public bool PerformItemClick(View view, int position, long id) => false;
     }
 
     [Register("android/widget/AbsListView")]

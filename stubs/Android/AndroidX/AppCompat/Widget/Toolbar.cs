@@ -11,10 +11,7 @@ namespace AndroidX.AppCompat.Widget
     [Register("androidx/appcompat/widget/Toolbar")]
     public partial class Toolbar : ViewGroup
     {
-        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            if (Attributes(attrs) is { } table) Title = table.Text(attrs.GetAttributeValue(null, "title"));
-        }
+        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public string Title { get; set; }
     }
