@@ -20,12 +20,6 @@ namespace AndroidX.Fragment.App
         public FragmentManager SupportFragmentManager => _manager ??= new FragmentManager(this);
 
         internal override void StateChanged() => _manager?.Dispatch();
-
-        public override void OnBackPressed()
-        {
-            if (_manager != null && _manager.PopBackStackImmediate()) return;
-            base.OnBackPressed();
-        }
     }
 
     /// <summary>Follows its activity's lifecycle once added; its view goes into its container.</summary>
@@ -40,39 +34,20 @@ namespace AndroidX.Fragment.App
         public View View { get; internal set; }
         public FragmentManager FragmentManager { get; internal set; }
         public bool IsAdded => FragmentManager != null;
-        public string Tag { get; internal set; }
 
-        public virtual void OnAttach(Context context) { }
-        public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
-        public virtual void OnResume() { }
-        public virtual void OnPause() { }
-        public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
 
+        /// <summary>State 1: its view is created; 2: it is started.</summary>
         internal void MoveTo(int target)
         {
             while (State < target)
-                switch (++State)
-                {
-                    case 1: OnAttach(Activity); OnCreate(null); break;
-                    case 2: CreateView(); break;
-                    case 3: OnStart(); break;
-                    case 4: OnResume(); break;
-                }
+                if (++State == 1) CreateView();
+                else OnStart();
             while (State > target)
-                switch (State--)
-                {
-                    case 4: OnPause(); break;
-                    case 3: OnStop(); break;
-                    case 2: DestroyView(); break;
-                    case 1: OnDestroy(); OnDetach(); break;
-                }
+                if (State-- == 1) DestroyView();
         }
 
         internal virtual void CreateView()
@@ -84,7 +59,6 @@ namespace AndroidX.Fragment.App
                 if (View.Parent == null) container?.AddView(View);
                 OnViewCreated(View, null);
             }
-            OnActivityCreated(null);
         }
 
         internal virtual void DestroyView()
@@ -99,7 +73,6 @@ namespace AndroidX.Fragment.App
     public partial class DialogFragment : Fragment
     {
         public Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
         public virtual void OnCancel(IDialogInterface dialog) { }
@@ -113,7 +86,6 @@ namespace AndroidX.Fragment.App
         internal override void CreateView()
         {
             Dialog = OnCreateDialog(null);
-            Dialog.SetCancelable(Cancelable);
             Dialog.CancelEvent += (s, e) => OnCancel(Dialog);
             Dialog.DismissEvent += (s, e) => OnDismiss(Dialog);
             View = OnCreateView(Activity.LayoutInflater, null, null);
@@ -122,8 +94,7 @@ namespace AndroidX.Fragment.App
                 Dialog.SetContentView(View);
                 OnViewCreated(View, null);
             }
-            OnActivityCreated(null);
-            Device.Require().Post(() => { if (State >= 2) Dialog.Show(); });
+            Device.Require().Post(() => { if (State >= 1) Dialog.Show(); });
         }
 
         internal override void DestroyView()
@@ -140,8 +111,6 @@ namespace AndroidX.Fragment.App
     {
         readonly FragmentActivity _activity;
         readonly List<Fragment> _added = new List<Fragment>();
-        readonly List<(List<Fragment> Added, List<Fragment> Removed)> _backStack = new List<(List<Fragment>, List<Fragment>)>();
-        readonly List<FragmentTransaction> _pending = new List<FragmentTransaction>();
 
         internal FragmentManager(FragmentActivity activity) { _activity = activity; }
 
@@ -149,73 +118,28 @@ namespace AndroidX.Fragment.App
 
         int Target => _activity.State switch
         {
-            Activity.Stage.Created => 2,
-            Activity.Stage.Started => 3,
-            Activity.Stage.Resumed => 4,
+            Activity.Stage.Created => 1,
+            Activity.Stage.Started or Activity.Stage.Resumed => 2,
             _ => 0,
         };
 
-        internal void Enqueue(FragmentTransaction t)
-        {
-            _pending.Add(t);
-            Device.Require().Post(() => ExecutePendingTransactions());
-        }
-
-        public bool ExecutePendingTransactions()
-        {
-            var any = _pending.Count > 0;
-            while (_pending.Count > 0)
-            {
-                var t = _pending[0];
-                _pending.RemoveAt(0);
-                Execute(t);
-            }
-            return any;
-        }
-
         internal void Execute(FragmentTransaction t)
         {
-            var added = new List<Fragment>();
-            var removed = new List<Fragment>();
             foreach (var op in t.Ops)
-            {
-                if (op.Replace)
-                    foreach (var f in _added.Where(f => f.ContainerId == op.ContainerId && f != op.Fragment).ToList())
-                        removed.Add(Remove(f));
-                if (op.Fragment == null) continue;
-                if (op.Remove) removed.Add(Remove(op.Fragment));
-                else added.Add(Add(op.Fragment, op.ContainerId, op.Tag));
-            }
-            if (t.BackStack) _backStack.Add((added, removed));
-        }
-
-        Fragment Add(Fragment f, int containerId, string tag)
-        {
-            if (!_added.Contains(f)) _added.Add(f);
-            f.Activity = _activity;
-            f.FragmentManager = this;
-            f.ContainerId = containerId;
-            f.Tag = tag ?? f.Tag;
-            f.MoveTo(Target);
-            return f;
-        }
-
-        Fragment Remove(Fragment f)
-        {
-            _added.Remove(f);
-            f.MoveTo(0);
-            f.FragmentManager = null;
-            return f;
-        }
-
-        public bool PopBackStackImmediate()
-        {
-            if (_backStack.Count == 0) return false;
-            var (added, removed) = _backStack[_backStack.Count - 1];
-            _backStack.RemoveAt(_backStack.Count - 1);
-            foreach (var f in added) Remove(f);
-            foreach (var f in removed) Add(f, f.ContainerId, f.Tag);
-            return true;
+                if (op.Remove)
+                {
+                    _added.Remove(op.Fragment);
+                    op.Fragment.MoveTo(0);
+                    op.Fragment.FragmentManager = null;
+                }
+                else
+                {
+                    if (!_added.Contains(op.Fragment)) _added.Add(op.Fragment);
+                    op.Fragment.Activity = _activity;
+                    op.Fragment.FragmentManager = this;
+                    op.Fragment.ContainerId = op.ContainerId;
+                    op.Fragment.MoveTo(Target);
+                }
         }
 
         internal void Dispatch()
@@ -226,28 +150,25 @@ namespace AndroidX.Fragment.App
 
     public partial class FragmentTransaction : Java.Lang.Object
     {
-        internal sealed partial record Op(int ContainerId, Fragment Fragment, string Tag, bool Replace, bool Remove);
+        internal sealed partial record Op(int ContainerId, Fragment Fragment, bool Remove);
 
         readonly FragmentManager _manager;
         internal readonly List<Op> Ops = new List<Op>();
-        internal bool BackStack;
 
         internal FragmentTransaction(FragmentManager manager) { _manager = manager; }
 
         FragmentTransaction Keep(Op op) { Ops.Add(op); return this; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Keep(new Op(containerViewId, fragment, tag, false, false));
-        public FragmentTransaction Add(Fragment fragment, string tag) => Keep(new Op(0, fragment, tag, false, false));
-        public FragmentTransaction Remove(Fragment fragment) => Keep(new Op(fragment.ContainerId, fragment, null, false, true));
+        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Keep(new Op(containerViewId, fragment, false));
+        public FragmentTransaction Add(Fragment fragment, string tag) => Keep(new Op(0, fragment, false));
+        public FragmentTransaction Remove(Fragment fragment) => Keep(new Op(fragment.ContainerId, fragment, true));
 
-        public int Commit()
+        public int CommitAllowingStateLoss()
         {
-            _manager.Enqueue(this);
+            Device.Require().Post(() => _manager.Execute(this));
             return 0;
         }
 
-        public int CommitAllowingStateLoss() => Commit();
         public void CommitNow() => _manager.Execute(this);
     }
 }
