@@ -39,18 +39,10 @@ namespace Android.Widget
 
         public View Apply(Context context, ViewGroup parent)
         {
-            View root;
-            try { root = LayoutInflater.From(context).Inflate(LayoutId, parent, false); }
-            catch (Content.Res.Resources.NotFoundException) { root = new FrameLayout(context); }
+            var root = LayoutInflater.From(context).Inflate(LayoutId, parent, false);
             foreach (var c in _calls)
             {
                 var view = root.FindViewById(c.ViewId);
-                if (view == null && root is ViewGroup group)
-                {
-                    view = c.Method.Contains("Text") ? new TextView(context) : c.Method.Contains("Image") ? new ImageView(context) : new View(context);
-                    view.Id = c.ViewId;
-                    group.AddView(view);
-                }
                 switch (c.Method)
                 {
                     case nameof(SetTextViewText): ((TextView)view).Text = (string)c.Value; break;
