@@ -82,16 +82,7 @@ namespace Android.Views
         {
             var action = e.ActionMasked;
             _velocity.AddMovement(e);
-            var skip = action == MotionEventActions.PointerUp ? e.ActionIndex : -1;
-            float sumX = 0, sumY = 0;
-            for (int i = 0; i < e.PointerCount; i++)
-            {
-                if (i == skip) continue;
-                sumX += e.GetX(i);
-                sumY += e.GetY(i);
-            }
-            var count = skip < 0 ? e.PointerCount : e.PointerCount - 1;
-            float focusX = sumX / count, focusY = sumY / count;
+            var (focusX, focusY, _, _) = Focus(e);
             var handled = false;
 
             switch (action)
@@ -150,6 +141,17 @@ namespace Android.Views
             return handled;
         }
 
+        /// <summary>The mean position of the pointers that stay down (one going up is left out), their number and the one left out (-1: none).</summary>
+        internal static (float X, float Y, int Count, int Skip) Focus(MotionEvent e)
+        {
+            var skip = e.ActionMasked == MotionEventActions.PointerUp ? e.ActionIndex : -1;
+            float sumX = 0, sumY = 0;
+            for (int i = 0; i < e.PointerCount; i++)
+                if (i != skip) { sumX += e.GetX(i); sumY += e.GetY(i); }
+            var count = skip < 0 ? e.PointerCount : e.PointerCount - 1;
+            return (sumX / count, sumY / count, count, skip);
+        }
+
         public partial interface IOnGestureListener : IJavaObject
         {
             bool OnDown(MotionEvent e);
@@ -199,12 +201,7 @@ namespace Android.Views
             }
 
             var configChanged = action == MotionEventActions.Down || action == MotionEventActions.PointerUp || action == MotionEventActions.PointerDown;
-            var skip = action == MotionEventActions.PointerUp ? e.ActionIndex : -1;
-            var count = skip < 0 ? e.PointerCount : e.PointerCount - 1;
-            float sumX = 0, sumY = 0;
-            for (int i = 0; i < e.PointerCount; i++)
-                if (i != skip) { sumX += e.GetX(i); sumY += e.GetY(i); }
-            float focusX = sumX / count, focusY = sumY / count;
+            var (focusX, focusY, count, skip) = GestureDetector.Focus(e);
             float devX = 0, devY = 0;
             for (int i = 0; i < e.PointerCount; i++)
                 if (i != skip) { devX += Math.Abs(e.GetX(i) - focusX); devY += Math.Abs(e.GetY(i) - focusY); }
