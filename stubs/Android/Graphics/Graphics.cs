@@ -125,7 +125,7 @@ namespace Android.Graphics
     /// <summary>An affine 3x3 matrix (points as columns), with Android's pre/post order.</summary>
     public partial class Matrix : Java.Lang.Object
     {
-        public const int MscaleX = 0, MskewX = 1, MtransX = 2, MskewY = 3, MscaleY = 4, MtransY = 5;
+        public const int MscaleX = 0;
 
         readonly float[] _v = { 1, 0, 0, 0, 1, 0 };
 

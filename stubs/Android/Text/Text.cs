@@ -5,8 +5,7 @@ using Java.Lang;
 
 namespace Android.Text
 {
-    public partial interface ISpanned : ICharSequence { }
-    public partial interface ISpannable : ISpanned { }
+    public partial interface ISpannable : ICharSequence { }
 
     public partial class SpannableString : Java.Lang.Object, ISpannable
     {
