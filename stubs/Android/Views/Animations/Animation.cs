@@ -3,9 +3,7 @@ using System;
 
 namespace Android.Views.Animations
 {
-    public partial interface IInterpolator : Android.Animation.ITimeInterpolator { }
-
-    public partial class DecelerateInterpolator : Java.Lang.Object, IInterpolator { }
+    public partial class DecelerateInterpolator : Java.Lang.Object, Android.Animation.ITimeInterpolator { }
 
     /// <summary>Runs at once: start and end are posted to the main thread when the view starts it.</summary>
     public abstract partial class Animation : Java.Lang.Object
