@@ -6,7 +6,7 @@ using System.IO;
 
 namespace Android.Graphics
 {
-    /// <summary>Keeps its size and the pixels set on it; a decoded file keeps the size from its header.</summary>
+    /// <summary>Keeps its size and the pixels set on it; a decoded file (PNG, the only pictures served here) keeps the size from its header.</summary>
     public sealed partial class Bitmap : Java.Lang.Object
     {
         int[] _pixels;
@@ -39,9 +39,6 @@ namespace Android.Graphics
                 var b = File.ReadAllBytes(path);
                 if (b.Length > 24 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
                     return (b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23]);
-                for (int i = 2; i + 9 < b.Length && b[0] == 0xFF && b[1] == 0xD8; i += 2 + (b[i + 2] << 8 | b[i + 3]))
-                    if (b[i + 1] >= 0xC0 && b[i + 1] <= 0xC3)
-                        return (b[i + 7] << 8 | b[i + 8], b[i + 5] << 8 | b[i + 6]);
             }
             catch (IOException) { }
             return (-1, -1);
