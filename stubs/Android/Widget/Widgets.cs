@@ -24,14 +24,7 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
         public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
         public virtual void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(bm));
-        public virtual void SetImageResource(int resId)
-        {
-            Drawable drawable = null;
-            if (resId != 0)
-                try { drawable = Resources.GetDrawable(resId); }
-                catch (Content.Res.Resources.NotFoundException) { drawable = new Drawable { ResourceName = Android.Host.AndroidDevice.Current?.Resources.Table.NameOf(resId) }; }
-            SetImageDrawable(drawable);
-        }
+        public virtual void SetImageResource(int resId) => SetImageDrawable(resId == 0 ? null : Resources.GetDrawable(resId));
     }
 
     [Register("android/widget/ImageButton")]
