@@ -6,7 +6,7 @@ using System.IO;
 
 namespace Android.Graphics
 {
-    /// <summary>Keeps its size and the pixels set on it; a decoded file keeps the size from its header.</summary>
+    /// <summary>Keeps its size and the pixels set on it; a decoded file (PNG, the only pictures served here) keeps the size from its header.</summary>
     public sealed partial class Bitmap : Java.Lang.Object
     {
         int[] _pixels;
@@ -39,9 +39,6 @@ namespace Android.Graphics
                 var b = File.ReadAllBytes(path);
                 if (b.Length > 24 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
                     return (b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23]);
-                for (int i = 2; i + 9 < b.Length && b[0] == 0xFF && b[1] == 0xD8; i += 2 + (b[i + 2] << 8 | b[i + 3]))
-                    if (b[i + 1] >= 0xC0 && b[i + 1] <= 0xC3)
-                        return (b[i + 7] << 8 | b[i + 8], b[i + 5] << 8 | b[i + 6]);
             }
             catch (IOException) { }
             return (-1, -1);
@@ -125,7 +122,7 @@ namespace Android.Graphics
     /// <summary>An affine 3x3 matrix (points as columns), with Android's pre/post order.</summary>
     public partial class Matrix : Java.Lang.Object
     {
-        public const int MscaleX = 0, MskewX = 1, MtransX = 2, MskewY = 3, MscaleY = 4, MtransY = 5;
+        public const int MscaleX = 0;
 
         readonly float[] _v = { 1, 0, 0, 0, 1, 0 };
 
