@@ -16,19 +16,16 @@ namespace MvvmCross.Binding
 {
     public enum MvxBindingMode
     {
-        Default,
-        TwoWay,
         OneWay
     }
 
-    /// <summary>One binding as written: "Target Source, Converter=Name, ConverterParameter=P, Mode=TwoWay".</summary>
+    /// <summary>One binding as written: "Target Source, Converter=Name, ConverterParameter=P".</summary>
     public class MvxBindingDescription
     {
         public string TargetName { get; set; }
         public string SourcePath { get; set; }
         public string ConverterName { get; set; }
         public object ConverterParameter { get; set; }
-        public MvxBindingMode Mode { get; set; }
 
         public static IEnumerable<MvxBindingDescription> Parse(string text)
         {
@@ -44,7 +41,6 @@ namespace MvvmCross.Binding
                     {
                         case "Converter": description.ConverterName = value; break;
                         case "ConverterParameter": description.ConverterParameter = value; break;
-                        case "Mode": description.Mode = (MvxBindingMode)Enum.Parse(typeof(MvxBindingMode), value); break;
                     }
                 }
                 yield return description;
@@ -52,10 +48,7 @@ namespace MvvmCross.Binding
         }
     }
 
-    /// <summary>
-    /// Joins a source path on the data context to a target binding: source changes are converted and
-    /// set on the target; in two-way mode target changes flow back.
-    /// </summary>
+    /// <summary>Joins a source path on the data context to a target binding: source changes are converted and set on the target.</summary>
     public class MvxFullBinding : IDisposable
     {
         private readonly MvxBindingDescription _description;
@@ -63,21 +56,14 @@ namespace MvvmCross.Binding
         private readonly IMvxValueConverter _converter;
         private readonly List<(INotifyPropertyChanged Source, PropertyChangedEventHandler Handler)> _listeners = new List<(INotifyPropertyChanged, PropertyChangedEventHandler)>();
         private object _dataContext;
-        private bool _updating;
 
         public MvxFullBinding(MvxBindingDescription description, IMvxTargetBinding targetBinding)
         {
             _description = description;
             _targetBinding = targetBinding;
             if (description.ConverterName != null)
-                _converter = Mvx.Resolve<IMvxValueConverterRegistry>().Find(description.ConverterName)
+                _converter = Mvx.Resolve<MvxValueConverterRegistry>().Find(description.ConverterName)
                     ?? throw new InvalidOperationException("Value converter not found: " + description.ConverterName);
-            var mode = description.Mode == MvxBindingMode.Default ? targetBinding.DefaultMode : description.Mode;
-            if (mode == MvxBindingMode.TwoWay)
-            {
-                targetBinding.ValueChanged += OnTargetValueChanged;
-                targetBinding.SubscribeToEvents();
-            }
         }
 
         public object DataContext
@@ -134,49 +120,15 @@ namespace MvvmCross.Binding
 
         private void UpdateTarget()
         {
-            if (_updating)
-                return;
             var value = ReadSource();
             if (_converter != null)
                 value = _converter.Convert(value, _targetBinding.TargetType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
-            Guarded(() => _targetBinding.SetValue(value));
-        }
-
-        /// <summary>Runs an update of one side without echoing the change it causes back.</summary>
-        private void Guarded(Action update)
-        {
-            _updating = true;
-            try
-            {
-                update();
-            }
-            finally
-            {
-                _updating = false;
-            }
-        }
-
-        private void OnTargetValueChanged(object sender, MvxTargetChangedEventArgs e)
-        {
-            if (_updating)
-                return;
-            var path = Path;
-            var owner = _dataContext;
-            foreach (var name in path.Take(path.Length - 1))
-                owner = owner?.GetType().GetProperty(name)?.GetValue(owner);
-            var property = owner?.GetType().GetProperty(path.Last());
-            if (property?.GetSetMethod() == null)
-                return;
-            var value = e.Value;
-            if (_converter != null)
-                value = _converter.ConvertBack(value, property.PropertyType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
-            Guarded(() => property.SetValue(owner, value));
+            _targetBinding.SetValue(value);
         }
 
         public void Dispose()
         {
             StopListening();
-            _targetBinding.ValueChanged -= OnTargetValueChanged;
             _targetBinding.Dispose();
         }
     }
@@ -184,23 +136,10 @@ namespace MvvmCross.Binding
 
 namespace MvvmCross.Binding.Bindings.Target
 {
-    public class MvxTargetChangedEventArgs : EventArgs
-    {
-        public MvxTargetChangedEventArgs(object value)
-        {
-            Value = value;
-        }
-
-        public object Value { get; }
-    }
-
     public interface IMvxTargetBinding : IDisposable
     {
         Type TargetType { get; }
-        MvxBindingMode DefaultMode { get; }
         void SetValue(object value);
-        void SubscribeToEvents();
-        event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
     }
 
     public abstract class MvxTargetBinding : IMvxTargetBinding
@@ -220,14 +159,6 @@ namespace MvvmCross.Binding.Bindings.Target
         {
         }
 
-        public virtual void SubscribeToEvents()
-        {
-        }
-
-        public event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
-
-        protected void FireValueChanged(object newValue) => ValueChanged?.Invoke(this, new MvxTargetChangedEventArgs(newValue));
-
         public void Dispose()
         {
             Dispose(true);
@@ -239,22 +170,17 @@ namespace MvvmCross.Binding.Bindings.Target
         }
     }
 
-    /// <summary>Sets a public property of the target; two-way when the target raises "&lt;Name&gt;Changed".</summary>
+    /// <summary>Sets a public property of the target.</summary>
     public class MvxPropertyInfoTargetBinding : MvxTargetBinding
     {
         private readonly PropertyInfo _property;
-        private readonly EventInfo _changed;
-        private Delegate _handler;
 
         public MvxPropertyInfoTargetBinding(object target, PropertyInfo property) : base(target)
         {
             _property = property;
-            _changed = target.GetType().GetEvent(property.Name + "Changed");
         }
 
         public override Type TargetType => _property.PropertyType;
-
-        public override MvxBindingMode DefaultMode => _changed != null ? MvxBindingMode.TwoWay : MvxBindingMode.OneWay;
 
         public override void SetValue(object value)
         {
@@ -269,20 +195,6 @@ namespace MvvmCross.Binding.Bindings.Target
             if (!Equals(_property.GetValue(Target), value))
                 _property.SetValue(Target, value);
         }
-
-        public override void SubscribeToEvents()
-        {
-            if (_changed == null || Target == null)
-                return;
-            _handler = MvxEventHandlers.Create(_changed.EventHandlerType, () => FireValueChanged(_property.GetValue(Target)));
-            _changed.AddEventHandler(Target, _handler);
-        }
-
-        protected override void Dispose(bool isDisposing)
-        {
-            if (isDisposing && _handler != null && Target != null)
-                _changed.RemoveEventHandler(Target, _handler);
-        }
     }
 
     /// <summary>Runs a bound command when the target's event of the binding's name fires.</summary>
@@ -295,11 +207,14 @@ namespace MvvmCross.Binding.Bindings.Target
         public MvxEventNameTargetBinding(object target, EventInfo eventInfo) : base(target)
         {
             _event = eventInfo;
-            _handler = MvxEventHandlers.Create(eventInfo.EventHandlerType, () =>
+            // A delegate of the event's (sender, args) handler type that runs the command.
+            Action run = () =>
             {
                 if (_command != null && _command.CanExecute(null))
                     _command.Execute(null);
-            });
+            };
+            var parameters = eventInfo.EventHandlerType.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+            _handler = Expression.Lambda(eventInfo.EventHandlerType, Expression.Invoke(Expression.Constant(run)), parameters).Compile();
             _event.AddEventHandler(target, _handler);
         }
 
@@ -311,16 +226,6 @@ namespace MvvmCross.Binding.Bindings.Target
         {
             if (isDisposing && Target != null)
                 _event.RemoveEventHandler(Target, _handler);
-        }
-    }
-
-    public static class MvxEventHandlers
-    {
-        /// <summary>A delegate of any (sender, args) event handler type that calls the action.</summary>
-        public static Delegate Create(Type handlerType, Action action)
-        {
-            var parameters = handlerType.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
-            return Expression.Lambda(handlerType, Expression.Invoke(Expression.Constant(action)), parameters).Compile();
         }
     }
 }
@@ -374,7 +279,6 @@ namespace MvvmCross.Binding.BindingContext
 
     public interface IMvxBindingContext : IMvxDataConsumer
     {
-        void RegisterBinding(object target, IDisposable binding);
         void ClearAllBindings();
     }
 
@@ -385,7 +289,7 @@ namespace MvvmCross.Binding.BindingContext
 
     public class MvxBindingContext : IMvxBindingContext
     {
-        private readonly List<(object Target, IDisposable Binding)> _bindings = new List<(object, IDisposable)>();
+        private readonly List<MvxFullBinding> _bindings = new List<MvxFullBinding>();
         private object _dataContext;
 
         public object DataContext
@@ -394,12 +298,10 @@ namespace MvvmCross.Binding.BindingContext
             set
             {
                 _dataContext = value;
-                foreach (var binding in _bindings.Select(b => b.Binding).OfType<MvxFullBinding>().ToList())
+                foreach (var binding in _bindings.ToList())
                     binding.DataContext = value;
             }
         }
-
-        public void RegisterBinding(object target, IDisposable binding) => _bindings.Add((target, binding));
 
         /// <summary>Creates and registers the bindings a description text asks for on the target.</summary>
         public void AddBindings(object target, IEnumerable<MvxBindingDescription> descriptions)
@@ -408,14 +310,14 @@ namespace MvvmCross.Binding.BindingContext
             foreach (var description in descriptions)
             {
                 var binding = new MvxFullBinding(description, registry.CreateBinding(target, description.TargetName));
-                RegisterBinding(target, binding);
+                _bindings.Add(binding);
                 binding.DataContext = _dataContext;
             }
         }
 
         public void ClearAllBindings()
         {
-            _bindings.ForEach(b => b.Binding.Dispose());
+            _bindings.ForEach(b => b.Dispose());
             _bindings.Clear();
         }
     }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Input;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -22,11 +21,9 @@ using MvvmCross.Platform.IoC;
 namespace MvvmCross.Platform.Converters
 {
     /// <summary>Value converters by name: a converter class's name without "ValueConverter" or "Converter".</summary>
-    public class MvxValueConverterRegistry : IMvxValueConverterRegistry
+    public class MvxValueConverterRegistry
     {
         private readonly Dictionary<string, IMvxValueConverter> _converters = new Dictionary<string, IMvxValueConverter>();
-
-        public void AddOrOverwrite(string name, IMvxValueConverter converter) => _converters[name] = converter;
 
         public IMvxValueConverter Find(string name) => _converters.TryGetValue(name, out var converter) ? converter : null;
 
@@ -41,7 +38,7 @@ namespace MvvmCross.Platform.Converters
                         name = name.Substring(0, name.Length - suffix.Length);
                         break;
                     }
-                AddOrOverwrite(name, (IMvxValueConverter)Activator.CreateInstance(type));
+                _converters[name] = (IMvxValueConverter)Activator.CreateInstance(type);
             }
         }
     }
@@ -130,9 +127,7 @@ namespace MvvmCross.Binding.Droid.Views
             ItemTemplateId = template == null ? 0 : context.Resources.GetIdentifier(template.Substring(template.IndexOf('/') + 1), "layout", context.PackageName);
         }
 
-        public int ItemTemplateId { get; set; }
-
-        public ICommand ItemClick { get; set; }
+        public int ItemTemplateId { get; }
 
         public IMvxBindingContext BindingContext { get; set; }
 
@@ -164,13 +159,7 @@ namespace MvvmCross.Binding.Droid.Views
             {
                 BindingContext = new MvxAndroidBindingContext(Context) { DataContext = item };
                 _rowContexts.Add(BindingContext);
-                var row = this.BindingInflate(ItemTemplateId, this, false);
-                row.Click += (s, e) =>
-                {
-                    if (ItemClick != null && ItemClick.CanExecute(item))
-                        ItemClick.Execute(item);
-                };
-                AddView(row);
+                AddView(this.BindingInflate(ItemTemplateId, this, false));
             }
         }
     }

@@ -42,7 +42,7 @@ namespace MvvmCross.Platform.Droid.Platform
 
     public class MvxAndroidMainThreadDispatcher : IMvxMainThreadDispatcher
     {
-        public bool RequestMainThreadAction(Action action, bool maskExceptions = true)
+        public bool RequestMainThreadAction(Action action)
         {
             if (SynchronizationContext.Current == Application.SynchronizationContext)
                 action();
@@ -64,7 +64,7 @@ namespace MvvmCross.Droid.Platform
 
         public Context ApplicationContext { get; }
 
-        public virtual Assembly ExecutableAssembly => GetType().Assembly;
+        public Assembly ExecutableAssembly => GetType().Assembly;
 
         public virtual void Initialize()
         {
@@ -79,7 +79,7 @@ namespace MvvmCross.Droid.Platform
             Mvx.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(targetFactories);
             var converters = new MvxValueConverterRegistry();
             converters.Fill(ExecutableAssembly);
-            Mvx.RegisterSingleton<IMvxValueConverterRegistry>(converters);
+            Mvx.RegisterSingleton(converters);
             InitializePlatformServices();
             foreach (var bootstrap in ExecutableAssembly.CreatableTypes().Where(t => typeof(IMvxBootstrapAction).IsAssignableFrom(t)))
                 ((IMvxBootstrapAction)Activator.CreateInstance(bootstrap)).Run();
@@ -90,9 +90,7 @@ namespace MvvmCross.Droid.Platform
             Mvx.RegisterSingleton(presenter);
             Mvx.RegisterSingleton(CreateViewsContainer(ApplicationContext));
             Mvx.RegisterSingleton<IMvxViewDispatcher>(new MvxAndroidViewDispatcher(presenter));
-            FillValueConverters(converters);
             FillTargetFactories(targetFactories);
-            InitializeLastChance();
         }
 
         protected abstract IMvxApplication CreateApp();
@@ -107,15 +105,7 @@ namespace MvvmCross.Droid.Platform
         {
         }
 
-        protected virtual void FillValueConverters(IMvxValueConverterRegistry registry)
-        {
-        }
-
         protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
-        {
-        }
-
-        protected virtual void InitializeLastChance()
         {
         }
     }

@@ -46,7 +46,7 @@ namespace MvvmCross.Platform.Core
 {
     public interface IMvxMainThreadDispatcher
     {
-        bool RequestMainThreadAction(Action action, bool maskExceptions = true);
+        bool RequestMainThreadAction(Action action);
     }
 }
 
@@ -59,16 +59,12 @@ namespace MvvmCross.Platform.UI
             ARGB = argb;
         }
 
-        public MvxColor(int red, int green, int blue, int alpha = 255)
+        public MvxColor(int red, int green, int blue)
         {
-            ARGB = (alpha & 0xFF) << 24 | (red & 0xFF) << 16 | (green & 0xFF) << 8 | blue & 0xFF;
+            ARGB = 0xFF << 24 | (red & 0xFF) << 16 | (green & 0xFF) << 8 | blue & 0xFF;
         }
 
         public int ARGB { get; }
-        public int A => (ARGB >> 24) & 0xFF;
-        public int R => (ARGB >> 16) & 0xFF;
-        public int G => (ARGB >> 8) & 0xFF;
-        public int B => ARGB & 0xFF;
     }
 }
 
@@ -77,13 +73,6 @@ namespace MvvmCross.Platform.Converters
     public interface IMvxValueConverter
     {
         object Convert(object value, Type targetType, object parameter, CultureInfo culture);
-        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
-    }
-
-    public interface IMvxValueConverterRegistry
-    {
-        void AddOrOverwrite(string name, IMvxValueConverter converter);
-        IMvxValueConverter Find(string name);
     }
 
     public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
@@ -91,11 +80,6 @@ namespace MvvmCross.Platform.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             => Convert(value is TFrom from ? from : default(TFrom), targetType, parameter, culture);
 
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-            => ConvertBack(value is TTo to ? to : default(TTo), targetType, parameter, culture);
-
         protected virtual TTo Convert(TFrom value, Type targetType, object parameter, CultureInfo culture) => throw new NotImplementedException();
-
-        protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, CultureInfo culture) => throw new NotImplementedException();
     }
 }

@@ -34,8 +34,7 @@ namespace MvvmCross.Platform.Plugins
         {
             if (!_loaded.Add(typeof(TLoader)))
                 return;
-            var instance = typeof(TLoader).GetField("Instance")?.GetValue(null) ?? Activator.CreateInstance(typeof(TLoader));
-            ((IMvxPluginLoader)instance).EnsureLoaded();
+            ((IMvxPluginLoader)typeof(TLoader).GetField("Instance").GetValue(null)).EnsureLoaded();
         }
 
         public void EnsurePlatformAdaptionLoaded<TLoader>() where TLoader : IMvxPluginLoader
