@@ -32,9 +32,7 @@ namespace MvvmCross.Core.ViewModels
         public static MvxBundle FromObject(object values)
         {
             var bundle = new MvxBundle();
-            if (values is IDictionary<string, string> dictionary)
-                foreach (var pair in dictionary) bundle.Data[pair.Key] = pair.Value;
-            else if (values != null)
+            if (values != null)
                 foreach (var property in values.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                     bundle.Data[property.Name] = Convert.ToString(property.GetValue(values), CultureInfo.InvariantCulture);
             return bundle;
@@ -57,12 +55,6 @@ namespace MvvmCross.Core.ViewModels
 
     public class MvxPresentationHint
     {
-        public MvxPresentationHint(IMvxBundle body = null)
-        {
-            Body = body ?? new MvxBundle();
-        }
-
-        public IMvxBundle Body { get; }
     }
 
     public class MvxClosePresentationHint : MvxPresentationHint
@@ -108,13 +100,7 @@ namespace MvvmCross.Core.ViewModels
         protected IMvxViewDispatcher ViewDispatcher => Mvx.Resolve<IMvxViewDispatcher>();
 
         protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => ShowViewModel(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle);
-
-        protected bool ShowViewModel<TViewModel>(IMvxBundle parameterBundle, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => ShowViewModel(typeof(TViewModel), parameterBundle, presentationBundle);
-
-        protected bool ShowViewModel(Type viewModelType, IMvxBundle parameterBundle = null, IMvxBundle presentationBundle = null)
-            => ViewDispatcher.ShowViewModel(new MvxViewModelRequest(viewModelType, parameterBundle, presentationBundle));
+            => ViewDispatcher.ShowViewModel(new MvxViewModelRequest(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle));
 
         protected bool ChangePresentation(MvxPresentationHint hint) => ViewDispatcher.ChangePresentation(hint);
     }
@@ -135,77 +121,45 @@ namespace MvvmCross.Core.ViewModels
     {
         public static void Call(object target, string methodName, IMvxBundle bundle)
         {
-            if (bundle == null)
-                return;
             var methods = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .Where(m => m.Name == methodName && !m.IsAbstract && m.DeclaringType != typeof(MvxViewModel));
             foreach (var method in methods)
-            {
-                var parameters = method.GetParameters();
-                if (parameters.Length == 1 && parameters[0].ParameterType == typeof(IMvxBundle))
-                    method.Invoke(target, new object[] { bundle });
-                else if (parameters.Length == 1 && parameters[0].ParameterType.IsClass && parameters[0].ParameterType != typeof(string))
-                    method.Invoke(target, new[] { Fill(Activator.CreateInstance(parameters[0].ParameterType), bundle) });
-                else
-                    method.Invoke(target, parameters.Select(p => Read(bundle, p.Name, p.ParameterType, p.HasDefaultValue ? p.DefaultValue : null)).ToArray());
-            }
+                method.Invoke(target, method.GetParameters().Select(p => Read(bundle, p.Name, p.ParameterType, p.HasDefaultValue ? p.DefaultValue : null)).ToArray());
         }
 
-        private static object Fill(object target, IMvxBundle bundle)
-        {
-            foreach (var property in target.GetType().GetProperties().Where(p => p.CanWrite && bundle.Data.ContainsKey(p.Name)))
-                property.SetValue(target, Read(bundle, property.Name, property.PropertyType, null));
-            return target;
-        }
-
-        public static object Read(IMvxBundle bundle, string name, Type type, object fallback)
+        private static object Read(IMvxBundle bundle, string name, Type type, object fallback)
         {
             if (!bundle.Data.TryGetValue(name, out var text) || text == null)
                 return fallback ?? (type.IsValueType ? Activator.CreateInstance(type) : null);
-            var underlying = Nullable.GetUnderlyingType(type) ?? type;
-            if (underlying == typeof(string))
+            if (type == typeof(string))
                 return text;
-            if (underlying.IsEnum)
-                return Enum.Parse(underlying, text, true);
-            if (underlying == typeof(Guid))
-                return Guid.Parse(text);
-            if (underlying == typeof(DateTime))
-                return DateTime.Parse(text, CultureInfo.InvariantCulture);
-            return Convert.ChangeType(text, underlying, CultureInfo.InvariantCulture);
+            if (type.IsEnum)
+                return Enum.Parse(type, text, true);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
     }
 
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
         void Execute();
-        bool CanExecute();
     }
 
     public class MvxCommand : IMvxCommand
     {
         private readonly Action _execute;
-        private readonly Func<bool> _canExecute;
 
-        public MvxCommand(Action execute, Func<bool> canExecute = null)
+        public MvxCommand(Action execute)
         {
             _execute = execute;
-            _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute();
-        public bool CanExecute() => CanExecute(null);
+        public bool CanExecute(object parameter) => true;
 
-        public void Execute(object parameter)
-        {
-            if (CanExecute(parameter))
-                _execute();
-        }
+        public void Execute(object parameter) => _execute();
 
-        public void Execute() => Execute(null);
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        public void Execute() => _execute();
     }
 
     public interface IMvxViewModelLoader
@@ -226,12 +180,12 @@ namespace MvvmCross.Core.ViewModels
 
     public interface IMvxAppStart
     {
-        void Start(object hint = null);
+        void Start();
     }
 
     public class MvxAppStart<TViewModel> : MvxNavigatingObject, IMvxAppStart where TViewModel : IMvxViewModel
     {
-        public void Start(object hint = null) => ShowViewModel<TViewModel>(hint);
+        public void Start() => ShowViewModel<TViewModel>();
     }
 
     public interface IMvxApplication
@@ -246,8 +200,6 @@ namespace MvvmCross.Core.ViewModels
         }
 
         protected IEnumerable<Type> CreatableTypes() => GetType().Assembly.CreatableTypes();
-
-        protected IEnumerable<Type> CreatableTypes(Assembly assembly) => assembly.CreatableTypes();
 
         protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
             => Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());

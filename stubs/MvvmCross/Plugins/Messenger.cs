@@ -11,10 +11,7 @@ namespace MvvmCross.Plugins.Messenger
     {
         protected MvxMessage(object sender)
         {
-            Sender = sender ?? throw new ArgumentNullException(nameof(sender));
         }
-
-        public object Sender { get; }
     }
 
     public sealed class MvxSubscriptionToken : IDisposable
