@@ -1,5 +1,5 @@
 // Stand-in for the camera cloud's REST backend: starts the server on the given address and runs
-// until standard input closes or the process is stopped.
+// until the process is stopped.
 using System;
 using System.IO;
 using System.Threading;

@@ -2,7 +2,7 @@
 // the app's UDP discovery on 127.0.0.1 with its XML reply (challenge computed from the Wi-Fi token
 // read from the app's QR code), serves HTTPS with a self-signed certificate whose subject is its
 // MAC, opens, keeps and closes media tunnel sessions, and keeps the audio packets each tunnel
-// received. GET /status shows that state.
+// received.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,7 @@ namespace NordeLin.LocalCamera
     {
         private const string Namespace = "OEMExt50:device-1-0";
 
+        private readonly string _macAddress;
         private readonly string _user;
         private readonly string _password;
         private readonly X509Certificate2 _certificate;
@@ -35,7 +36,7 @@ namespace NordeLin.LocalCamera
         /// <summary>With a user name, every HTTPS request must bring it and the password as basic authorization.</summary>
         public CameraServer(string macAddress, string user = null, string password = null)
         {
-            MacAddress = macAddress;
+            _macAddress = macAddress;
             _user = user;
             _password = password;
             using (var key = ECDsa.Create())
@@ -49,7 +50,6 @@ namespace NordeLin.LocalCamera
             }
         }
 
-        public string MacAddress { get; }
         /// <summary>The scan id and Wi-Fi token of the QR code the camera read; it answers discovery only once it has read one.</summary>
         public string ScanId { get; set; }
         public string WifiConfigToken { get; set; }
@@ -89,9 +89,9 @@ namespace NordeLin.LocalCamera
                 if (ScanId == null || !replyPort.Success)
                     continue;
                 var random = Convert.ToHexString(RandomNumberGenerator.GetBytes(8));
-                var response = Convert.ToBase64String(SHA256.HashData(Encoding.ASCII.GetBytes(WifiConfigToken + MacAddress + random)));
+                var response = Convert.ToBase64String(SHA256.HashData(Encoding.ASCII.GetBytes(WifiConfigToken + _macAddress + random)));
                 var reply = $"<oem:device xmlns:oem=\"{Namespace}\"><oem:unitIPAddress>127.0.0.1</oem:unitIPAddress>" +
-                    $"<oem:physAddress>{MacAddress}</oem:physAddress><oem:scanID>{ScanId}</oem:scanID>" +
+                    $"<oem:physAddress>{_macAddress}</oem:physAddress><oem:scanID>{ScanId}</oem:scanID>" +
                     $"<oem:dhcpState>{(DhcpBound ? 1 : 0)}</oem:dhcpState><oem:QrRnd>{random}</oem:QrRnd><oem:QrResp>{response}</oem:QrResp></oem:device>";
                 var bytes = Encoding.UTF8.GetBytes(reply);
                 Log("discovery from " + received.RemoteEndPoint + ": replied to port " + replyPort.Groups[1].Value);
@@ -164,8 +164,6 @@ namespace NordeLin.LocalCamera
         {
             lock (_sessions)
             {
-                if (method == "GET" && path == "/status")
-                    return (200, JsonConvert.SerializeObject(new { Handshakes = _handshakes, Sessions = _sessions }));
                 if (method == "POST" && path == "/media_tunnel")
                 {
                     var session = new MediaTunnelSession { Id = Guid.NewGuid().ToString("N") };
@@ -252,7 +250,6 @@ namespace NordeLin.LocalCamera
     {
         public uint SourceId { get; set; }
         public ushort SequenceNumber { get; set; }
-        [JsonIgnore]
         public byte[] Payload { get; set; }
     }
 }
