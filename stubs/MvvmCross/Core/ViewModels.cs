@@ -48,9 +48,9 @@ namespace MvvmCross.Core.ViewModels
             PresentationValues = presentationBundle?.Data ?? new Dictionary<string, string>();
         }
 
-        public Type ViewModelType { get; set; }
-        public IDictionary<string, string> ParameterValues { get; set; }
-        public IDictionary<string, string> PresentationValues { get; set; }
+        public Type ViewModelType { get; }
+        public IDictionary<string, string> ParameterValues { get; }
+        public IDictionary<string, string> PresentationValues { get; }
     }
 
     public class MvxPresentationHint

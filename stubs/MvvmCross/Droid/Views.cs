@@ -19,11 +19,6 @@ using Newtonsoft.Json;
 
 namespace MvvmCross.Droid.Views
 {
-    public interface IMvxAndroidView : IMvxBindingContextOwner
-    {
-        IMvxViewModel ViewModel { get; set; }
-    }
-
     /// <summary>Maps each view model to its activity by the XViewModel / XView name rule, else by the type of the activity's ViewModel, and carries the request in the intent.</summary>
     public class MvxAndroidViewsContainer
     {
@@ -47,11 +42,11 @@ namespace MvvmCross.Droid.Views
         public virtual Intent GetIntentFor(MvxViewModelRequest request)
         {
             var intent = new Intent(_applicationContext, GetViewType(request.ViewModelType));
-            intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new Dictionary<string, object>
+            intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new LaunchData
             {
-                ["type"] = request.ViewModelType.AssemblyQualifiedName,
-                ["parameters"] = request.ParameterValues,
-                ["presentation"] = request.PresentationValues
+                Type = request.ViewModelType.AssemblyQualifiedName,
+                Parameters = request.ParameterValues,
+                Presentation = request.PresentationValues
             }));
             intent.AddFlags(ActivityFlags.NewTask);
             AdjustIntentForPresentation(intent, request);
@@ -67,10 +62,15 @@ namespace MvvmCross.Droid.Views
             var text = intent?.GetStringExtra(ExtraRequest);
             if (text == null)
                 return null;
-            var data = JsonConvert.DeserializeObject<Dictionary<string, object>>(text);
-            return new MvxViewModelRequest(Type.GetType((string)data["type"]),
-                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["parameters"]).ToObject<Dictionary<string, string>>()),
-                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["presentation"]).ToObject<Dictionary<string, string>>()));
+            var data = JsonConvert.DeserializeObject<LaunchData>(text);
+            return new MvxViewModelRequest(Type.GetType(data.Type), new MvxBundle(data.Parameters), new MvxBundle(data.Presentation));
+        }
+
+        private class LaunchData
+        {
+            public string Type { get; set; }
+            public IDictionary<string, string> Parameters { get; set; }
+            public IDictionary<string, string> Presentation { get; set; }
         }
     }
 
@@ -112,11 +112,8 @@ namespace MvvmCross.Droid.Views
                 Close(close.ViewModelToClose);
         }
 
-        public virtual void Close(IMvxViewModel viewModel)
-        {
-            var activity = AndroidDevice.Current.Activities.OfType<IMvxAndroidView>().LastOrDefault(v => v.ViewModel == viewModel) as Activity;
-            activity?.Finish();
-        }
+        private static void Close(IMvxViewModel viewModel)
+            => AndroidDevice.Current.Activities.OfType<MvxActivity>().LastOrDefault(v => v.ViewModel == viewModel)?.Finish();
     }
 
     public class MvxAndroidViewDispatcher : IMvxViewDispatcher
@@ -135,7 +132,7 @@ namespace MvvmCross.Droid.Views
             => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => _presenter.ChangePresentation(hint));
     }
 
-    public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxAndroidView
+    public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxBindingContextOwner
     {
         public MvxActivity()
         {

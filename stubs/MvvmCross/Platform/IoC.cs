@@ -88,11 +88,8 @@ namespace MvvmCross.Platform.IoC
             foreach (var constructor in constructors)
             {
                 var parameters = constructor.GetParameters();
-                if (parameters.All(p => CanResolve(p.ParameterType) || p.IsOptional))
-                {
-                    var args = parameters.Select(p => CanResolve(p.ParameterType) ? Resolve(p.ParameterType) : p.DefaultValue).ToArray();
-                    return constructor.Invoke(args);
-                }
+                if (parameters.All(p => CanResolve(p.ParameterType)))
+                    return constructor.Invoke(parameters.Select(p => Resolve(p.ParameterType)).ToArray());
             }
             throw new InvalidOperationException("Failed to construct " + type.FullName + ": no constructor whose parameters can all be resolved");
         }
