@@ -272,17 +272,13 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
 
 namespace MvvmCross.Binding.BindingContext
 {
-    public interface IMvxDataConsumer
+    public interface IMvxBindingContext
     {
         object DataContext { get; set; }
-    }
-
-    public interface IMvxBindingContext : IMvxDataConsumer
-    {
         void ClearAllBindings();
     }
 
-    public interface IMvxBindingContextOwner : IMvxDataConsumer
+    public interface IMvxBindingContextOwner
     {
         IMvxBindingContext BindingContext { get; set; }
     }

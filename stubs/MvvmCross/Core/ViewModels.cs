@@ -77,10 +77,9 @@ namespace MvvmCross.Core.ViewModels
             RaisePropertyChanged(member.Member.Name);
         }
 
-        protected void RaisePropertyChanged(string propertyName) => RaisePropertyChanged(new PropertyChangedEventArgs(propertyName));
-
-        protected virtual void RaisePropertyChanged(PropertyChangedEventArgs args)
+        protected void RaisePropertyChanged(string propertyName)
         {
+            var args = new PropertyChangedEventArgs(propertyName);
             // Bindings touch views, so the change is raised on the main thread.
             if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
                 dispatcher.RequestMainThreadAction(() => PropertyChanged?.Invoke(this, args));
@@ -97,12 +96,8 @@ namespace MvvmCross.Core.ViewModels
 
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
     {
-        protected IMvxViewDispatcher ViewDispatcher => Mvx.Resolve<IMvxViewDispatcher>();
-
         protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => ViewDispatcher.ShowViewModel(new MvxViewModelRequest(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle));
-
-        protected bool ChangePresentation(MvxPresentationHint hint) => ViewDispatcher.ChangePresentation(hint);
+            => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle));
     }
 
     public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
@@ -113,7 +108,7 @@ namespace MvvmCross.Core.ViewModels
         {
         }
 
-        protected bool Close(IMvxViewModel viewModel) => ChangePresentation(new MvxClosePresentationHint(viewModel));
+        protected bool Close(IMvxViewModel viewModel) => Mvx.Resolve<IMvxViewDispatcher>().ChangePresentation(new MvxClosePresentationHint(viewModel));
     }
 
     /// <summary>Calls the public methods of a name with the bundle's values, matched to the parameters by name.</summary>

@@ -131,8 +131,6 @@ namespace MvvmCross.Binding.Droid.Views
 
         public IMvxBindingContext BindingContext { get; set; }
 
-        public object DataContext { get; set; }
-
         public IEnumerable ItemsSource
         {
             get => _itemsSource;

@@ -15,16 +15,10 @@ namespace MvvmCross.Droid.Support.V4
 
         public IMvxBindingContext BindingContext { get; set; }
 
-        public object DataContext
-        {
-            get => BindingContext.DataContext;
-            set => BindingContext.DataContext = value;
-        }
-
         public IMvxViewModel ViewModel
         {
-            get => DataContext as IMvxViewModel;
-            set => DataContext = value;
+            get => BindingContext.DataContext as IMvxViewModel;
+            set => BindingContext.DataContext = value;
         }
 
         public override void OnDestroyView()

@@ -66,7 +66,7 @@ namespace MvvmCross.Droid.Platform
 
         public Assembly ExecutableAssembly => GetType().Assembly;
 
-        public virtual void Initialize()
+        public void Initialize()
         {
             MvxSimpleIoCContainer.Initialize();
             Mvx.RegisterSingleton(CreateDebugTrace());
@@ -83,9 +83,7 @@ namespace MvvmCross.Droid.Platform
             InitializePlatformServices();
             foreach (var bootstrap in ExecutableAssembly.CreatableTypes().Where(t => typeof(IMvxBootstrapAction).IsAssignableFrom(t)))
                 ((IMvxBootstrapAction)Activator.CreateInstance(bootstrap)).Run();
-            var app = CreateApp();
-            Mvx.RegisterSingleton(app);
-            app.Initialize();
+            CreateApp().Initialize();
             var presenter = CreateViewPresenter();
             Mvx.RegisterSingleton(presenter);
             Mvx.RegisterSingleton(CreateViewsContainer(ApplicationContext));

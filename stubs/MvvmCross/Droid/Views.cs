@@ -141,16 +141,10 @@ namespace MvvmCross.Droid.Views
 
         public IMvxBindingContext BindingContext { get; set; }
 
-        public object DataContext
-        {
-            get => BindingContext.DataContext;
-            set => BindingContext.DataContext = value;
-        }
-
         public IMvxViewModel ViewModel
         {
-            get => DataContext as IMvxViewModel;
-            set => DataContext = value;
+            get => BindingContext.DataContext as IMvxViewModel;
+            set => BindingContext.DataContext = value;
         }
 
         protected override void OnCreate(Bundle bundle)
