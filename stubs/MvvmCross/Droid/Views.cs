@@ -39,7 +39,7 @@ namespace MvvmCross.Droid.Views
                 ?? throw new InvalidOperationException("No view found for " + viewModelType.Name);
         }
 
-        public virtual Intent GetIntentFor(MvxViewModelRequest request)
+        public Intent GetIntentFor(MvxViewModelRequest request)
         {
             var intent = new Intent(_applicationContext, GetViewType(request.ViewModelType));
             intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new LaunchData
@@ -100,7 +100,7 @@ namespace MvvmCross.Droid.Views
             => _hintHandlers[typeof(THint)] = hint => action((THint)hint);
 
         /// <summary>The handler added for the hint's own type, else for its nearest base type.</summary>
-        public virtual void ChangePresentation(MvxPresentationHint hint)
+        public void ChangePresentation(MvxPresentationHint hint)
         {
             for (var type = hint.GetType(); type != null; type = type.BaseType)
                 if (_hintHandlers.TryGetValue(type, out var handler))
