@@ -32,9 +32,7 @@ namespace MvvmCross.Core.ViewModels
         public static MvxBundle FromObject(object values)
         {
             var bundle = new MvxBundle();
-            if (values is IDictionary<string, string> dictionary)
-                foreach (var pair in dictionary) bundle.Data[pair.Key] = pair.Value;
-            else if (values != null)
+            if (values != null)
                 foreach (var property in values.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                     bundle.Data[property.Name] = Convert.ToString(property.GetValue(values), CultureInfo.InvariantCulture);
             return bundle;
@@ -50,19 +48,13 @@ namespace MvvmCross.Core.ViewModels
             PresentationValues = presentationBundle?.Data ?? new Dictionary<string, string>();
         }
 
-        public Type ViewModelType { get; set; }
-        public IDictionary<string, string> ParameterValues { get; set; }
-        public IDictionary<string, string> PresentationValues { get; set; }
+        public Type ViewModelType { get; }
+        public IDictionary<string, string> ParameterValues { get; }
+        public IDictionary<string, string> PresentationValues { get; }
     }
 
     public class MvxPresentationHint
     {
-        public MvxPresentationHint(IMvxBundle body = null)
-        {
-            Body = body ?? new MvxBundle();
-        }
-
-        public IMvxBundle Body { get; }
     }
 
     public class MvxClosePresentationHint : MvxPresentationHint
@@ -85,10 +77,9 @@ namespace MvvmCross.Core.ViewModels
             RaisePropertyChanged(member.Member.Name);
         }
 
-        protected void RaisePropertyChanged(string propertyName) => RaisePropertyChanged(new PropertyChangedEventArgs(propertyName));
-
-        protected virtual void RaisePropertyChanged(PropertyChangedEventArgs args)
+        protected void RaisePropertyChanged(string propertyName)
         {
+            var args = new PropertyChangedEventArgs(propertyName);
             // Bindings touch views, so the change is raised on the main thread.
             if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
                 dispatcher.RequestMainThreadAction(() => PropertyChanged?.Invoke(this, args));
@@ -105,18 +96,8 @@ namespace MvvmCross.Core.ViewModels
 
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
     {
-        protected IMvxViewDispatcher ViewDispatcher => Mvx.Resolve<IMvxViewDispatcher>();
-
         protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => ShowViewModel(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle);
-
-        protected bool ShowViewModel<TViewModel>(IMvxBundle parameterBundle, IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => ShowViewModel(typeof(TViewModel), parameterBundle, presentationBundle);
-
-        protected bool ShowViewModel(Type viewModelType, IMvxBundle parameterBundle = null, IMvxBundle presentationBundle = null)
-            => ViewDispatcher.ShowViewModel(new MvxViewModelRequest(viewModelType, parameterBundle, presentationBundle));
-
-        protected bool ChangePresentation(MvxPresentationHint hint) => ViewDispatcher.ChangePresentation(hint);
+            => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(TViewModel), MvxBundle.FromObject(parameterValuesObject), presentationBundle));
     }
 
     public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
@@ -127,7 +108,7 @@ namespace MvvmCross.Core.ViewModels
         {
         }
 
-        protected bool Close(IMvxViewModel viewModel) => ChangePresentation(new MvxClosePresentationHint(viewModel));
+        protected bool Close(IMvxViewModel viewModel) => Mvx.Resolve<IMvxViewDispatcher>().ChangePresentation(new MvxClosePresentationHint(viewModel));
     }
 
     /// <summary>Calls the public methods of a name with the bundle's values, matched to the parameters by name.</summary>
@@ -135,77 +116,45 @@ namespace MvvmCross.Core.ViewModels
     {
         public static void Call(object target, string methodName, IMvxBundle bundle)
         {
-            if (bundle == null)
-                return;
             var methods = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .Where(m => m.Name == methodName && !m.IsAbstract && m.DeclaringType != typeof(MvxViewModel));
             foreach (var method in methods)
-            {
-                var parameters = method.GetParameters();
-                if (parameters.Length == 1 && parameters[0].ParameterType == typeof(IMvxBundle))
-                    method.Invoke(target, new object[] { bundle });
-                else if (parameters.Length == 1 && parameters[0].ParameterType.IsClass && parameters[0].ParameterType != typeof(string))
-                    method.Invoke(target, new[] { Fill(Activator.CreateInstance(parameters[0].ParameterType), bundle) });
-                else
-                    method.Invoke(target, parameters.Select(p => Read(bundle, p.Name, p.ParameterType, p.HasDefaultValue ? p.DefaultValue : null)).ToArray());
-            }
+                method.Invoke(target, method.GetParameters().Select(p => Read(bundle, p.Name, p.ParameterType, p.HasDefaultValue ? p.DefaultValue : null)).ToArray());
         }
 
-        private static object Fill(object target, IMvxBundle bundle)
-        {
-            foreach (var property in target.GetType().GetProperties().Where(p => p.CanWrite && bundle.Data.ContainsKey(p.Name)))
-                property.SetValue(target, Read(bundle, property.Name, property.PropertyType, null));
-            return target;
-        }
-
-        public static object Read(IMvxBundle bundle, string name, Type type, object fallback)
+        private static object Read(IMvxBundle bundle, string name, Type type, object fallback)
         {
             if (!bundle.Data.TryGetValue(name, out var text) || text == null)
                 return fallback ?? (type.IsValueType ? Activator.CreateInstance(type) : null);
-            var underlying = Nullable.GetUnderlyingType(type) ?? type;
-            if (underlying == typeof(string))
+            if (type == typeof(string))
                 return text;
-            if (underlying.IsEnum)
-                return Enum.Parse(underlying, text, true);
-            if (underlying == typeof(Guid))
-                return Guid.Parse(text);
-            if (underlying == typeof(DateTime))
-                return DateTime.Parse(text, CultureInfo.InvariantCulture);
-            return Convert.ChangeType(text, underlying, CultureInfo.InvariantCulture);
+            if (type.IsEnum)
+                return Enum.Parse(type, text, true);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
     }
 
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
         void Execute();
-        bool CanExecute();
     }
 
     public class MvxCommand : IMvxCommand
     {
         private readonly Action _execute;
-        private readonly Func<bool> _canExecute;
 
-        public MvxCommand(Action execute, Func<bool> canExecute = null)
+        public MvxCommand(Action execute)
         {
             _execute = execute;
-            _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute();
-        public bool CanExecute() => CanExecute(null);
+        public bool CanExecute(object parameter) => true;
 
-        public void Execute(object parameter)
-        {
-            if (CanExecute(parameter))
-                _execute();
-        }
+        public void Execute(object parameter) => _execute();
 
-        public void Execute() => Execute(null);
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        public void Execute() => _execute();
     }
 
     public interface IMvxViewModelLoader
@@ -226,12 +175,12 @@ namespace MvvmCross.Core.ViewModels
 
     public interface IMvxAppStart
     {
-        void Start(object hint = null);
+        void Start();
     }
 
     public class MvxAppStart<TViewModel> : MvxNavigatingObject, IMvxAppStart where TViewModel : IMvxViewModel
     {
-        public void Start(object hint = null) => ShowViewModel<TViewModel>(hint);
+        public void Start() => ShowViewModel<TViewModel>();
     }
 
     public interface IMvxApplication
@@ -246,8 +195,6 @@ namespace MvvmCross.Core.ViewModels
         }
 
         protected IEnumerable<Type> CreatableTypes() => GetType().Assembly.CreatableTypes();
-
-        protected IEnumerable<Type> CreatableTypes(Assembly assembly) => assembly.CreatableTypes();
 
         protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
             => Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());

@@ -19,11 +19,6 @@ using Newtonsoft.Json;
 
 namespace MvvmCross.Droid.Views
 {
-    public interface IMvxAndroidView : IMvxBindingContextOwner
-    {
-        IMvxViewModel ViewModel { get; set; }
-    }
-
     /// <summary>Maps each view model to its activity by the XViewModel / XView name rule, else by the type of the activity's ViewModel, and carries the request in the intent.</summary>
     public class MvxAndroidViewsContainer
     {
@@ -44,14 +39,14 @@ namespace MvvmCross.Droid.Views
                 ?? throw new InvalidOperationException("No view found for " + viewModelType.Name);
         }
 
-        public virtual Intent GetIntentFor(MvxViewModelRequest request)
+        public Intent GetIntentFor(MvxViewModelRequest request)
         {
             var intent = new Intent(_applicationContext, GetViewType(request.ViewModelType));
-            intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new Dictionary<string, object>
+            intent.PutExtra(ExtraRequest, JsonConvert.SerializeObject(new LaunchData
             {
-                ["type"] = request.ViewModelType.AssemblyQualifiedName,
-                ["parameters"] = request.ParameterValues,
-                ["presentation"] = request.PresentationValues
+                Type = request.ViewModelType.AssemblyQualifiedName,
+                Parameters = request.ParameterValues,
+                Presentation = request.PresentationValues
             }));
             intent.AddFlags(ActivityFlags.NewTask);
             AdjustIntentForPresentation(intent, request);
@@ -67,10 +62,15 @@ namespace MvvmCross.Droid.Views
             var text = intent?.GetStringExtra(ExtraRequest);
             if (text == null)
                 return null;
-            var data = JsonConvert.DeserializeObject<Dictionary<string, object>>(text);
-            return new MvxViewModelRequest(Type.GetType((string)data["type"]),
-                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["parameters"]).ToObject<Dictionary<string, string>>()),
-                new MvxBundle(((Newtonsoft.Json.Linq.JObject)data["presentation"]).ToObject<Dictionary<string, string>>()));
+            var data = JsonConvert.DeserializeObject<LaunchData>(text);
+            return new MvxViewModelRequest(Type.GetType(data.Type), new MvxBundle(data.Parameters), new MvxBundle(data.Presentation));
+        }
+
+        private class LaunchData
+        {
+            public string Type { get; set; }
+            public IDictionary<string, string> Parameters { get; set; }
+            public IDictionary<string, string> Presentation { get; set; }
         }
     }
 
@@ -100,7 +100,7 @@ namespace MvvmCross.Droid.Views
             => _hintHandlers[typeof(THint)] = hint => action((THint)hint);
 
         /// <summary>The handler added for the hint's own type, else for its nearest base type.</summary>
-        public virtual void ChangePresentation(MvxPresentationHint hint)
+        public void ChangePresentation(MvxPresentationHint hint)
         {
             for (var type = hint.GetType(); type != null; type = type.BaseType)
                 if (_hintHandlers.TryGetValue(type, out var handler))
@@ -112,11 +112,8 @@ namespace MvvmCross.Droid.Views
                 Close(close.ViewModelToClose);
         }
 
-        public virtual void Close(IMvxViewModel viewModel)
-        {
-            var activity = AndroidDevice.Current.Activities.OfType<IMvxAndroidView>().LastOrDefault(v => v.ViewModel == viewModel) as Activity;
-            activity?.Finish();
-        }
+        private static void Close(IMvxViewModel viewModel)
+            => AndroidDevice.Current.Activities.OfType<MvxActivity>().LastOrDefault(v => v.ViewModel == viewModel)?.Finish();
     }
 
     public class MvxAndroidViewDispatcher : IMvxViewDispatcher
@@ -135,7 +132,7 @@ namespace MvvmCross.Droid.Views
             => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => _presenter.ChangePresentation(hint));
     }
 
-    public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxAndroidView
+    public class MvxActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxBindingContextOwner
     {
         public MvxActivity()
         {
@@ -144,16 +141,10 @@ namespace MvvmCross.Droid.Views
 
         public IMvxBindingContext BindingContext { get; set; }
 
-        public object DataContext
-        {
-            get => BindingContext.DataContext;
-            set => BindingContext.DataContext = value;
-        }
-
         public IMvxViewModel ViewModel
         {
-            get => DataContext as IMvxViewModel;
-            set => DataContext = value;
+            get => BindingContext.DataContext as IMvxViewModel;
+            set => BindingContext.DataContext = value;
         }
 
         protected override void OnCreate(Bundle bundle)
