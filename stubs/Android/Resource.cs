@@ -10,7 +10,6 @@ namespace Android
 
         public sealed partial class Id
         {
-            public const int Content = 16908290;
             public const int Home = 16908332;
             public const int Message = 16908299;
         }

@@ -27,7 +27,6 @@ namespace Android.App
         string _title;
 
         internal Stage State;
-        internal bool WasStopped;
         internal Activity Caller;
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
@@ -39,7 +38,7 @@ namespace Android.App
         public bool IsFinishing { get; internal set; }
         public Window Window { get; } = new Window();
         public LayoutInflater LayoutInflater => (LayoutInflater)GetSystemService(LayoutInflaterService);
-        internal ViewGroup Content => _content ??= new FrameLayout(this) { Id = Android.Resource.Id.Content };
+        internal ViewGroup Content => _content ??= new FrameLayout(this);
 
         public string Title
         {
@@ -71,12 +70,10 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
-        protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -84,12 +81,10 @@ namespace Android.App
 
         internal void Create(Bundle state) => OnCreate(state);
         internal void Start() => OnStart();
-        internal void Restart() => OnRestart();
         internal void Resume() => OnResume();
         internal void Pause() => OnPause();
         internal void Stop() => OnStop();
         internal void Destroy() => OnDestroy();
-        internal void NewIntent(Intent intent) => OnNewIntent(intent);
         internal void ActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public override void StartActivity(Intent intent) => Device.Require().StartActivity(intent, this, -1);

@@ -37,7 +37,6 @@ namespace Android.App
         public string DataHost { get; set; }
         public string DataPath { get; set; }
         public string DataPathPattern { get; set; }
-        public string DataPathPrefix { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]

@@ -93,8 +93,7 @@ namespace Android.App
         {
             readonly AlertDialog _dialog;
 
-            public Builder(Context context) : this(new AlertDialog(context)) { }
-            internal Builder(AlertDialog dialog) { _dialog = dialog; }
+            public Builder(Context context) { _dialog = new AlertDialog(context); }
 
             public Builder SetTitle(string title) { _dialog.SetTitle(title); return this; }
             public Builder SetMessage(string message) { _dialog.SetMessage(message); return this; }

@@ -15,8 +15,6 @@ namespace Android.App
         Mutable = 0x2000000,
         Immutable = 0x4000000,
         UpdateCurrent = 0x8000000,
-        CancelCurrent = 0x10000000,
-        NoCreate = 0x20000000,
     }
 
     /// <summary>Keeps its intent; asking again for an equal one (same kind, request code and intent) gives the same token.</summary>
@@ -46,14 +44,9 @@ namespace Android.App
             lock (all)
             {
                 var existing = all.FirstOrDefault(p => p._kind == kind && p._requestCode == requestCode && p.Intent.FilterEquals(intent));
-                if (existing != null && flags.HasFlag(PendingIntentFlags.CancelCurrent))
+                if (existing != null)
                 {
-                    all.Remove(existing);
-                    existing = null;
-                }
-                if (existing != null || flags.HasFlag(PendingIntentFlags.NoCreate))
-                {
-                    if (existing != null && flags.HasFlag(PendingIntentFlags.UpdateCurrent)) existing.Intent = new Intent(intent);
+                    if (flags.HasFlag(PendingIntentFlags.UpdateCurrent)) existing.Intent = new Intent(intent);
                     return existing;
                 }
                 var created = new PendingIntent(kind, requestCode, new Intent(intent));

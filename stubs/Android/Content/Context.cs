@@ -78,8 +78,7 @@ namespace Android.Content
 
     public sealed partial class ComponentName : Java.Lang.Object, OS.IParcelable
     {
-        public ComponentName(string pkg, string cls) { PackageName = pkg; ClassName = cls; }
-        internal ComponentName(string pkg, Type type) : this(pkg, JavaName(type)) { Type = type; }
+        internal ComponentName(string pkg, Type type) { PackageName = pkg; ClassName = JavaName(type); Type = type; }
         public ComponentName(Context pkg, Java.Lang.Class cls) : this(pkg.PackageName, cls.Type) { }
         public string PackageName { get; }
         public string ClassName { get; }

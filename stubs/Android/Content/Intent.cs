@@ -12,7 +12,6 @@ namespace Android.Content
         ClearTask = 0x8000,
         NoAnimation = 0x10000,
         ReorderToFront = 0x20000,
-        ResetTaskIfNeeded = 0x200000,
         ClearTop = 0x4000000,
         NewTask = 0x10000000,
         SingleTop = 0x20000000,

@@ -206,7 +206,7 @@ namespace Android.Host
             var type = AppTypes(typeof(Activity)).FirstOrDefault(t => t.Assembly == _app && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("The app has no [Activity(MainLauncher = true)]");
             RunOnMain(() => StartActivity(new Intent(Application, type).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher)
-                .AddFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded), null, -1));
+                .AddFlags(ActivityFlags.NewTask), null, -1));
         }
 
         internal void StartActivity(Intent intent, Activity caller, int requestCode)
@@ -242,7 +242,7 @@ namespace Android.Host
                 if (flags.HasFlag(ActivityFlags.SingleTop))
                 {
                     if (top != null) MoveTo(top, Activity.Stage.Started);
-                    Deliver(existing, intent);
+                    Resume(existing);
                     foreach (var a in above) Destroy(a);
                     return;
                 }
@@ -252,31 +252,16 @@ namespace Android.Host
             }
             if (flags.HasFlag(ActivityFlags.SingleTop) && top != null && top.GetType() == type && !top.IsFinishing)
             {
-                Deliver(top, intent);
-                return;
-            }
-            if (flags.HasFlag(ActivityFlags.ReorderToFront) && existing != null)
-            {
-                if (existing != top)
-                {
-                    if (top != null) MoveTo(top, Activity.Stage.Started);
-                    lock (_activities)
-                    {
-                        _activities.Remove(existing);
-                        _activities.Add(existing);
-                    }
-                    Deliver(existing, intent);
-                    if (top != null) MoveTo(top, Activity.Stage.Created);
-                }
+                Resume(top);
                 return;
             }
             StartNew(type, intent, caller, requestCode);
         }
 
-        void Deliver(Activity activity, Intent intent)
+        // An activity brought back in place of a new one: paused if it is on top, then resumed.
+        static void Resume(Activity activity)
         {
             if (activity.State == Activity.Stage.Resumed) MoveTo(activity, Activity.Stage.Started);
-            activity.NewIntent(intent);
             MoveTo(activity, Activity.Stage.Resumed);
         }
 
@@ -332,16 +317,10 @@ namespace Android.Host
                 switch (a.State)
                 {
                     case Activity.Stage.Created when up: a.Create(null); break;
-                    case Activity.Stage.Started when up:
-                        if (a.WasStopped) a.Restart();
-                        a.Start();
-                        break;
+                    case Activity.Stage.Started when up: a.Start(); break;
                     case Activity.Stage.Resumed: a.Resume(); break;
                     case Activity.Stage.Started: a.Pause(); break;
-                    case Activity.Stage.Created:
-                        a.WasStopped = true;
-                        a.Stop();
-                        break;
+                    case Activity.Stage.Created: a.Stop(); break;
                     case Activity.Stage.Initialized:
                         a.State = Activity.Stage.Destroyed;
                         a.Destroy();
@@ -414,8 +393,8 @@ namespace Android.Host
             var data = intent.Data;
             if (f.DataScheme == null) return data == null;
             if (data == null || data.Scheme != f.DataScheme || f.DataHost != null && data.Host != f.DataHost) return false;
-            if (f.DataPath == null && f.DataPathPrefix == null && f.DataPathPattern == null) return true;
-            return data.Path == f.DataPath || f.DataPathPrefix != null && data.Path.StartsWith(f.DataPathPrefix) ||
+            if (f.DataPath == null && f.DataPathPattern == null) return true;
+            return data.Path == f.DataPath ||
                 f.DataPathPattern != null && Regex.IsMatch(data.Path, "^" + Regex.Escape(f.DataPathPattern).Replace("\\.", ".").Replace("\\*", "*") + "$");
         }
 
