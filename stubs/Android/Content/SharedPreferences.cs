@@ -42,7 +42,6 @@ namespace Android.Content
                 {
                     "boolean" => bool.Parse(v),
                     "int" => int.Parse(v, CultureInfo.InvariantCulture),
-                    "long" => long.Parse(v, CultureInfo.InvariantCulture),
                     _ => e.Value,
                 };
             }
@@ -61,7 +60,7 @@ namespace Android.Content
             {
                 string s => new XElement("string", new XAttribute("name", kv.Key), s),
                 bool b => new XElement("boolean", new XAttribute("name", kv.Key), new XAttribute("value", b ? "true" : "false")),
-                var v => new XElement(v is int ? "int" : "long", new XAttribute("name", kv.Key), new XAttribute("value", System.Convert.ToString(v, CultureInfo.InvariantCulture))),
+                var v => new XElement("int", new XAttribute("name", kv.Key), new XAttribute("value", System.Convert.ToString(v, CultureInfo.InvariantCulture))),
             };
             Directory.CreateDirectory(Path.GetDirectoryName(_file));
             new XDocument(new XElement("map", _values.OrderBy(kv => kv.Key, System.StringComparer.Ordinal).Select(Element))).Save(_file);
@@ -79,7 +78,7 @@ namespace Android.Content
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
 
-            public bool Commit()
+            public void Apply()
             {
                 lock (_owner._values)
                 {
@@ -88,10 +87,7 @@ namespace Android.Content
                         else _owner._values[kv.Key] = kv.Value;
                     _owner.Save();
                 }
-                return true;
             }
-
-            public void Apply() => Commit();
         }
     }
 }

@@ -21,7 +21,6 @@ namespace Android.Util
     public enum ComplexUnitType
     {
         Dip = 1,
-        Sp = 2,
     }
 
     public partial class TypedValue : Java.Lang.Object
@@ -29,7 +28,6 @@ namespace Android.Util
         public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
         {
             ComplexUnitType.Dip => value * metrics.Density,
-            ComplexUnitType.Sp => value * metrics.ScaledDensity,
             _ => value,
         };
     }

@@ -35,16 +35,12 @@ namespace Android.Content.PM
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            Check(packageName);
             var v = _app.GetName().Version ?? new System.Version(1, 0);
             return new PackageInfo { VersionName = $"{v.Major}.{v.Minor}.{System.Math.Max(0, v.Build)}", VersionCode = 1 };
         }
 
-        public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
-        {
-            Check(packageName);
-            return new ApplicationInfo { TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
-        }
+        public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags) =>
+            new ApplicationInfo { TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
 
         public Intent GetLaunchIntentForPackage(string packageName)
         {
@@ -59,16 +55,6 @@ namespace Android.Content.PM
             if (intent.Action == Intent.ActionView && (scheme == "http" || scheme == "https" || scheme == "mailto"))
                 list.Add(new ResolveInfo());
             return list;
-        }
-
-        void Check(string packageName)
-        {
-            if (packageName != _package) throw new NameNotFoundException(packageName);
-        }
-
-        public partial class NameNotFoundException : System.Exception
-        {
-            public NameNotFoundException(string name) : base(name) { }
         }
     }
 

@@ -41,13 +41,8 @@ namespace Java.IO
     sealed partial class StreamOutputStream : OutputStream
     {
         readonly Stream _stream;
-        readonly MemoryStream _written;
-        public StreamOutputStream(Stream stream, MemoryStream written) { _stream = stream; _written = written; }
-        public override void Write(byte[] buffer, int offset, int count)
-        {
-            lock (_written) _written.Write(buffer, offset, count);
-            _stream.Write(buffer, offset, count);
-        }
+        public StreamOutputStream(Stream stream) { _stream = stream; }
+        public override void Write(byte[] buffer, int offset, int count) => _stream.Write(buffer, offset, count);
         public override void Flush() => _stream.Flush();
         public override void Close() => _stream.Close();
     }

@@ -29,13 +29,7 @@ namespace Java.Lang
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class => JNIEnv.Lookup(handle) as T;
 
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        protected virtual void Dispose(bool disposing) { }
+        public void Dispose() { }
 
         public override string ToString() => Boxed != null ? Convert.ToString(Boxed, CultureInfo.InvariantCulture) : base.ToString();
 

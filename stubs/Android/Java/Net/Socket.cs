@@ -5,7 +5,7 @@ using Java.IO;
 
 namespace Java.Net
 {
-    /// <summary>A TCP connection through .NET; it also keeps every byte written to it.</summary>
+    /// <summary>A TCP connection through .NET.</summary>
     public partial class Socket : Java.Lang.Object
     {
         readonly TcpClient _client;
@@ -20,9 +20,8 @@ namespace Java.Net
         protected Socket(Socket plain) { _client = plain._client; }
 
         public bool IsConnected => _client.Connected;
-        public MemoryStream Written { get; } = new MemoryStream();
         internal virtual Stream Stream => _client.GetStream();
-        public OutputStream OutputStream => _output ??= new StreamOutputStream(Stream, Written);
+        public OutputStream OutputStream => _output ??= new StreamOutputStream(Stream);
         public void Close() => _client.Close();
     }
 }

@@ -9,9 +9,9 @@ using Socket = Java.Net.Socket;
 namespace Javax.Net.Ssl
 {
     /// <summary>Makes TLS sockets through .NET's SslStream; the server's certificate is taken as it comes and left to the caller to check.</summary>
-    public partial class SSLSocketFactory : SocketFactory
+    public partial class SSLSocketFactory : Java.Lang.Object
     {
-        public override Socket CreateSocket(string host, int port) => new SSLSocket(host, port);
+        public Socket CreateSocket(string host, int port) => new SSLSocket(host, port);
     }
 
     public partial class SSLSocket : Socket
