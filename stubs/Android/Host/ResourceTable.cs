@@ -15,10 +15,8 @@ namespace Android.Host
     {
         static readonly Dictionary<string, string> Classes = new Dictionary<string, string>
         {
-            ["string"] = "String", ["color"] = "Color", ["dimen"] = "Dimension", ["bool"] = "Boolean", ["integer"] = "Integer",
-            ["array"] = "Array", ["style"] = "Style", ["attr"] = "Attribute", ["id"] = "Id", ["drawable"] = "Drawable",
-            ["mipmap"] = "Mipmap", ["layout"] = "Layout", ["xml"] = "Xml", ["raw"] = "Raw", ["anim"] = "Animation",
-            ["menu"] = "Menu", ["plurals"] = "Plurals", ["font"] = "Font",
+            ["string"] = "String", ["color"] = "Color", ["dimen"] = "Dimension", ["bool"] = "Boolean", ["style"] = "Style",
+            ["attr"] = "Attribute", ["id"] = "Id", ["drawable"] = "Drawable", ["layout"] = "Layout", ["xml"] = "Xml",
         };
 
         readonly Dictionary<string, Dictionary<string, XElement>> _values = new Dictionary<string, Dictionary<string, XElement>>();
@@ -37,7 +35,7 @@ namespace Android.Host
             _designer = name == null ? null : app.GetType(name);
             Register(_designer, true);
             if (dir != null && System.IO.Directory.Exists(dir))
-                foreach (var d in System.IO.Directory.GetDirectories(dir).OrderBy(d => Path.GetFileName(d).Contains('-')).ThenBy(d => d, StringComparer.Ordinal))
+                foreach (var d in System.IO.Directory.GetDirectories(dir).OrderBy(d => d, StringComparer.Ordinal))
                     Load(d);
             foreach (var kind in _values.Keys.Concat(_files.Keys).Distinct().ToList())
                 foreach (var n in Names(kind).OrderBy(n => n, StringComparer.Ordinal))
@@ -49,11 +47,9 @@ namespace Android.Host
 
         void Load(string dir)
         {
-            var qualified = Path.GetFileName(dir);
-            var kind = qualified.Split('-')[0];
+            var kind = Path.GetFileName(dir);
             if (kind == "values")
             {
-                if (!Regex.IsMatch(qualified, @"^values(-v\d+)?$")) return;
                 foreach (var file in System.IO.Directory.GetFiles(dir, "*.xml").OrderBy(f => f, StringComparer.Ordinal))
                     foreach (var e in XDocument.Load(file).Root.Elements())
                         AddValue(e);
@@ -62,8 +58,7 @@ namespace Android.Host
             var files = Map(_files, kind);
             foreach (var file in System.IO.Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal))
             {
-                var n = Path.GetFileName(file).Split('.')[0];
-                if (!files.ContainsKey(n)) files[n] = file;
+                files[Path.GetFileName(file).Split('.')[0]] = file;
                 if (kind == "layout")
                     foreach (Match m in Regex.Matches(System.IO.File.ReadAllText(file), "@\\+id/([A-Za-z0-9_.]+)"))
                         Map(_values, "id").TryAdd(m.Groups[1].Value, null);
@@ -72,21 +67,11 @@ namespace Android.Host
 
         void AddValue(XElement e)
         {
-            var n = (string)e.Attribute("name");
-            if (n == null) return;
-            var tag = e.Name.LocalName;
-            var kind = tag switch
-            {
-                "string-array" or "integer-array" => "array",
-                "item" => (string)e.Attribute("type"),
-                "declare-styleable" => null,
-                _ => tag,
-            };
-            if (tag == "declare-styleable")
+            if (e.Name.LocalName == "declare-styleable")
                 foreach (var a in e.Elements("attr"))
                     AddValue(a);
-            else if (kind != null && (kind != "attr" || e.HasElements || !Map(_values, kind).ContainsKey(n)))
-                Map(_values, kind)[n] = e;
+            else if ((string)e.Attribute("name") is string n)
+                Map(_values, e.Name.LocalName)[n] = e;
         }
 
         static Dictionary<string, T> Map<T>(Dictionary<string, Dictionary<string, T>> maps, string kind) =>
@@ -156,30 +141,17 @@ namespace Android.Host
             raw != null && Regex.Match(raw, @"^[@?]\+?(android:)?([a-z\-]+)/(.+)$") is { Success: true } m
                 ? (m.Groups[1].Value + m.Groups[2].Value, m.Groups[3].Value) : null;
 
-        public string Text(string raw)
-        {
-            if (Reference(raw) is (string k, string n))
-                return k == "string" ? Text(Value("string", n)) : k == "android:string" ? n : raw;
-            return raw != null && raw.StartsWith("\\@") ? raw.Substring(1) : raw;
-        }
+        public string Text(string raw) => Reference(raw) is (string k, string n) && k == "string" ? Text(Value("string", n)) : raw;
 
-        public string Text(XElement e)
-        {
-            var v = e.Value;
-            if (v.StartsWith("@")) return Text(v.Trim());
-            v = v.Length > 1 && v.StartsWith("\"") && v.EndsWith("\"") ? v.Substring(1, v.Length - 2) : Regex.Replace(v, @"\s+", " ").Trim();
-            return Regex.Replace(v, @"\\(.)", m => m.Groups[1].Value switch { "n" => "\n", "t" => "\t", var c => c });
-        }
+        public string Text(XElement e) =>
+            Regex.Replace(Regex.Replace(e.Value, @"\s+", " ").Trim(), @"\\(.)", m => m.Groups[1].Value switch { "n" => "\n", "t" => "\t", var c => c });
 
         public string Resolve(string raw, string kind) =>
             Reference(raw) is (string k, string n) && k == kind ? Resolve(Value(kind, n).Value.Trim(), kind) : raw?.Trim();
 
         public int Color(string raw)
         {
-            if (Reference(raw) is (string k, string n) && k == "android:color")
-                return n switch { "white" => -1, "black" => unchecked((int)0xff000000), _ => 0 };
             var v = Resolve(raw, "color").TrimStart('#');
-            if (v.Length <= 4) v = string.Concat(v.Select(c => $"{c}{c}"));
             var argb = uint.Parse(v, NumberStyles.HexNumber);
             return unchecked((int)(v.Length == 6 ? argb | 0xff000000 : argb));
         }
@@ -188,15 +160,7 @@ namespace Android.Host
         {
             var m = Regex.Match(Resolve(raw, "dimen"), @"^(-?[0-9.]+)\s*([a-z]*)$");
             var value = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
-            return m.Groups[2].Value switch
-            {
-                "dp" or "dip" => value * metrics.Density,
-                "sp" => value * metrics.ScaledDensity,
-                "pt" => value * metrics.Density * 160 / 72,
-                "in" => value * metrics.Density * 160,
-                "mm" => value * metrics.Density * 160 / 25.4f,
-                _ => value,
-            };
+            return m.Groups[2].Value is "dp" or "dip" ? value * metrics.Density : value;
         }
 
         public int Integer(string raw, string attr = null)
@@ -211,12 +175,6 @@ namespace Android.Host
 
         public bool Boolean(string raw) => bool.Parse(Resolve(raw, "bool"));
 
-        public int IdOf(string raw)
-        {
-            if (!(Reference(raw) is (string k, string n))) return 0;
-            if (k == "android:id")
-                return (int?)typeof(Android.Resource.Id).GetFields().FirstOrDefault(f => string.Equals(f.Name, n, StringComparison.OrdinalIgnoreCase))?.GetValue(null) ?? Id("android:id", n);
-            return Id(k, n);
-        }
+        public int IdOf(string raw) => Reference(raw) is (string k, string n) ? Id(k, n) : 0;
     }
 }
