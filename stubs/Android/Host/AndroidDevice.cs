@@ -29,7 +29,6 @@ namespace Android.Host
     {
         static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(10);
 
-        readonly Assembly _app;
         readonly string _dataDir;
         readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
         readonly Dictionary<string, SharedPreferences> _preferences = new Dictionary<string, SharedPreferences>();
@@ -44,7 +43,6 @@ namespace Android.Host
 
         AndroidDevice(Assembly app, string resourcesDir, string assetsDir, string packageName, string dataDir)
         {
-            _app = app;
             _dataDir = Path.GetFullPath(dataDir);
             System.IO.Directory.CreateDirectory(_dataDir);
             // On Android the app's personal folder is its files folder; .NET on Linux takes it from here.
@@ -53,7 +51,7 @@ namespace Android.Host
             Assemblies = AppAssemblies(app);
             Resources = new Resources(new ResourceTable(resourcesDir, app, Assemblies));
             Assets = new AssetManager(assetsDir);
-            PackageManager = new PackageManager(packageName, app);
+            PackageManager = new PackageManager(app);
             ContentResolver = new ContentResolver();
             Application = new Application();
             _services[Context.NotificationService] = new NotificationManager();
@@ -203,10 +201,8 @@ namespace Android.Host
 
         public void Launch()
         {
-            var type = AppTypes(typeof(Activity)).FirstOrDefault(t => t.Assembly == _app && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
-                ?? throw new InvalidOperationException("The app has no [Activity(MainLauncher = true)]");
-            RunOnMain(() => StartActivity(new Intent(Application, type).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher)
-                .AddFlags(ActivityFlags.NewTask), null, -1));
+            var intent = PackageManager.GetLaunchIntentForPackage(PackageName) ?? throw new InvalidOperationException("The app has no [Activity(MainLauncher = true)]");
+            RunOnMain(() => StartActivity(intent, null, -1));
         }
 
         internal void StartActivity(Intent intent, Activity caller, int requestCode)

@@ -54,7 +54,7 @@ namespace Android.OS
         {
             lock (_lock)
             {
-                _queue.RemoveAll(m => m.Token is Handler h && h == owner);
+                _queue.RemoveAll(m => m.Token == owner);
                 Monitor.PulseAll(_lock);
             }
         }

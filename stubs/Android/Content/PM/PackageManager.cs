@@ -24,14 +24,9 @@ namespace Android.Content.PM
     /// <summary>Knows the one installed app and a browser for web links.</summary>
     public partial class PackageManager : Java.Lang.Object
     {
-        readonly string _package;
         readonly System.Reflection.Assembly _app;
 
-        internal PackageManager(string package, System.Reflection.Assembly app)
-        {
-            _package = package;
-            _app = app;
-        }
+        internal PackageManager(System.Reflection.Assembly app) { _app = app; }
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
@@ -44,7 +39,7 @@ namespace Android.Content.PM
 
         public Intent GetLaunchIntentForPackage(string packageName)
         {
-            var launcher = packageName == _package ? _app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<App.ActivityAttribute>()?.MainLauncher == true) : null;
+            var launcher = _app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<App.ActivityAttribute>()?.MainLauncher == true);
             return launcher == null ? null : new Intent(App.Application.Context, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);
         }
 

@@ -15,11 +15,8 @@ namespace Java.Interop
     [StructLayout(LayoutKind.Explicit)]
     public partial struct JniArgumentValue
     {
-        [FieldOffset(0)] internal bool z;
         [FieldOffset(0)] internal int i;
         [FieldOffset(0)] internal long j;
-        [FieldOffset(0)] internal float f;
-        [FieldOffset(0)] internal double d;
         [FieldOffset(0)] internal IntPtr l;
 
         public JniArgumentValue(int value) : this() { i = value; }
@@ -97,17 +94,15 @@ namespace Java.Interop
             if (args != null && open >= 0)
             {
                 var sig = member.Substring(open + 1, close - open - 1);
-                for (int p = 0, n = 0; p < sig.Length; n++)
+                for (int p = 0, n = 0; p < sig.Length; n++, p++)
                 {
-                    int start = p;
-                    while (sig[p] == '[') p++;
-                    if (sig[p] == 'L') p = sig.IndexOf(';', p);
                     var a = args[n];
-                    values.Add(start != p || sig[p] == ';' ? JNIEnv.Lookup(a.l) : sig[p] switch
+                    if (sig[p] == 'L')
                     {
-                        'Z' => a.z, 'J' => a.j, 'F' => a.f, 'D' => a.d, _ => (object)a.i
-                    });
-                    p++;
+                        p = sig.IndexOf(';', p);
+                        values.Add(JNIEnv.Lookup(a.l));
+                    }
+                    else values.Add(sig[p] == 'J' ? a.j : (object)a.i);
                 }
             }
             Record(member, self, values.ToArray());
