@@ -24,31 +24,22 @@ namespace Android.Content.PM
     /// <summary>Knows the one installed app and a browser for web links.</summary>
     public partial class PackageManager : Java.Lang.Object
     {
-        readonly string _package;
         readonly System.Reflection.Assembly _app;
 
-        internal PackageManager(string package, System.Reflection.Assembly app)
-        {
-            _package = package;
-            _app = app;
-        }
+        internal PackageManager(System.Reflection.Assembly app) { _app = app; }
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            Check(packageName);
             var v = _app.GetName().Version ?? new System.Version(1, 0);
             return new PackageInfo { VersionName = $"{v.Major}.{v.Minor}.{System.Math.Max(0, v.Build)}", VersionCode = 1 };
         }
 
-        public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
-        {
-            Check(packageName);
-            return new ApplicationInfo { TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
-        }
+        public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags) =>
+            new ApplicationInfo { TargetSdkVersion = (int)OS.Build.VERSION.SdkInt };
 
         public Intent GetLaunchIntentForPackage(string packageName)
         {
-            var launcher = packageName == _package ? _app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<App.ActivityAttribute>()?.MainLauncher == true) : null;
+            var launcher = _app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<App.ActivityAttribute>()?.MainLauncher == true);
             return launcher == null ? null : new Intent(App.Application.Context, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);
         }
 
@@ -59,16 +50,6 @@ namespace Android.Content.PM
             if (intent.Action == Intent.ActionView && (scheme == "http" || scheme == "https" || scheme == "mailto"))
                 list.Add(new ResolveInfo());
             return list;
-        }
-
-        void Check(string packageName)
-        {
-            if (packageName != _package) throw new NameNotFoundException(packageName);
-        }
-
-        public partial class NameNotFoundException : System.Exception
-        {
-            public NameNotFoundException(string name) : base(name) { }
         }
     }
 
