@@ -10,6 +10,7 @@ namespace NordeLin.Tests
         [Theory]
         [InlineData(1000, 0x4E)]
         [InlineData(-1000, 0xCE)]
+        [InlineData(-32768, 0x80)]
         public void ASampleEncodesToItsMuLawCode(short sample, int code)
         {
             var encoded = new byte[1];

@@ -77,8 +77,8 @@ namespace NordeLin.UI.Droid
 			while (i < count)
 			{
 				// The shift keeps 12 magnitude bits plus sign, and the mask maps the result to an
-				// index from 0 to 8191.
-				b8[offset2] = table13to8[(b16[i] >> 3) & 0x1FFF];
+				// index from 0 to 8191; peaks beyond the table's loudest codes take those codes.
+				b8[offset2] = table13to8[(System.Math.Clamp(b16[i], (short)-32640, (short)32639) >> 3) & 0x1FFF];
 				i++;
 				offset2++;
 			}
