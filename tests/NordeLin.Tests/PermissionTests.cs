@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using MvvmCross.Platform;
 using NordeLin.Core;
@@ -8,12 +9,13 @@ namespace NordeLin.Tests
     public class PermissionTests
     {
         [Theory]
-        [InlineData("Allow", true)]
-        [InlineData("Deny", false)]
-        public async Task ThePermissionDialogsAnswerGoesToTheCallbackOrFailsTheRequest(string answer, bool granted)
+        [InlineData("Allow", true, typeof(AllEventsListViewModel))]
+        [InlineData("Deny", false, null)]
+        public async Task ThePermissionDialogsAnswerGoesToTheCallbackOrFailsTheRequest(string answer, bool granted, Type screen)
         {
             using var app = new TestApp();
             app.Device.Launch();
+            if (screen != null) app.Show(screen);
             var called = false;
             Task request = null;
 

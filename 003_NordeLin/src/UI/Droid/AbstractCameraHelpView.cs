@@ -1,7 +1,6 @@
 using Android.OS;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid
@@ -10,7 +9,7 @@ namespace NordeLin.UI.Droid
     /// A help screen opened as a dialog: its view model's title and, for the camera help view
     /// models, their entries. Back closes it.
     /// </summary>
-    public abstract class AbstractCameraHelpView<TViewModel> : MvxActivity<TViewModel> where TViewModel : class, IMvxViewModel
+    public abstract class AbstractCameraHelpView<TViewModel> : NordeLinActivity<TViewModel> where TViewModel : class, IMvxViewModel
     {
         protected override void OnCreate(Bundle bundle)
         {

@@ -1,6 +1,5 @@
 using Android.OS;
 using Android.Widget;
-using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
 using NordeLin.Core;
 
@@ -9,7 +8,7 @@ namespace NordeLin.UI.Droid
     /// <summary>
     /// Shows the QR code of the Wi-Fi settings its view model was handed, for the camera to scan.
     /// </summary>
-    public abstract class AbstractWifiDetailQRCodeView : MvxActivity<WifiDetailQRCodeViewModel>
+    public abstract class AbstractWifiDetailQRCodeView : NordeLinActivity<WifiDetailQRCodeViewModel>
     {
         private const int QRCodeWidthInDip = 250;
 

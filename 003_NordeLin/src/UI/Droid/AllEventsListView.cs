@@ -1,11 +1,10 @@
 using Android.App;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", Exported = false)]
-    public class AllEventsListView : MvxActivity<AllEventsListViewModel>
+    public class AllEventsListView : NordeLinActivity<AllEventsListViewModel>
     {
     }
 }

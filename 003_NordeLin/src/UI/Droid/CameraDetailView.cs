@@ -1,12 +1,11 @@
 using Android.App;
 using Android.OS;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam", Exported = false)]
-    public class CameraDetailView : MvxActivity<CameraDetailViewModel>
+    public class CameraDetailView : NordeLinActivity<CameraDetailViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {

@@ -1,12 +1,11 @@
 using Android.App;
 using Android.OS;
-using MvvmCross.Droid.Views;
 using NordeLin.Core;
 
 namespace NordeLin.UI.Droid
 {
     [Activity(Label = "Ixdalin Cam")]
-    public class EventDetailView : MvxActivity<EventDetailViewModel>
+    public class EventDetailView : NordeLinActivity<EventDetailViewModel>
     {
         protected override void OnCreate(Bundle bundle)
         {
