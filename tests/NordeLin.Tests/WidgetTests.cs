@@ -53,6 +53,9 @@ namespace NordeLin.Tests
                 app.Device.TapWidget("widgetOpenDetailArea[3]");
                 var detail = Assert.IsType<CameraDetailView>(app.Device.TopActivity);
                 Assert.Equal("cam-3", detail.ViewModel.CameraId);
+                app.Device.TapWidget("widgetImageView[1]");
+                Assert.Same(detail, app.Device.TopActivity);
+                Assert.Contains("TextView #cameraDetailCameraId \"cam-1\"", app.Device.Screen());
                 Assert.Empty(app.Device.Exceptions);
             }
         }

@@ -75,6 +75,7 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
+        protected virtual void OnNewIntent(Intent intent) { }
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
@@ -85,6 +86,7 @@ namespace Android.App
         internal void Pause() => OnPause();
         internal void Stop() => OnStop();
         internal void Destroy() => OnDestroy();
+        internal void NewIntent(Intent intent) => OnNewIntent(intent);
         internal void ActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public override void StartActivity(Intent intent) => Device.Require().StartActivity(intent, this, -1);

@@ -238,7 +238,7 @@ namespace Android.Host
                 if (flags.HasFlag(ActivityFlags.SingleTop))
                 {
                     if (top != null) MoveTo(top, Activity.Stage.Started);
-                    Resume(existing);
+                    Resume(existing, intent);
                     foreach (var a in above) Destroy(a);
                     return;
                 }
@@ -248,16 +248,17 @@ namespace Android.Host
             }
             if (flags.HasFlag(ActivityFlags.SingleTop) && top != null && top.GetType() == type && !top.IsFinishing)
             {
-                Resume(top);
+                Resume(top, intent);
                 return;
             }
             StartNew(type, intent, caller, requestCode);
         }
 
-        // An activity brought back in place of a new one: paused if it is on top, then resumed.
-        static void Resume(Activity activity)
+        // An activity brought back in place of a new one: paused if it is on top, handed the new intent, then resumed.
+        static void Resume(Activity activity, Intent intent)
         {
             if (activity.State == Activity.Stage.Resumed) MoveTo(activity, Activity.Stage.Started);
+            activity.NewIntent(intent);
             MoveTo(activity, Activity.Stage.Resumed);
         }
 
