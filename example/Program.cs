@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using Android.Host;
 
 namespace NordeLin.Example
@@ -14,9 +13,8 @@ namespace NordeLin.Example
         public static void Main()
         {
             var appDirectory = AppContext.BaseDirectory;
-            var packageName = (string)XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml")).Root.Attribute("package");
             var device = AndroidDevice.Boot(typeof(NordeLin.UI.Droid.Setup).Assembly, Path.Combine(appDirectory, "Resources"),
-                Path.Combine(appDirectory, "Assets"), packageName, Path.Combine(appDirectory, "data"));
+                Path.Combine(appDirectory, "Assets"), Path.Combine(appDirectory, "Properties", "AndroidManifest.xml"), Path.Combine(appDirectory, "data"));
             device.Launch();
             Console.WriteLine(device.Screen());
             string line;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Xml.Linq;
 using Android.Host;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
@@ -58,9 +57,8 @@ namespace NordeLin.Tests
         /// <summary>Boots the phone again with the app's data kept, as after the app was closed.</summary>
         public AndroidDevice Boot()
         {
-            var packageName = (string)XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml")).Root.Attribute("package");
             Device = AndroidDevice.Boot(typeof(NordeLin.UI.Droid.Setup).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"),
-                Path.Combine(_directory, "Assets"), packageName, Path.Combine(_directory, "data"));
+                Path.Combine(_directory, "Assets"), Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"), Path.Combine(_directory, "data"));
             return Device;
         }
 

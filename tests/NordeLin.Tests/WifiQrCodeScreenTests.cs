@@ -54,5 +54,17 @@ namespace NordeLin.Tests
             Assert.Equal(view.ViewModel.QRCodeConfigString, Decode(bitmap));
             device.Back();
         }
+
+        private class UndeclaredView : Android.App.Activity
+        {
+        }
+
+        [Fact]
+        public void AnActivityNeitherItsAttributeNorTheManifestDeclaresDoesNotStart()
+        {
+            var screen = _app.App.Device.TopActivity;
+
+            Assert.Throws<Android.Content.ActivityNotFoundException>(() => screen.StartActivity(new Android.Content.Intent(screen, typeof(UndeclaredView))));
+        }
     }
 }

@@ -91,6 +91,11 @@ namespace Android.Content
             type.GetCustomAttributes(typeof(RegisterAttribute), false).OfType<RegisterAttribute>().FirstOrDefault()?.Name.Replace('/', '.') ?? type.FullName;
     }
 
+    public partial class ActivityNotFoundException : AndroidRuntimeException
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
     public abstract partial class BroadcastReceiver : Java.Lang.Object
     {
         public abstract void OnReceive(Context context, Intent intent);

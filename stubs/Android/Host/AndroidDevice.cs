@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml.Linq;
 using Android.App;
 using Android.Appwidget;
 using Android.Content;
@@ -35,19 +36,22 @@ namespace Android.Host
         readonly List<Activity> _activities = new List<Activity>();
         readonly List<Dialog> _dialogs = new List<Dialog>();
         readonly Dictionary<Type, Service> _running = new Dictionary<Type, Service>();
+        readonly ISet<string> _manifestActivities;
 
         internal readonly IReadOnlyList<Assembly> Assemblies;
         internal readonly List<PendingIntent> PendingIntents = new List<PendingIntent>();
         internal readonly SortedDictionary<int, Widget> Widgets = new SortedDictionary<int, Widget>();
         internal readonly AppWidgetManager AppWidgetManager = new AppWidgetManager();
 
-        AndroidDevice(Assembly app, string resourcesDir, string assetsDir, string packageName, string dataDir)
+        AndroidDevice(Assembly app, string resourcesDir, string assetsDir, string manifestFile, string dataDir)
         {
+            var manifest = XDocument.Load(manifestFile).Root;
+            PackageName = (string)manifest.Attribute("package");
+            _manifestActivities = manifest.Descendants("activity").Select(a => (string)a.Attribute(XNamespace.Get("http://schemas.android.com/apk/res/android") + "name")).ToHashSet();
             _dataDir = Path.GetFullPath(dataDir);
             System.IO.Directory.CreateDirectory(_dataDir);
             // On Android the app's personal folder is its files folder; .NET on Linux takes it from here.
             System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory("files").AbsolutePath);
-            PackageName = packageName;
             Assemblies = AppAssemblies(app);
             Resources = new Resources(new ResourceTable(resourcesDir, app, Assemblies));
             Assets = new AssetManager(assetsDir);
@@ -68,13 +72,13 @@ namespace Android.Host
 
         internal static AndroidDevice Require() => Current ?? throw new InvalidOperationException("No Android device is booted (AndroidDevice.Boot).");
 
-        /// <summary>Stops the device booted before, if any, and starts a new one with its own main thread.</summary>
-        public static AndroidDevice Boot(Assembly appAssembly, string resourcesDir, string assetsDir, string packageName, string dataDir)
+        /// <summary>Stops the device booted before, if any, and starts a new one with its own main thread; the package name and the activities declared outside the code come from the app's manifest.</summary>
+        public static AndroidDevice Boot(Assembly appAssembly, string resourcesDir, string assetsDir, string manifestFile, string dataDir)
         {
             Current?.Shutdown();
             Runtime.JNIEnv.Reset();
             Java.Interop.JniPeerMembers.Reset();
-            return Current = new AndroidDevice(appAssembly, resourcesDir, assetsDir, packageName, dataDir);
+            return Current = new AndroidDevice(appAssembly, resourcesDir, assetsDir, manifestFile, dataDir);
         }
 
         public void Shutdown()
@@ -217,6 +221,12 @@ namespace Android.Host
                 if (IsContactPick(copy) && caller != null && requestCode >= 0) Post(() => PickContact(caller, requestCode));
                 return;
             }
+            // As Android: only a declared activity starts, and a theme must name a style the app's resources hold.
+            var declaration = type.GetCustomAttribute<ActivityAttribute>();
+            if (declaration == null && !_manifestActivities.Contains(ComponentName.JavaName(type)))
+                throw new ActivityNotFoundException($"Unable to find explicit activity class {{{PackageName}/{ComponentName.JavaName(type)}}}; have you declared this activity in your AndroidManifest.xml?");
+            if (declaration?.Theme is string theme && theme.StartsWith("@style/") && !Resources.Table.Exists("style", theme.Substring("@style/".Length)))
+                throw new Content.Res.Resources.NotFoundException(theme);
             Post(() => Start(type, copy, caller, requestCode));
         }
 
