@@ -64,6 +64,11 @@ namespace NordeLin.Core
             return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/lighting");
         }
 
+        public Uri GetCameraCredentialsUrl(string cameraId, CameraEnums.CameraCredentialsType credentialsType)
+        {
+            return Backend($"cameras/{Uri.EscapeDataString(cameraId)}/credentials/{credentialsType.ToString().ToLowerInvariant()}");
+        }
+
         public Uri GetEventsUrl()
         {
             return Backend("events");

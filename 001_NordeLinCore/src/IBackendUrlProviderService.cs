@@ -27,6 +27,8 @@ namespace NordeLin.Core
 
         Uri GetCameraLightingUrl(string cameraId);
 
+        Uri GetCameraCredentialsUrl(string cameraId, CameraEnums.CameraCredentialsType credentialsType);
+
         Uri GetEventsUrl();
 
         Uri GetEventSnapshotUrl(string eventId);
