@@ -1,7 +1,9 @@
 // Stand-in for the camera cloud's REST backend: a small HTTP server on 127.0.0.1 answering the
 // requests the app's own services make, from in-memory data seeded from seed.json. Sign-in is not
 // rebuilt: requests are not asked for a token. Switching a camera or its notifications off for a time
-// switches it on again when the time is over; snapshots are small blank pictures.
+// switches it on again when the time is over; snapshots are small blank pictures. Each camera's local
+// credentials are the seed's user and password with the camera stand-in's HTTPS address, whose port
+// comes from the app's settings file.
 using System;
 using System.IO;
 using System.Linq;
@@ -19,11 +21,14 @@ namespace NordeLin.Backend
         private readonly JObject _data;
         private static readonly byte[] Snapshot = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAKAAAABaCAIAAACwpMoFAAAAnElEQVR42u3RAQEAAAjCMPqXhh66R/hSnS4WABZgARZgARZgAQYswAIswAIswAIMWIAFWIAFWIAFWIABC7AAC7AAC7AAAxZgARZgARZgAQYswAIswAIswAIswIAFWIAFWIAFWIABC7AAC7AAC7AAAxZgARZgARZgARZgwAIswAIswAIswIAFWIAFWIAFWIAFGLAAC7AAC7AAC/CvBmdTIRl48NlvAAAAAElFTkSuQmCC");
         private readonly object _lock = new object();
+        private readonly string _localCameraUrl;
         private string _acceptedTermsIdentifier;
 
-        public BackendServer(string seedFile, string prefix)
+        public BackendServer(string seedFile, string prefix, string settingsFile)
         {
             _data = JObject.Parse(File.ReadAllText(seedFile));
+            // localhost: the name the camera's self-signed certificate carries, as the app's certificate check requires.
+            _localCameraUrl = $"https://localhost:{(int)JObject.Parse(File.ReadAllText(settingsFile))["CameraHttpsPort"]}/";
             _listener.Prefixes.Add(prefix);
         }
 
@@ -100,6 +105,9 @@ namespace NordeLin.Backend
                 return (200, Cameras().ToString(Formatting.None));
             if (method == "GET" && path.Length == 3 && path[0] == "cameras" && path[2] == "snapshot")
                 return Camera(path[1]) == null ? (404, Error("Unknown camera")) : (200, Snapshot);
+            if (method == "GET" && path.Length == 4 && path[0] == "cameras" && path[2] == "credentials")
+                return Camera(path[1]) == null || path[3] != "local" ? (404, Error("No credentials"))
+                    : (200, new JObject((JObject)_data["localCameraCredentials"]) { ["urls"] = new JArray(_localCameraUrl) }.ToString(Formatting.None));
             if (method == "POST" && path.Length == 3 && path[0] == "cameras")
                 return Switch(Camera(path[1]), path[2], JObject.Parse(new StreamReader(request.InputStream).ReadToEnd()));
             if (route == "GET events")

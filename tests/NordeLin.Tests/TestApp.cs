@@ -27,6 +27,7 @@ namespace NordeLin.Tests
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "nordelin-tests-" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culture;
 
+        /// <summary>The camera's user and password, as the backend's seed serves them.</summary>
         public const string CameraUser = "camera-user";
         public const string CameraPassword = "camera-password";
 
@@ -34,9 +35,7 @@ namespace NordeLin.Tests
         {
             var port = FreePort();
             BackendUrl = $"http://127.0.0.1:{port}/";
-            Backend = new BackendServer(Path.Combine(AppContext.BaseDirectory, "seed.json"), BackendUrl);
-            Backend.Start();
-            var assets = Directory.CreateDirectory(Path.Combine(_directory, "Assets")).FullName;
+            Directory.CreateDirectory(Path.Combine(_directory, "Assets"));
             var settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.json")));
             settings["BackendUrl"] = BackendUrl;
             Camera = new CameraServer("00075F0A1B2C", CameraUser, CameraPassword);
@@ -44,7 +43,9 @@ namespace NordeLin.Tests
             settings["DiscoveryPort"] = Camera.DiscoveryPort;
             settings["CameraHttpsPort"] = Camera.HttpsPort;
             configure?.Invoke(settings);
-            File.WriteAllText(Path.Combine(assets, "settings.json"), settings.ToString());
+            File.WriteAllText(SettingsFile, settings.ToString());
+            Backend = new BackendServer(Path.Combine(AppContext.BaseDirectory, "seed.json"), BackendUrl, SettingsFile);
+            Backend.Start();
             _culture = CultureInfo.DefaultThreadCurrentCulture;
             CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(culture);
             Device = Boot();
@@ -54,6 +55,7 @@ namespace NordeLin.Tests
         public CameraServer Camera { get; }
         public string BackendUrl { get; }
         public AndroidDevice Device { get; private set; }
+        private string SettingsFile => Path.Combine(_directory, "Assets", "settings.json");
 
         /// <summary>Boots the phone again with the app's data kept, as after the app was closed.</summary>
         public AndroidDevice Boot()
@@ -72,7 +74,7 @@ namespace NordeLin.Tests
             changeSeed(seed);
             var seedFile = Path.Combine(_directory, "seed.json");
             File.WriteAllText(seedFile, seed.ToString());
-            Backend = new BackendServer(seedFile, BackendUrl);
+            Backend = new BackendServer(seedFile, BackendUrl, SettingsFile);
             Backend.Start();
         }
 
