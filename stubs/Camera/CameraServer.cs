@@ -1,8 +1,8 @@
 // Stand-in for a camera on the local network, with just the protocol the app speaks: it answers
 // the app's UDP discovery on 127.0.0.1 with its XML reply (challenge computed from the Wi-Fi token
 // read from the app's QR code), serves HTTPS with a self-signed certificate whose subject is its
-// MAC, opens, keeps and closes media tunnel sessions, and keeps the audio packets each tunnel
-// received.
+// MAC, opens, keeps and closes media tunnel sessions, and keeps and logs the audio packets each
+// tunnel received.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -197,13 +197,15 @@ namespace NordeLin.LocalCamera
                 var payload = await ReadExactly(stream, (header[6] << 8) | header[7]);
                 if (payload == null)
                     return;
+                var packet = new AudioPacket
+                {
+                    SourceId = (uint)((header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3]),
+                    SequenceNumber = (ushort)((header[4] << 8) | header[5]),
+                    Payload = payload,
+                };
                 lock (_sessions)
-                    session.Packets.Add(new AudioPacket
-                    {
-                        SourceId = (uint)((header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3]),
-                        SequenceNumber = (ushort)((header[4] << 8) | header[5]),
-                        Payload = payload,
-                    });
+                    session.Packets.Add(packet);
+                Log($"media tunnel {id}: packet {packet.SequenceNumber} from source {packet.SourceId:X8}, {payload.Length} payload bytes");
             }
         }
 
