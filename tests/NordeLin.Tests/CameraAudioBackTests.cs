@@ -14,9 +14,9 @@ namespace NordeLin.Tests
     {
         private const string RecordAudio = "android.permission.RECORD_AUDIO";
 
-        private static Camera WithCredentials(string cameraId, CameraRoute route, string url, string password = TestApp.CameraPassword)
+        private static Camera WithCredentials(string cameraId, CameraRoute route, string url)
         {
-            var credentials = new CameraCredentials { User = TestApp.CameraUser, Password = password, Urls = new List<string> { url } };
+            var credentials = new CameraCredentials { User = TestApp.CameraUser, Password = TestApp.CameraPassword, Urls = new List<string> { url } };
             Mvx.Resolve<ICameraTemporaryCredentialsDataService>().PutCredentialsForCamera(cameraId, route, credentials);
             return new Camera { CameraId = cameraId, HardwareVersion = Camera.HWVersion.OUTDOOR };
         }
@@ -53,6 +53,24 @@ namespace NordeLin.Tests
         }
 
         [Fact]
+        public async Task TalkingToACameraFromTheBackendsListUsesTheCredentialsTheBackendServes()
+        {
+            using (var app = new TestApp())
+            {
+                app.Device.Launch();
+                app.Device.GrantedPermissions.Add(RecordAudio);
+                await Mvx.Resolve<ICameraProcessService>().LoadCamerasFromBackend();
+                var camera = Mvx.Resolve<ICameraDataService>().Cameras.Single(c => c.CameraId == "cam-1");
+                var service = Mvx.Resolve<ICameraAudioBackService>();
+
+                Assert.True(await service.StartAudioBackRecordingSession(camera));
+                app.Device.Speak(new short[1920]);
+                Assert.True(SpinWait.SpinUntil(() => app.Camera.Sessions.Single().Packets.Count == 3, 5000));
+                await service.ReleaseAudioBackRecordingSession();
+            }
+        }
+
+        [Fact]
         public async Task SettingUpTalkBackFailsWithItsReason()
         {
             using (var app = new TestApp())
@@ -61,13 +79,14 @@ namespace NordeLin.Tests
                 var service = Mvx.Resolve<ICameraAudioBackService>();
                 var url = $"https://localhost:{app.Camera.HttpsPort}/";
 
-                await Assert.ThrowsAsync<CameraUrlNotAvailableException>(() => service.EstablishAudioBackConnection(new Camera { CameraId = "cam-without-credentials" }));
                 await Assert.ThrowsAsync<MissingAudioRecordPermissionException>(() => service.EstablishAudioBackConnection(WithCredentials("cam-1", CameraRoute.Local, url)));
                 app.Device.GrantedPermissions.Add(RecordAudio);
-                var refused = await Assert.ThrowsAsync<CameraMediaTunnelCreationException>(() => service.EstablishAudioBackConnection(WithCredentials("cam-2", CameraRoute.Local, url, "wrong-password")));
-                Assert.Equal("401", refused.StatusCode);
-                var other = await Assert.ThrowsAsync<CameraAudioBackException>(() => service.EstablishAudioBackConnection(WithCredentials("cam-3", CameraRoute.Cloud, "https://localhost:1/")));
+                await Assert.ThrowsAsync<CameraUrlNotAvailableException>(() => service.EstablishAudioBackConnection(new Camera { CameraId = "cam-without-credentials" }));
+                var other = await Assert.ThrowsAsync<CameraAudioBackException>(() => service.EstablishAudioBackConnection(WithCredentials("cam-not-on-backend", CameraRoute.Cloud, "https://localhost:1/")));
                 Assert.NotNull(other.InnerException);
+                app.ChangeBackend(seed => seed["localCameraCredentials"]["password"] = "wrong-password");
+                var refused = await Assert.ThrowsAsync<CameraMediaTunnelCreationException>(() => service.EstablishAudioBackConnection(new Camera { CameraId = "cam-2" }));
+                Assert.Equal("401", refused.StatusCode);
             }
         }
     }
