@@ -110,8 +110,21 @@ namespace Android.Widget
     {
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        /// <summary>No item click listener is set here: false.</summary>
-        public bool PerformItemClick(View view, int position, long id) => false;
+        public event EventHandler<ItemClickEventArgs> ItemClick;
+
+        /// <summary>Raises ItemClick for the row at that position; false when nothing listens.</summary>
+        public bool PerformItemClick(View view, int position, long id)
+        {
+            if (ItemClick == null) return false;
+            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            return true;
+        }
+
+        public partial class ItemClickEventArgs : EventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Position = position; }
+            public int Position { get; }
+        }
     }
 
     [Register("android/widget/AbsListView")]

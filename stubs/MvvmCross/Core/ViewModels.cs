@@ -157,6 +157,22 @@ namespace MvvmCross.Core.ViewModels
         public void Execute() => _execute();
     }
 
+    public class MvxCommand<T> : ICommand
+    {
+        private readonly Action<T> _execute;
+
+        public MvxCommand(Action<T> execute)
+        {
+            _execute = execute;
+        }
+
+        public event EventHandler CanExecuteChanged { add { } remove { } }
+
+        public bool CanExecute(object parameter) => true;
+
+        public void Execute(object parameter) => _execute((T)parameter);
+    }
+
     public interface IMvxViewModelLoader
     {
         IMvxViewModel LoadViewModel(MvxViewModelRequest request);

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Input;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -125,9 +126,13 @@ namespace MvvmCross.Binding.Droid.Views
         {
             var template = attrs.GetAttributeValue(null, "MvxItemTemplate");
             ItemTemplateId = template == null ? 0 : context.Resources.GetIdentifier(template.Substring(template.IndexOf('/') + 1), "layout", context.PackageName);
+            base.ItemClick += (sender, e) => ItemClick?.Execute(_itemsSource.Cast<object>().ElementAt(e.Position));
         }
 
-        public int ItemTemplateId { get; }
+        public int ItemTemplateId { get; set; }
+
+        /// <summary>Runs with the item of the row tapped.</summary>
+        public new ICommand ItemClick { get; set; }
 
         public IMvxBindingContext BindingContext { get; set; }
 
