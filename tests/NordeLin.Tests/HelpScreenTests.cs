@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using MvvmCross.Platform;
 using NordeLin.Core;
 using NordeLin.UI.Droid;
@@ -51,18 +53,20 @@ namespace NordeLin.Tests
         }
 
         [Fact]
-        public void TheBlinkingCodesHelpOpensACodesDetail()
+        public void TheBlinkingCodesHelpListsTheCodesAndATapOpensACodesDetail()
         {
             var device = _app.App.Device;
-            var help = Mvx.IocConstruct<CameraBlinkingCodesHelpViewModel>();
-            help.init(Camera.HWVersion.OUTDOOR);
-            Assert.Equal((Camera.HWVersion.OUTDOOR, CommissioningErrorGroup.FirstGenQRScanning), (help.CameraType, help.ErrorGroup));
-            Assert.Equal(("Blinking codes", "What is the camera's light telling you?"), (help.Title, help.HeaderTitleText));
+            _app.App.Show(typeof(CameraBlinkingCodesHelpViewModel), new Dictionary<string, string> { ["cameraType"] = "OUTDOOR", ["errorGroup"] = "FirstGenQRScanning" });
+            var screen = device.Screen();
+            Assert.Contains("TextView #helpHeader \"What is the camera's light telling you?\"", screen);
+            Assert.Equal(new[] { "green slowly", "green quickly", "red", "red and green in turn" },
+                Regex.Matches(screen, "#errorProblem \"The light blinks ([^\"]*)\"").Select(m => m.Groups[1].Value));
 
-            device.RunOnMain(() => help.GetDetailCommand("Red light", "Restart it", "led_red", "Retry")());
+            device.Tap("The light blinks red");
+
             var detail = Assert.IsType<CameraBlinkingCodesErrorDetailHelpView>(device.TopActivity);
-            Assert.Equal(("Red light", "Restart it", "led_red"), (detail.ViewModel.Problem, detail.ViewModel.Solution, detail.ViewModel.ImageResource));
-            Assert.Contains("TextView #header \"What is the camera's light telling you?\"", device.Screen());
+            Assert.Equal(("The light blinks red", "led_red"), (detail.ViewModel.Problem, detail.ViewModel.ImageResource));
+            Assert.Contains("TextView #solution \"The camera could not join your Wi-Fi.", device.Screen());
         }
     }
 }

@@ -1,4 +1,5 @@
 using Android.OS;
+using Android.Widget;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Views;
@@ -8,7 +9,8 @@ namespace NordeLin.UI.Droid
 {
     /// <summary>
     /// A help screen opened as a dialog: its view model's title and, for the camera help view
-    /// models, their entries. Back closes it.
+    /// models, their entries; for the Wi-Fi error view models, their header and errors, a tap on
+    /// one opening its detail. Back closes it.
     /// </summary>
     public abstract class AbstractCameraHelpView<TViewModel> : MvxActivity<TViewModel> where TViewModel : class, IMvxViewModel
     {
@@ -20,6 +22,14 @@ namespace NordeLin.UI.Droid
             if (ViewModel is AbstractCameraHelpViewModel helpViewModel)
             {
                 FindViewById<MvxListView>(Resource.Id.helpEntriesListView).ItemsSource = helpViewModel.GetEntries();
+            }
+            else if (ViewModel is WifiDetailErrorViewModel errorViewModel)
+            {
+                FindViewById<TextView>(Resource.Id.helpHeader).Text = errorViewModel.HeaderTitleText;
+                var list = FindViewById<MvxListView>(Resource.Id.helpEntriesListView);
+                list.ItemTemplateId = Resource.Layout.WifiDetailErrorItem;
+                list.ItemClick = new MvxCommand<WifiDetailErrorViewItem>(e => errorViewModel.GetDetailCommand(e.Problem, e.Solution, e.ImageResource, null)());
+                list.ItemsSource = errorViewModel.Errors;
             }
         }
     }

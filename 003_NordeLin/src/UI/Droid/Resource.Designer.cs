@@ -27,6 +27,7 @@ namespace NordeLin.UI.Droid
 			public const int webView = 2131361793;
 			public const int helpEntriesListView = 2131362560;
 			public const int qrCodeImageView = 2131362561;
+			public const int helpHeader = 2131362562;
 			public const int widgetListView = 2131362304;
 			public const int widgetMessageTextView = 2131362305;
 			public const int widgetProgressBar = 2131362306;
@@ -71,6 +72,7 @@ namespace NordeLin.UI.Droid
 			public const int WebViewView = 2131428097;
 			public const int WifiDetailQRCodeView = 2131428098;
 			public const int AddingCameraSelectionView = 2131428099;
+			public const int WifiDetailErrorItem = 2131428101;
 			public const int WidgetCameraList = 2131427840;
 			public const int WidgetCameraListRow = 2131427841;
 			public const int WidgetCameraListLoading = 2131427842;
