@@ -22,13 +22,14 @@ namespace NordeLin.Tests
         }
 
         [Fact]
-        public async Task TalkingSendsNumberedMuLawPacketsToTheCameraWhoseSessionKeepAliveKeepsAndReleaseCloses()
+        public async Task TalkingToACameraFromTheBackendsListSendsNumberedMuLawPacketsWhoseSessionKeepAliveKeepsAndReleaseCloses()
         {
             using (var app = new TestApp())
             {
                 app.Device.Launch();
                 app.Device.GrantedPermissions.Add(RecordAudio);
-                var camera = WithCredentials("cam-1", CameraRoute.Local, $"https://localhost:{app.Camera.HttpsPort}/");
+                await Mvx.Resolve<ICameraProcessService>().LoadCamerasFromBackend();
+                var camera = Mvx.Resolve<ICameraDataService>().Cameras.Single(c => c.CameraId == "cam-1");
                 var service = Mvx.Resolve<ICameraAudioBackService>();
                 var voice = Enumerable.Range(0, 1920).Select(i => (short)(2000 * Math.Sin(i * 0.3))).ToArray();
                 var expected = (short[])voice.Clone();
@@ -49,24 +50,6 @@ namespace NordeLin.Tests
                 await service.StopAudioBackRecordingSession();
                 await service.ReleaseAudioBackRecordingSession();
                 Assert.True(app.Camera.Sessions.Single().Closed);
-            }
-        }
-
-        [Fact]
-        public async Task TalkingToACameraFromTheBackendsListUsesTheCredentialsTheBackendServes()
-        {
-            using (var app = new TestApp())
-            {
-                app.Device.Launch();
-                app.Device.GrantedPermissions.Add(RecordAudio);
-                await Mvx.Resolve<ICameraProcessService>().LoadCamerasFromBackend();
-                var camera = Mvx.Resolve<ICameraDataService>().Cameras.Single(c => c.CameraId == "cam-1");
-                var service = Mvx.Resolve<ICameraAudioBackService>();
-
-                Assert.True(await service.StartAudioBackRecordingSession(camera));
-                app.Device.Speak(new short[1920]);
-                Assert.True(SpinWait.SpinUntil(() => app.Camera.Sessions.Single().Packets.Count == 3, 5000));
-                await service.ReleaseAudioBackRecordingSession();
             }
         }
 

@@ -116,13 +116,13 @@ namespace Android.Widget
         public bool PerformItemClick(View view, int position, long id)
         {
             if (ItemClick == null) return false;
-            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick(this, new ItemClickEventArgs(position));
             return true;
         }
 
         public partial class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Position = position; }
+            public ItemClickEventArgs(int position) { Position = position; }
             public int Position { get; }
         }
     }
