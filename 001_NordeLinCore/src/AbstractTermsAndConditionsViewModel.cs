@@ -180,11 +180,11 @@ namespace NordeLin.Core
             {
                 return new MvxCommand(() =>
                 {
-                    // The decline message is published right away, even in the branch where the
-                    // user can still cancel the confirmation dialog.
-                    _mvxMessenger.Publish(new TermsAndConditionAddMessage(this, false));
+                    // The decline message is published once the user has declined: at once here,
+                    // after the confirmation below.
                     if (ShouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition)
                     {
+                        _mvxMessenger.Publish(new TermsAndConditionAddMessage(this, false));
                         Close(this);
                     }
                     else
@@ -203,6 +203,7 @@ namespace NordeLin.Core
                             // clear all user data, then show the splash screen as the new root.
                             // Clearing data before the acceptance flag is reset would leave that
                             // flag describing a user who no longer exists.
+                            _mvxMessenger.Publish(new TermsAndConditionAddMessage(this, false));
                             _ensureAuthorizationService.TermsAndConditionsAccepted(false);
                             Close(this);
                             Mvx.Resolve<ICleanupService>().ClearCurrentUserData(CleanupMode.All);

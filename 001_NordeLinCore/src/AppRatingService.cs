@@ -141,8 +141,11 @@ namespace NordeLin.Core
         public void RateLater()
         {
             // The stored counters restart from zero, so a later prompt needs fresh activity after
-            // the delay.
+            // the delay; the backend's enabled flag stays as it was fetched.
+            var isAppRatingEnabled = _isAppRatingEnabled;
             ResetTriggers();
+            _isAppRatingEnabled = isAppRatingEnabled;
+            _userPreferencesService.PutBool(IsAppRatingEnabledKey, _isAppRatingEnabled);
             _rateLaterDate = DateTime.UtcNow;
             _rateLater = true;
             _userPreferencesService.PutBool(RateLaterKey, true);
@@ -223,9 +226,9 @@ namespace NordeLin.Core
         }
 
         /// <summary>
-        /// Only stored values are cleared; the fields of this instance keep their values until the
-        /// service is constructed again. AlreadyRated, RateClosedCount and SKStoreReviewShown are
-        /// left untouched, so those answers survive an upgrade.
+        /// The stored values are cleared and the fields of this instance read back from them.
+        /// AlreadyRated, RateClosedCount and SKStoreReviewShown are left untouched, so those
+        /// answers survive an upgrade.
         /// </summary>
         public void ResetTriggers()
         {
@@ -239,6 +242,7 @@ namespace NordeLin.Core
             _userPreferencesService.PutInt(SharedEventsCountKey, 0);
             _userPreferencesService.PutInt(NotificationsWithLiveIsPressedAndVideoIsWatchedCountKey, 0);
             _userPreferencesService.PutInt(TimesWidgetsHaveBeenUsedCountKey, 0);
+            Initialize();
         }
 
         void Initialize()

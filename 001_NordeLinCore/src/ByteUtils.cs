@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace NordeLin.Core
 {
@@ -93,8 +94,7 @@ namespace NordeLin.Core
                 return 0;
             }
 
-            // A pair that is not valid hex makes Convert.ToByte throw rather than return 0.
-            return Convert.ToByte(byteInHex, 16);
+            return byte.TryParse(byteInHex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out var value) ? value : (byte)0;
         }
     }
 }

@@ -3,18 +3,17 @@ namespace NordeLin.Core
     public static class MathUtils
     {
         /// <summary>
-        /// A and B cancel out, so the result is (point - start) * 100 / (end - start). For example,
-        /// start 10, end 30 and point 15 give 25. Equal endpoints divide by zero.
+        /// The result is (point - start) * 100 / (end - start). For example, start 10, end 30 and
+        /// point 15 give 25. Equal endpoints divide by zero.
         /// </summary>
         public static float GetPercentOfPointOnLine(float startPoint, float endPoint, float point)
         {
             float rangeOptions = endPoint - startPoint;
 
-            float A = endPoint / rangeOptions;
             float B = 100.0f / rangeOptions;
 
             float pointMinushStart = point - startPoint;
-            float onepercentOfPointMinusStart = pointMinushStart * A * B / A;
+            float onepercentOfPointMinusStart = pointMinushStart * B;
 
             return onepercentOfPointMinusStart;
         }
@@ -27,11 +26,9 @@ namespace NordeLin.Core
         {
             float rangeOptions = endPoint - startPoint;
 
-            float A = endPoint / rangeOptions;
             float B = 100.0f / rangeOptions;
 
-            float onepercentOfPointMinusStart = percent * A / B;
-            float pointMinushStart = onepercentOfPointMinusStart / A;
+            float pointMinushStart = percent / B;
 
             float point = startPoint + pointMinushStart;
             return point;

@@ -65,8 +65,6 @@ namespace NordeLin.Core
         /// </summary>
         public PolygonZone Clone()
         {
-            // UseCase and MaskType are not copied and fall back to their enum defaults on the
-            // clone.
             var polygonZone = new PolygonZone
             {
                 Points = new List<PolyPoint>(),
@@ -74,7 +72,9 @@ namespace NordeLin.Core
                 IsSelected = IsSelected,
                 ZoneId = ZoneId,
                 Name = Name,
-                Trigger = Trigger
+                Trigger = Trigger,
+                UseCase = UseCase,
+                MaskType = MaskType
             };
             foreach (var polyPoint in Points)
             {

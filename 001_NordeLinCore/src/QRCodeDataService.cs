@@ -19,7 +19,7 @@ namespace NordeLin.Core
             // clock is 24-hour.
             var timestamp = dateTime.ToString("yyyyMMdd'T'HHmmss");
 
-            return "wifi:S:" + escapedName + ";T:WPA2;P:" + escapedPassword + ";R:0x30;ID:" + scanId + ";CT0:" + token + ";DT:" + timestamp + ";;";
+            return "wifi:S:" + escapedName + ";T:WPA2;P:" + escapedPassword + ";R:" + responseChallenge + ";ID:" + scanId + ";CT0:" + token + ";DT:" + timestamp + ";;";
         }
 
         private static string EscapeValue(string inputValue)

@@ -117,8 +117,9 @@ namespace NordeLin.Core
             }
             else
             {
-                // Dates two days or older show day and month name only, with no year.
-                return date.ToString("dd. MMMM");
+                // Dates two days or older show day and month name only, with no year, in the
+                // user's time zone.
+                return date.ToLocalTime().ToString("dd. MMMM");
             }
         }
     }

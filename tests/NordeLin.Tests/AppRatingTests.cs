@@ -59,6 +59,8 @@ namespace NordeLin.Tests
                 Mvx.Resolve<INMUserPreferencesService>().PutString("rateLaterDate", DateTime.UtcNow.AddDays(-daysAgo).Ticks.ToString());
 
                 app.Boot().Launch();
+                // The "later" answer keeps the backend's flag for the next start.
+                Assert.True(Mvx.Resolve<INMUserPreferencesService>().GetBool("isAppRatingEnabled", false));
                 var rating = EnabledRating(app);
                 // The counters restarted, so only fresh activity asks again.
                 Assert.False(rating.ShouldTriggerAppRating());

@@ -73,6 +73,10 @@ namespace NordeLin.Tests
 
             Assert.Equal((30f, -300f), (pan.CurrentAngleInDegrees, child.TranslationX));
             Assert.Equal(new[] { "started", "end limit", "ended 30" }, events);
+
+            // A range that ends at zero maps as any other.
+            device.RunOnMain(() => { pan.SetConfig(-60, 0, 60); pan.SetAngle(-15); });
+            Assert.Equal((45f, -15f), (pan.CurrentAngleInDegreesFromZero, MathUtils.GetPointFromPercentOnLine(-60, 0, 75)));
         }
         private sealed class TouchKeeper : Java.Lang.Object, View.IOnTouchListener
         {

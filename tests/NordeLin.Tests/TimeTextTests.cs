@@ -60,10 +60,12 @@ namespace NordeLin.Tests
             Assert.Equal(text, Mvx.Resolve<ITimeConversionService>().ConvertToTwitterTime(DateTime.UtcNow.AddSeconds(-secondsAgo)));
         }
 
-        [Fact]
-        public void TimesOlderThanTwoDaysShowDayAndMonth()
+        [Theory]
+        [InlineData(12, "05. March")]
+        [InlineData(23, "06. March")]
+        public void TimesOlderThanTwoDaysShowDayAndMonthInTheUsersTimeZone(int utcHour, string text)
         {
-            Assert.Equal("05. March", Mvx.Resolve<ITimeConversionService>().ConvertToTwitterTime(new DateTime(2020, 3, 5, 12, 0, 0, DateTimeKind.Utc)));
+            Assert.Equal(text, Mvx.Resolve<ITimeConversionService>().ConvertToTwitterTime(new DateTime(2020, 3, 5, utcHour, 30, 0, DateTimeKind.Utc)));
         }
 
         [Theory]

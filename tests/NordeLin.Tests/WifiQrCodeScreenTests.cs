@@ -43,14 +43,14 @@ namespace NordeLin.Tests
             var device = _app.App.Device;
             _app.App.Show(viewModelType, new Dictionary<string, string>
             {
-                ["ssid"] = "Home", ["password"] = "se;cret", ["wifiConfigToken"] = "token-1", ["scanId"] = "scan-7", ["responseChallenge"] = "challenge"
+                ["ssid"] = "Home", ["password"] = "se;cret", ["wifiConfigToken"] = "token-1", ["scanId"] = "scan-7", ["responseChallenge"] = "0x5A"
             });
 
             Assert.IsType(viewType, device.TopActivity);
             var view = (AbstractWifiDetailQRCodeView)device.TopActivity;
             Assert.Contains("TextView #wifiSsid \"Home\"", device.Screen());
             var bitmap = ((BitmapDrawable)view.FindViewById<ImageView>(Resource.Id.qrCodeImageView).Drawable).Bitmap;
-            Assert.StartsWith(@"wifi:S:Home;T:WPA2;P:se\;cret;R:0x30;ID:scan-7;CT0:token-1;DT:", view.ViewModel.QRCodeConfigString);
+            Assert.StartsWith(@"wifi:S:Home;T:WPA2;P:se\;cret;R:0x5A;ID:scan-7;CT0:token-1;DT:", view.ViewModel.QRCodeConfigString);
             Assert.Equal(view.ViewModel.QRCodeConfigString, Decode(bitmap));
             device.Back();
         }

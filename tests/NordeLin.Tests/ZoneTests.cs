@@ -57,6 +57,8 @@ namespace NordeLin.Tests
             {
                 ZoneId = "z1",
                 Color = new MvxColor(10, 20, 30),
+                UseCase = (ZoneUseCase)1,
+                MaskType = (ZoneMaskType)2,
                 Points = new List<PolyPoint> { new PolyPoint(0f, 0f), new PolyPoint(4f, 0f), new PolyPoint(4f, 3f) }
             };
 
@@ -67,7 +69,7 @@ namespace NordeLin.Tests
 
             var clone = zone.Clone();
             clone.Points[0].X = 1f;
-            Assert.Equal((0f, "z1", zone.Color.ARGB), (zone.Points[0].X, clone.ZoneId, clone.Color.ARGB));
+            Assert.Equal((0f, "z1", zone.Color.ARGB, zone.UseCase, zone.MaskType), (zone.Points[0].X, clone.ZoneId, clone.Color.ARGB, clone.UseCase, clone.MaskType));
         }
     }
 }
