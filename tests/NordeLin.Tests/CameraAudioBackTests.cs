@@ -37,6 +37,8 @@ namespace NordeLin.Tests
                 var muLaw = new byte[expected.Length];
                 new G711UCodec().encode(expected, expected.Length, muLaw, 0);
 
+                // A stop before any start leaves nothing to reuse: the start still connects.
+                await service.StopAudioBackRecordingSession();
                 Assert.True(await service.StartAudioBackRecordingSession(camera));
                 app.Device.Speak(voice);
                 var session = app.Camera.Sessions.Single();

@@ -27,5 +27,21 @@ namespace NordeLin.Tests
             Assert.Equal(granted, called);
             Assert.DoesNotContain("READ_CONTACTS", app.Device.Screen());
         }
+
+        [Fact]
+        public async Task WithTheScreenOnTopClosingThereIsNoOneToAskSoTheRequestFails()
+        {
+            using var app = new TestApp();
+            app.Device.Launch();
+            Task request = null;
+
+            app.Device.RunOnMain(() =>
+            {
+                app.Device.TopActivity.Finish();
+                request = Mvx.Resolve<IPlatformPermissionService>().EnsureReadContactsPermissionGranted(() => { });
+            });
+
+            await Assert.ThrowsAsync<MissingReadContactsPermissionException>(() => request.WaitAsync(TimeSpan.FromSeconds(5)));
+        }
     }
 }

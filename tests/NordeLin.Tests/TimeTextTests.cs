@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MvvmCross.Platform;
 using NordeLin.Core;
+using NordeLin.UI.Droid;
 using Xunit;
 
 namespace NordeLin.Tests
@@ -66,6 +67,14 @@ namespace NordeLin.Tests
         public void TimesOlderThanTwoDaysShowDayAndMonthInTheUsersTimeZone(int utcHour, string text)
         {
             Assert.Equal(text, Mvx.Resolve<ITimeConversionService>().ConvertToTwitterTime(new DateTime(2020, 3, 5, utcHour, 30, 0, DateTimeKind.Utc)));
+        }
+
+        [Fact]
+        public void ALocalTimeGivesTheEpochMillisecondsOfItsInstant()
+        {
+            var instant = new DateTime(2020, 3, 5, 23, 30, 0, DateTimeKind.Utc);
+
+            Assert.Equal(1583451000000L, instant.ToLocalTime().ToUnixEpochMillis());
         }
 
         [Theory]

@@ -172,8 +172,10 @@ namespace NordeLin.Tests
                 {
                     ((JArray)seed["cameras"]).Add(new JObject { ["cameraId"] = "cam-4", ["enabled"] = true, ["isOnline"] = true, ["cameraLighting"] = new JObject() });
                     ((JArray)seed["events"]).Add(new JObject { ["eventId"] = "ev-9", ["cameraId"] = "cam-4", ["type"] = "SMSAlarm", ["title"] = "Alarm" });
+                    ((JArray)seed["events"]).Add(new JObject { ["eventId"] = "ev-10", ["cameraId"] = "cam-3", ["type"] = "ColorDay", ["title"] = "Day mode on", ["time"] = "2026-12-13T08:00:00Z" });
                 });
                 Mvx.Resolve<IWidgetService>().RefreshWidgets();
+                Assert.Contains("@drawable/widget_event_list_night_mode_off", Row(app.Device.WidgetScreen(Events), "ev-10"));
 
                 Assert.Contains("ic_device_on", Row(app.Device.WidgetScreen(Cameras), "cam-4"));
                 Assert.Contains("@drawable/widget_event_list_status_disarmed", Row(app.Device.WidgetScreen(Events), "ev-9"));

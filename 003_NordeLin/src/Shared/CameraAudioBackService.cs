@@ -146,8 +146,9 @@ namespace NordeLin.Shared
             try
             {
                 // The tunnel and keep-alive timer stay up, so a later start can reuse them without
-                // reconnecting.
-                AudioConnectionState = AudioConnectionState.ESTABLISHED;
+                // reconnecting; with no connection there is none to keep.
+                if (AudioConnectionState != AudioConnectionState.NO_CONNECTION)
+                    AudioConnectionState = AudioConnectionState.ESTABLISHED;
                 _audioRecorderService.Stop();
                 Mvx.TaggedTrace(LogTag, "Stopped audioback recording {0}", _sessionId);
             }
@@ -370,10 +371,12 @@ namespace NordeLin.Shared
         #region IDisposable
         /// <summary>
         /// async void: Dispose returns before the socket is closed, and errors are reported, not
-        /// thrown.
+        /// thrown. The recorder's data and the keep-alive timer no longer reach this service.
         /// </summary>
         public async void Dispose()
         {
+            _audioRecorderService.AudioDataRecorded -= OnAudioDataRecorded;
+            _repeatingTimer.Cancel();
             await Task.Run(() =>
             {
                 CloseSocketOutputServiceIfConnected();

@@ -9,7 +9,7 @@ namespace NordeLin.UI.Droid
             new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         public static long ToUnixEpochMillis(this DateTime dateTime) =>
-            (long) dateTime.Subtract(UnixEpochDateTime).TotalMilliseconds;
+            (long) dateTime.ToUniversalTime().Subtract(UnixEpochDateTime).TotalMilliseconds;
 
         public static Calendar ToUtcJavaCalendar(this DateTime dateTime)
         {

@@ -184,14 +184,17 @@ namespace NordeLin.UI.Droid
             }
         }
 
-        protected async Task RefetchIfNeededThenExecuteTask(Task task)
+        /// <summary>
+        /// The task starts only after the refetch, as it reads the cached data.
+        /// </summary>
+        protected async Task RefetchIfNeededThenExecuteTask(Func<Task> task)
         {
             if (!IsDataCached())
             {
                 await Refetch();
             }
 
-            await task;
+            await task();
         }
 
         /// <summary>

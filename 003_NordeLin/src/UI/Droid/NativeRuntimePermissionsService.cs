@@ -52,8 +52,7 @@ namespace NordeLin.UI.Droid
 		}
 
 		/// <summary>
-		/// The task completes only when the callback runs; if the early return below fires, it
-		/// never completes.
+		/// The task completes when the callback runs.
 		/// </summary>
 		public Task<PermissionResponse> RequestPermissions(int requestCode, string[] permissions)
 		{
@@ -67,9 +66,15 @@ namespace NordeLin.UI.Droid
 
 		public void RequestPermissions(int requestCode, string[] permissions, Action<PermissionResponse> action)
 		{
-			// Nothing is requested and the action is never invoked when there is no usable
-			// activity or the permission list is null.
-			if (CurrentActivity == null || CurrentActivity.IsFinishing || permissions == null) return;
+			// Nothing is requested when there is no usable activity or the permission list is null:
+			// the action hears each permission as not granted.
+			if (CurrentActivity == null || CurrentActivity.IsFinishing || permissions == null)
+			{
+				var notRequested = new PermissionResponse();
+				notRequested.PermissionResults.AddRange((permissions ?? new string[0]).Select(permission => new PermissionResult(permission, false)));
+				action?.Invoke(notRequested);
+				return;
+			}
 
 			var response = CheckPermissions(permissions);
 

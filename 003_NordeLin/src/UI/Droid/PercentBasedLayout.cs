@@ -24,8 +24,10 @@ namespace NordeLin.UI.Droid
 	        for (int i = 0; i < count; i++)
 	        {
 	            var child = GetChildAt(i);
-	            MeasureChild(child, MeasureSpec.MakeMeasureSpec(widthMeasureSpec, MeasureSpecMode.Exactly),
-	                         MeasureSpec.MakeMeasureSpec(heightMeasureSpec, MeasureSpecMode.Exactly)
+	            // Each child is measured at the height OnLayout gives it.
+	            var lp = child.LayoutParameters as LayoutParams;
+	            MeasureChild(child, MeasureSpec.MakeMeasureSpec(MeasuredWidth, MeasureSpecMode.Exactly),
+	                         MeasureSpec.MakeMeasureSpec((int)Math.Round(MeasuredHeight * (lp?.HeightInPercent ?? 1)), MeasureSpecMode.Exactly)
 	                        );
 	        }
 	    }

@@ -18,10 +18,10 @@ namespace NordeLin.UI.Droid
             // A null or empty list counts as a top row at 0.
             var topRowVerticalPosition =
                 recyclerView == null || recyclerView.ChildCount == 0 ? 0 : recyclerView.GetChildAt(0).Top;
-            // Pull-to-refresh is enabled only when the first visible item has adapter position 1
-            // and the first child's top edge is at or below the list top. Any other scroll state
-            // disables it.
-            bool state = FindFirstVisibleItemPosition(recyclerView) == 1 &&  topRowVerticalPosition >= 0;
+            // Pull-to-refresh is enabled only when the first visible item is the list's first (adapter
+            // position 0) and the first child's top edge is at or below the list top. Any other
+            // scroll state disables it.
+            bool state = FindFirstVisibleItemPosition(recyclerView) == 0 &&  topRowVerticalPosition >= 0;
              swipeContainer.Enabled = state;
         }
 

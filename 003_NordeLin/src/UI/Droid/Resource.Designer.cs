@@ -99,6 +99,7 @@ namespace NordeLin.UI.Droid
 			public const int widget_event_list_status_alarm_off = 2131231243;
 			public const int widget_event_list_night_mode_on = 2131231244;
 			public const int widget_event_list_status_all_clear = 2131231245;
+			public const int widget_event_list_night_mode_off = 2131231246;
 		}
 
 		public partial class Dimension

@@ -50,9 +50,9 @@ namespace NordeLin.UI.Droid
         public override void OnSelectedChanged(RecyclerView.ViewHolder viewHolder, int actionState)
         {
             base.OnSelectedChanged(viewHolder, actionState);
-            // This fires on every selection change, including when the drag ends with a null
-            // holder.
-            StartDraggingItemCallBack?.Invoke(this, EventArgs.Empty);
+            // Only a drag starting selects a row; a drag ending comes with the idle state.
+            if (actionState == ItemTouchHelper.ActionStateDrag)
+                StartDraggingItemCallBack?.Invoke(this, EventArgs.Empty);
         }
 
         public override void ClearView(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder)

@@ -175,16 +175,16 @@ namespace NordeLin.UI.Droid
                         OpenCameraDetail(extras);
                         break;
                     case CameraWidgetUpdateAction.SwitchCameraOnOff:
-                        await RefetchIfNeededThenExecuteTask(SwitchCameraOnOff(extras));
+                        await RefetchIfNeededThenExecuteTask(() => SwitchCameraOnOff(extras));
                         break;
                     case CameraWidgetUpdateAction.SwitchNotificationOnOff:
-                        await RefetchIfNeededThenExecuteTask(SwitchNotificationOnOff(extras));
+                        await RefetchIfNeededThenExecuteTask(() => SwitchNotificationOnOff(extras));
                         break;
                     case CameraWidgetUpdateAction.SwitchLightOnOff:
-                        await RefetchIfNeededThenExecuteTask(SwitchLightOnOff(extras));
+                        await RefetchIfNeededThenExecuteTask(() => SwitchLightOnOff(extras));
                         break;
                     case CameraWidgetUpdateAction.RefreshCamera:
-                        await RefetchIfNeededThenExecuteTask(RefreshCamera(extras));
+                        await RefetchIfNeededThenExecuteTask(() => RefreshCamera(extras));
                         break;
                 }
 

@@ -137,7 +137,7 @@ namespace NordeLin.UI.Droid
             }
             else if (eventType == EventType.ColorDay)
             {
-                remoteView.SetImageViewResource(Resource.Id.widget_event_list_item_iv_snapshot, Resource.Drawable.widget_event_list_night_mode_on);
+                remoteView.SetImageViewResource(Resource.Id.widget_event_list_item_iv_snapshot, Resource.Drawable.widget_event_list_night_mode_off);
                 remoteView.SetTextViewText(Resource.Id.widget_event_list_item_tv_message_snippet, "");
                 remoteView.SetViewVisibility(Resource.Id.widget_event_list_pb_event_snapshot_loading, ViewStates.Gone);
             }

@@ -156,7 +156,7 @@ namespace NordeLin.UI.Droid
                         // The refresh waits for the refetch because RefreshEvent only looks at
                         // memory-cached data, and an empty cache would make it return without
                         // doing anything.
-                        await RefetchIfNeededThenExecuteTask(RefreshEvent(extras));
+                        await RefetchIfNeededThenExecuteTask(() => RefreshEvent(extras));
                         break;
                 }
 

@@ -70,7 +70,7 @@ namespace AndroidX.RecyclerView.Widget
 
     public partial class ItemTouchHelper : Java.Lang.Object
     {
-        public const int Up = 1, Down = 2, Start = 16, End = 32;
+        public const int Up = 1, Down = 2, Start = 16, End = 32, ActionStateDrag = 2;
 
         public abstract partial class Callback : Java.Lang.Object
         {

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using AndroidX.SwipeRefreshLayout.Widget;
+using NordeLin.UI.Droid;
+using Xunit;
+
+namespace NordeLin.Tests
+{
+    /// <summary>The app's own layout and list views on the device's context, fed what Android hands them.</summary>
+    public class ListLayoutAndSwitchTests : IClassFixture<LaunchedApp>
+    {
+        private readonly LaunchedApp _app;
+
+        public ListLayoutAndSwitchTests(LaunchedApp app)
+        {
+            _app = app;
+        }
+
+        private static MotionEvent Touch(MotionEventActions action) =>
+            MotionEvent.Obtain(0, 0, action, 1, new[] { 0 }, new[] { new MotionEvent.PointerCoords() }, 0, 1, 1, 0, 0, 0, 0);
+
+        [Fact]
+        public void APercentBasedLayoutMeasuresEachChildAtTheHeightItLaysItOutAt()
+        {
+            var device = _app.App.Device;
+            View child = null;
+            device.RunOnMain(() =>
+            {
+                var layout = new PercentBasedLayout(device.TopActivity);
+                child = new View(device.TopActivity) { LayoutParameters = new PercentBasedLayout.LayoutParams(-1, -1, 0.25f, 0.5f) };
+                layout.AddView(child);
+                layout.Measure(View.MeasureSpec.MakeMeasureSpec(300, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(800, MeasureSpecMode.AtMost));
+                layout.Layout(0, 0, 300, 800);
+            });
+
+            Assert.Equal((300, 400, 200, 400), (child.MeasuredWidth, child.MeasuredHeight, child.Top, child.Height));
+        }
+
+        [Fact]
+        public void PullToRefreshIsOnWithTheListsFirstRowAtTheTop()
+        {
+            var device = _app.App.Device;
+            var swipe = new SwipeRefreshLayout(device.TopActivity);
+            device.RunOnMain(() =>
+            {
+                var list = new RecyclerView(device.TopActivity, null);
+                for (var i = 0; i < 3; i++)
+                {
+                    var row = new View(device.TopActivity);
+                    list.AddView(row);
+                    row.Layout(0, 100 * i, 300, 100 * (i + 1));
+                }
+                new RecyclerViewScrollListener(swipe).OnScrolled(list, 0, -10);
+            });
+
+            Assert.True(swipe.Enabled);
+        }
+    }
+}
