@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using Android.Views;
+using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
+using MvvmCross.Core.ViewModels;
 using NordeLin.UI.Droid;
 using Xunit;
 
 namespace NordeLin.Tests
 {
-    /// <summary>The app's own layout and list views on the device's context, fed what Android hands them.</summary>
+    /// <summary>The app's own layout, list and switch views on the device's context, fed what Android hands them.</summary>
     public class ListLayoutAndSwitchTests : IClassFixture<LaunchedApp>
     {
         private readonly LaunchedApp _app;
@@ -55,6 +57,34 @@ namespace NordeLin.Tests
             });
 
             Assert.True(swipe.Enabled);
+        }
+
+        [Fact]
+        public void BothSwitchesRunTheirCommandForATapButNotForAChangeFromCodeAfterATouchThatToggledNothing()
+        {
+            var device = _app.App.Device;
+            var runs = new List<string>();
+            var app = new NMSwitch(device.TopActivity, null) { CheckedCommand = new MvxCommand<bool>(c => runs.Add("app " + c)) };
+            var library = new QuasaDex.Misc.Droid.Widgets.NMSwitch(device.TopActivity, null) { CheckedChangedCommand = new MvxCommand<bool>(c => runs.Add("library " + c)) };
+
+            foreach (var view in new CompoundButton[] { app, library })
+            {
+                device.RunOnMain(() =>
+                {
+                    // As Android does: the touch's listener, then the click the switch posts on release.
+                    view.DispatchTouchEvent(Touch(MotionEventActions.Down));
+                    view.DispatchTouchEvent(Touch(MotionEventActions.Up));
+                    view.Post(() => view.PerformClick());
+                });
+                device.RunOnMain(() =>
+                {
+                    view.DispatchTouchEvent(Touch(MotionEventActions.Down));
+                    view.DispatchTouchEvent(Touch(MotionEventActions.Cancel));
+                });
+                device.RunOnMain(() => view.Checked = false);
+            }
+
+            Assert.Equal(new[] { "app True", "library True" }, runs);
         }
     }
 }

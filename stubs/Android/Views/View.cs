@@ -99,6 +99,12 @@ namespace Android.Views
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
+        public bool Post(Action action)
+        {
+            Device.Require().Post(action);
+            return true;
+        }
+
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
         public void SetWillNotDraw(bool willNotDraw) { }
         public void Invalidate() { }

@@ -59,6 +59,10 @@ namespace NordeLin.UI.Droid
         public bool OnTouch(View v, MotionEvent e)
         {
             _isTouched = true;
+            // A touch that toggles nothing leaves no mark: once the gesture ends, the mark is
+            // cleared after the click the switch posts for it.
+            if (e.Action == MotionEventActions.Up || e.Action == MotionEventActions.Cancel)
+                Post(() => Post(() => _isTouched = false));
 
             // Returning false lets the switch still handle the touch and toggle.
             return false;

@@ -59,11 +59,14 @@ namespace QuasaDex.Misc.Droid.Widgets
 
         /// <summary>
         /// Only records the touch; returning false leaves the event unconsumed so the switch still
-        /// toggles itself.
+        /// toggles itself. A touch that toggles nothing leaves no mark: once the gesture ends, the
+        /// mark is cleared after the click the switch posts for it.
         /// </summary>
         public bool OnTouch(View v, MotionEvent e)
         {
             _isTouched = true;
+            if (e.Action == MotionEventActions.Up || e.Action == MotionEventActions.Cancel)
+                Post(() => Post(() => _isTouched = false));
 
             return false;
         }
