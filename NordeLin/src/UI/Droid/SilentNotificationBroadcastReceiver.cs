@@ -7,7 +7,7 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using NordeLin.Core;
 
-namespace NordeLin.UI.Droi
+namespace NordeLin.UI.Droid
 {
 	/// <summary>
 	/// Exported, so other apps can send it intents that match the filter below.
