@@ -27,7 +27,7 @@ namespace NordeLin.Core
         /// </summary>
         private string _languageId;
         private bool _hideAcceptAndDeclineButtons;
-        private bool _shouldCloseViewModelAfterAcceptingTermsAndCondition;
+        private bool _shouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition;
         private bool _shouldShowTermsAndConditionsChangesOnly;
         private bool _isLoading;
         private TermsAndConditions _terms;
@@ -126,10 +126,10 @@ namespace NordeLin.Core
         /// </summary>
         public bool ShouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition
         {
-            get { return _shouldCloseViewModelAfterAcceptingTermsAndCondition; }
+            get { return _shouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition; }
             set
             {
-                _shouldCloseViewModelAfterAcceptingTermsAndCondition = value;
+                _shouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition = value;
                 RaisePropertyChanged(() => ShouldCloseViewModelAfterAcceptingOrDecliningTermsAndCondition);
             }
         }

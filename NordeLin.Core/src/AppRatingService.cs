@@ -68,7 +68,7 @@ namespace NordeLin.Core
 
         public AppRatingService(IExceptionReportingService exceptionReportingService, IDateTimeService dateTimeService, INMUserPreferencesService userPreferencesService, INMVersionService nmVersionService,
                                 IBackendUrlProviderService backendUrlProviderService, INMUrlHelperService nmURLHelperService, INMDeviceInfoService deviceInfoService,
-                                IFeaturesProcessService appRatingProcessService, IMvxMessenger messenger)
+                                IFeaturesProcessService featuresProcessService, IMvxMessenger messenger)
         {
             _exceptionReportingService = exceptionReportingService;
 
@@ -78,7 +78,7 @@ namespace NordeLin.Core
             _backendUrlProviderService = backendUrlProviderService;
             _nmURLHelperService = nmURLHelperService;
             _deviceInfoService = deviceInfoService;
-            _featuresProcessService = appRatingProcessService;
+            _featuresProcessService = featuresProcessService;
 
             _messenger = messenger;
 

@@ -22,11 +22,9 @@ namespace NordeLin.Core
 		/// </summary>
 		public string EndDateText {
 			get {
-				DateTime endTime = EndTime;
-				DateTime defaultDateTime = default(DateTime);
 				// An unset EndTime (default DateTime) yields an empty label instead of a
 				// placeholder date.
-				if (endTime == defaultDateTime) {
+				if (EndTime == default(DateTime)) {
 					return "";
 				}
 				string dateString = NMResources.GetString ("friend_detail_date_label");
@@ -43,10 +41,8 @@ namespace NordeLin.Core
 		/// </summary>
 		public string EndTimeText {
 			get {
-				DateTime endTime = EndTime;
-				DateTime defaultDateTime = default(DateTime);
 				// Same empty-label rule as EndDateText, so date and time vanish together.
-				if (endTime == defaultDateTime) {
+				if (EndTime == default(DateTime)) {
 					return "";
 				}
 				string timeString = NMResources.GetString ("friend_detail_time_label");

@@ -8,14 +8,13 @@ namespace NordeLin.Core
         /// </summary>
         public static float GetPercentOfPointOnLine(float startPoint, float endPoint, float point)
         {
-            float rangeOptions = endPoint - startPoint;
+            float range = endPoint - startPoint;
 
-            float B = 100.0f / rangeOptions;
+            float percentPerUnit = 100.0f / range;
 
-            float pointMinushStart = point - startPoint;
-            float onepercentOfPointMinusStart = pointMinushStart * B;
+            float pointMinusStart = point - startPoint;
 
-            return onepercentOfPointMinusStart;
+            return pointMinusStart * percentPerUnit;
         }
 
         /// <summary>
@@ -24,14 +23,13 @@ namespace NordeLin.Core
         /// </summary>
         public static float GetPointFromPercentOnLine(float startPoint, float endPoint, float percent)
         {
-            float rangeOptions = endPoint - startPoint;
+            float range = endPoint - startPoint;
 
-            float B = 100.0f / rangeOptions;
+            float percentPerUnit = 100.0f / range;
 
-            float pointMinushStart = percent / B;
+            float pointMinusStart = percent / percentPerUnit;
 
-            float point = startPoint + pointMinushStart;
-            return point;
+            return startPoint + pointMinusStart;
         }
     }
 }

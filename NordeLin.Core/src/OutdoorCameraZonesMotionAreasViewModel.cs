@@ -48,13 +48,12 @@ namespace NordeLin.Core
         {
             var list = new List<CameraHelpEntryViewItem>();
 
-            var model = new CameraHelpEntryViewItem
+            list.Add(new CameraHelpEntryViewItem
             		{
             			Title = NMResources.GetString("outdoor_camera_zones_private_zones_title"),
             			SubTitle = NMResources.GetString("outdoor_camera_zones_private_zones_description"),
             			ImageName = "ic_privacy_blue"
-				    };
-            list.Add(model);
+				    });
             return list;
         }
     }

@@ -42,7 +42,7 @@ namespace NordeLin.Core
         public static PolyPoint ZeroPoint { get { return new PolyPoint(0f, 0f); } }
 
         public float Distance(PolyPoint point) {
-            return (float)Math.Sqrt(Math.Pow((double)(X - point.X), 2d) + Math.Pow((double)(Y - point.Y), 2d));
+            return (float)Math.Sqrt(Math.Pow(X - point.X, 2d) + Math.Pow(Y - point.Y, 2d));
         }
 
         public PolyPoint Middle(PolyPoint point) {

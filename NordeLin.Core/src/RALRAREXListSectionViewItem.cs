@@ -4,11 +4,7 @@ using QuasaDex.Core.Core;
 
 namespace NordeLin.Core
 {
-    /// <summary>
-    /// The type parameter named IViewItem is a parameter of this class, not the interface of that
-    /// name.
-    /// </summary>
-    public class RALRAREXListSectionViewItem<IViewItem> : NMListSectionViewItem<IViewItem>
+    public class RALRAREXListSectionViewItem<TItem> : NMListSectionViewItem<TItem>
     {
 
         public bool IsHeaderCentralized { get; set; }

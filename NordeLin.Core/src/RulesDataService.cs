@@ -110,9 +110,8 @@ namespace NordeLin.Core
 
 			foreach (Rule rule in listOfRules)
 			{
-				// Both casts throw if StartTime or EndTime is not a TimeOfDay.
-				TimeOfDay ruleStartTime = (TimeOfDay)rule.StartTime;
-				TimeOfDay ruleEndTime = (TimeOfDay)rule.EndTime;
+				TimeOfDay ruleStartTime = rule.StartTime;
+				TimeOfDay ruleEndTime = rule.EndTime;
 
 				foreach (RuleGroup ruleGroup in ruleGroups)
 				{

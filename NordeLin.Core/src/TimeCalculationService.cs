@@ -90,16 +90,16 @@ namespace NordeLin.Core
             // Integer division, e.g. 3725 gives 1 hour, 2 minutes, 5 seconds, shown as 01:02:05;
             // under an hour it shows 62:05 style without the hour part, e.g. 125 gives 02:05.
             var hours = seconds / 3600;
-            var tmpSeconds = seconds - (hours * 60 * 60);
-            var minutes = (long)tmpSeconds / 60;
-            tmpSeconds = tmpSeconds - (minutes * 60);
+            var remainingSeconds = seconds - (hours * 60 * 60);
+            var minutes = remainingSeconds / 60;
+            remainingSeconds = remainingSeconds - (minutes * 60);
 
             if (hours > 0)
             {
-                return $"{hours:00}:{minutes:00}:{tmpSeconds:00}";
+                return $"{hours:00}:{minutes:00}:{remainingSeconds:00}";
             }
 
-            return $"{minutes:00}:{tmpSeconds:00}";
+            return $"{minutes:00}:{remainingSeconds:00}";
         }
 
         public string GetFormattedTimeInHourMinutes(long minutes)
@@ -127,8 +127,7 @@ namespace NordeLin.Core
         {
             // Short time pattern of the current culture, so 12- or 24-hour follows the device
             // settings.
-            string timeString = time.ToString("t");
-            return timeString;
+            return time.ToString("t");
         }
 
         public string GetFormattedDate(DateTime time)
@@ -187,8 +186,7 @@ namespace NordeLin.Core
         public string GetFormattedTimeInHourMinutes(TimeOfDay time)
         {
             // TotalMinutes from midnight today, formatted with the culture's short time pattern.
-            DateTime date = DateTime.Today.AddMinutes(time.TotalMinutes);
-            return date.ToString("t");
+            return DateTime.Today.AddMinutes(time.TotalMinutes).ToString("t");
         }
 
         public string GetFormattedWeekdays(List<DayOfWeek> weekdays, int abbreviationLength)

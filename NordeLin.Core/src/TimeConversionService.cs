@@ -45,8 +45,8 @@ namespace NordeLin.Core
 
         public string ConvertToStringForMediaPlayer(double secs, bool showHours)
         {
-            int hours = (int)Math.Floor((double)secs / 3600);
-            int minutes = (int)Math.Floor((double)secs / 60 % 60);
+            int hours = (int)Math.Floor(secs / 3600);
+            int minutes = (int)Math.Floor(secs / 60 % 60);
             // Fractional seconds are dropped, e.g. 59.9 shows as 59.
             int seconds = (int)(secs % 60);
 
@@ -84,34 +84,34 @@ namespace NordeLin.Core
             DateTime utcDate = DateTime.UtcNow;
             TimeSpan span = utcDate.Subtract(date);
             // Absolute value means future dates are described the same way as past ones.
-            double dt = Math.Abs(span.TotalSeconds);
-            double dm = dt / 60.0;
+            double differenceInSeconds = Math.Abs(span.TotalSeconds);
+            double differenceInMinutes = differenceInSeconds / 60.0;
 
-            if (dt < 60)
+            if (differenceInSeconds < 60)
             {
                 return NMResources.GetString("timeJustNow");
             }
-            else if (dt < 120)
+            else if (differenceInSeconds < 120)
             {
                 return NMResources.GetString("timeOneMinuteAgo");
             }
-            else if (dm < 60)
+            else if (differenceInMinutes < 60)
             {
-                // dm is rounded when formatted, so 119 seconds is one minute but 150 seconds shows
+                // differenceInMinutes is rounded when formatted, so 119 seconds is one minute but 150 seconds shows
                 // as 3 minutes.
-                return string.Format(NMResources.GetString("timeMinutesAgo"), dm.ToString("0"));
+                return string.Format(NMResources.GetString("timeMinutesAgo"), differenceInMinutes.ToString("0"));
             }
-            else if (dm < 120)
+            else if (differenceInMinutes < 120)
             {
                 return NMResources.GetString("timeOneHourAgo");
             }
-            else if (dm < 1440)
+            else if (differenceInMinutes < 1440)
             {
                 // Hours are floored, e.g. 150 minutes gives 2.
-                var hours = Math.Floor(dm / 60.0);
+                var hours = Math.Floor(differenceInMinutes / 60.0);
                 return string.Format(NMResources.GetString("timeHoursAgo"), hours.ToString("0"));
             }
-            else if (dm < 2880)
+            else if (differenceInMinutes < 2880)
             {
                 return NMResources.GetString("timeYesterday");
             }

@@ -8,8 +8,7 @@ namespace NordeLin.Core
         {
             // Minutes wrap at an hour in the mm:ss format, so 3725 seconds shows as "02:05".
             // Negative values drop their sign.
-            TimeSpan toFormat = new TimeSpan(0, 0, seconds);
-            return toFormat.ToString(@"mm\:ss");
+            return new TimeSpan(0, 0, seconds).ToString(@"mm\:ss");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace NordeLin.Core
 
         public string WifiPassword { get; set; }
 
-        public IList<int> WifiStrengthPrecentageArray { get; set; }
+        public IList<int> WifiStrengthPercentages { get; set; }
 
         /// <summary>
         /// Integer mean of the samples, truncated: 70, 71 and 72 give 71, and 70 and 71 give 70.
@@ -25,16 +25,16 @@ namespace NordeLin.Core
             get
             {
                 // Null or empty sample list yields 0 instead of dividing by zero.
-                if (this.WifiStrengthPrecentageArray == null ||
-                    this.WifiStrengthPrecentageArray.Count == 0)
+                if (this.WifiStrengthPercentages == null ||
+                    this.WifiStrengthPercentages.Count == 0)
                     return 0;
 
                 int totalPercentages = 0;
 
-                foreach (int eachPercentage in this.WifiStrengthPrecentageArray)
+                foreach (int eachPercentage in this.WifiStrengthPercentages)
                     totalPercentages += eachPercentage;
 
-                return totalPercentages / this.WifiStrengthPrecentageArray.Count;
+                return totalPercentages / this.WifiStrengthPercentages.Count;
             }
         }
     }
