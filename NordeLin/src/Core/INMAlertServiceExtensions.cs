@@ -17,11 +17,11 @@ namespace NordeLin.Core
 			var currentActivity = Mvx.Resolve<MvvmCross.Platform.Droid.Platform.IMvxAndroidCurrentTopActivity>().Activity;
 			if (currentActivity != null)
 			{
-				SpannableString ss = new SpannableString(message);
-				Linkify.AddLinks(ss, MatchOptions.All);
+				SpannableString linkifiedMessage = new SpannableString(message);
+				Linkify.AddLinks(linkifiedMessage, MatchOptions.All);
 				AlertDialog dialog = new AlertDialog.Builder(currentActivity).Create();
 				dialog.SetTitle(title);
-				dialog.SetMessage(ss);
+				dialog.SetMessage(linkifiedMessage);
 				// Both the button and cancellation run both callbacks, so dismissing the alert in
 				// either way counts as a confirm.
 				dialog.SetButton(buttonText, (object s, DialogClickEventArgs ev) => { onConfirm?.Invoke(); onDismissedWithConfirm?.Invoke(); });

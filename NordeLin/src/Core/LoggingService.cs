@@ -78,8 +78,7 @@ namespace NordeLin.Core
 			{
 				// The folder constant starts with '/', so it is joined by plain concatenation
 				// rather than Path.Combine.
-				var result = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + LoggerFolderName;
-				return result;
+				return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + LoggerFolderName;
 			}
 		}
 
@@ -87,8 +86,7 @@ namespace NordeLin.Core
 		{
 			get
 			{
-				var result = Path.Combine(LoggerFileFolder, LoggerFileName);
-				return result;
+				return Path.Combine(LoggerFileFolder, LoggerFileName);
 			}
 		}
 
@@ -96,8 +94,7 @@ namespace NordeLin.Core
 		{
 			get
 			{
-				var result = Path.Combine(LoggerFileFolder, LoggerArchiveFileName);
-				return result;
+				return Path.Combine(LoggerFileFolder, LoggerArchiveFileName);
 			}
 		}
 
@@ -211,8 +208,7 @@ namespace NordeLin.Core
 		private bool ShouldLogToConsole(string tag)
 		{
 			var enabledLogTags = EnabledLogTags;
-			var result = enabledLogTags == null || enabledLogTags.Contains(tag);
-			return result;
+			return enabledLogTags == null || enabledLogTags.Contains(tag);
 		}
 
 		private void UpdateLogText(string msg)

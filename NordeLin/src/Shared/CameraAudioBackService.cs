@@ -92,11 +92,11 @@ namespace NordeLin.Shared
                 Mvx.TaggedTrace(LogTag, "Opening media tunnel");
                 _camera = camera;
                 _audioRecorderService.BufferSize = AudioBufferSizeInBytes;
-                var task1 = OpenAndPrepareCameraMediaStreamSocket();
-                var task2 = _audioRecorderService.Initialize(camera.HardwareVersion);
+                var openMediaTunnelTask = OpenAndPrepareCameraMediaStreamSocket();
+                var initializeRecorderTask = _audioRecorderService.Initialize(camera.HardwareVersion);
                 // The tunnel and the recorder are prepared at the same time; a failure in either
                 // resets the state and is rethrown through HandleAudioBackException.
-                await Task.WhenAll(task1, task2);
+                await Task.WhenAll(openMediaTunnelTask, initializeRecorderTask);
                 _repeatingTimer.Start();
                 AudioConnectionState = AudioConnectionState.ESTABLISHED;
             }

@@ -176,8 +176,8 @@ namespace NordeLin.Shared
             {
                 // Cleanup runs on every exit path, so the receiver is disposed and the scan flag
                 // cleared even after a successful detection cancels the loop.
-                SaveDisposeSender(sender);
-                SaveDisposeReceiver();
+                SafeDisposeSender(sender);
+                SafeDisposeReceiver();
 
                 _cancellationTokenSource = null;
                 if (uncaughtException != null)
@@ -376,7 +376,7 @@ namespace NordeLin.Shared
             }
         }
 
-        private void SaveDisposeSender(IxdalinUDPSender sender)
+        private void SafeDisposeSender(IxdalinUDPSender sender)
         {
             try
             {
@@ -392,7 +392,7 @@ namespace NordeLin.Shared
             }
         }
 
-        private void SaveDisposeReceiver()
+        private void SafeDisposeReceiver()
         {
             try
             {

@@ -75,8 +75,7 @@ namespace NordeLin.Shared
 		{
 			// Each call resolves a fresh instance, which holds only if the container registers the
 			// type as non-singleton.
-			var result = Mvx.Resolve<ITcpSocketOutputService>();
-			return result;
+			return Mvx.Resolve<ITcpSocketOutputService>();
 		}
 
 		private void PerformOnMainThreadIfNecessary(Action callback)

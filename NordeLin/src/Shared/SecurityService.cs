@@ -61,9 +61,7 @@ namespace NordeLin.Shared
 		public string GenerateRandomAlphanumericString(int numberOfCharacters = 16)
 		{
 			String allowedCharacters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
-			var generatedString = GenerateRandomString(numberOfCharacters, allowedCharacters);
-
-			return generatedString;
+			return GenerateRandomString(numberOfCharacters, allowedCharacters);
 		}
 
 		public UInt32 GenerateRandomUInt32(UInt32 minValue, UInt32 maxValue)
@@ -73,14 +71,12 @@ namespace NordeLin.Shared
 				throw new ArgumentOutOfRangeException();
 			}
 
-			var result = GetUInt32(minValue, maxValue);
-			return result;
+			return GetUInt32(minValue, maxValue);
 		}
 
 		public UInt32 GenerateRandomUInt32()
 		{
-			var result = GetUInt32();
-			return result;
+			return GetUInt32();
 		}
 
 		/// <summary>

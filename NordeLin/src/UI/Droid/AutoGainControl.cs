@@ -82,9 +82,9 @@ namespace NordeLin.UI.Droid
 		public void AdjustGain(short[] b16, int size)
 		{
 			int maxSize = Math.Min(b16.Length, size);
-			float objCurrentGainFactor = GetGainFactor(b16, maxSize);
+			float gainFactor = GetGainFactor(b16, maxSize);
 			for (int i = 0; i < maxSize; i++) {
-				b16[i] = (short)(b16[i] * objCurrentGainFactor);
+				b16[i] = (short)(b16[i] * gainFactor);
 			}
 		}
 		

@@ -41,8 +41,7 @@ namespace NordeLin.UI.Droid {
 
 			try {
 				// Only files directly in the root are listed; subdirectories are not searched.
-				var files = Directory.GetFiles(externalStorageRoot);
-				foreach (var file in files) {
+				foreach (var file in Directory.GetFiles(externalStorageRoot)) {
 					// The pattern is matched against the file name alone, never the full path.
 					if (Matchesv1_1SharedFilePattern(file)) {
 						Mvx.TaggedTrace(LogTag, "File '{0}' matches v1.1+ file pattern, trying to delete file", file);

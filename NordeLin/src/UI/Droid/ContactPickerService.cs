@@ -55,15 +55,13 @@ namespace NordeLin.UI.Droid
 			{
 				if (requestCode == CONTACT_PICKER_RESULT)
 				{
-					var contactData = data.Data;
-
-					var cursor = CurrentActivity.ManagedQuery(contactData, null, null, null, null);
+					var cursor = CurrentActivity.ManagedQuery(data.Data, null, null, null, null);
 					// An empty cursor leaves the nickname unchanged.
 					if (cursor.MoveToFirst())
 					{
-						var firstName = cursor.GetString(cursor.GetColumnIndexOrThrow(ContactsContract.Data.InterfaceConsts.DisplayName));
+						var displayName = cursor.GetString(cursor.GetColumnIndexOrThrow(ContactsContract.Data.InterfaceConsts.DisplayName));
 
-						_contact = new Contact { NickName = firstName };
+						_contact = new Contact { NickName = displayName };
 						ContactSelected?.Invoke(_contact);
 					}
 				}

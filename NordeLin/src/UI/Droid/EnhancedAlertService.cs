@@ -9,7 +9,7 @@ namespace NordeLin.UI.Droid
 {
 	public class EnhancedAlertService : AbstractEnhancedAlertService
 	{		
-		public EnhancedAlertService(INMAlertService nmAlertAlertService) : base(nmAlertAlertService)
+		public EnhancedAlertService(INMAlertService alertService) : base(alertService)
 		{
 		}
 

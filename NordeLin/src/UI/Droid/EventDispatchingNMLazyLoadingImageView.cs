@@ -43,8 +43,8 @@ namespace NordeLin.UI.Droid
 			Initialize();
 		}
 
-		public EventDispatchingNMLazyLoadingImageView(IntPtr a, JniHandleOwnership b) :
-			base(a, b)
+		public EventDispatchingNMLazyLoadingImageView(IntPtr javaReference, JniHandleOwnership transfer) :
+			base(javaReference, transfer)
 		{
 			Initialize();
 		}

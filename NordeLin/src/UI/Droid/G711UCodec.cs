@@ -60,12 +60,12 @@ namespace NordeLin.UI.Droid
 		public int decode(short[] b16, byte[] b8, int count, int offset)
 		{
 			int j = 0;
-			int offset2 = offset;
+			int b8Index = offset;
 			while (j < count)
 			{
-				b16[j] = table8to16[b8[offset2] & 0xFF];
+				b16[j] = table8to16[b8[b8Index] & 0xFF];
 				j++;
-				offset2++;
+				b8Index++;
 			}
 			return count;
 		}
@@ -73,14 +73,14 @@ namespace NordeLin.UI.Droid
 		public int encode(short[] b16, int count, byte[] b8, int offset)
 		{
 			int i = 0;
-			int offset2 = offset;
+			int b8Index = offset;
 			while (i < count)
 			{
 				// The shift keeps 12 magnitude bits plus sign, and the mask maps the result to an
 				// index from 0 to 8191; peaks beyond the table's loudest codes take those codes.
-				b8[offset2] = table13to8[(System.Math.Clamp(b16[i], (short)-32640, (short)32639) >> 3) & 0x1FFF];
+				b8[b8Index] = table13to8[(System.Math.Clamp(b16[i], (short)-32640, (short)32639) >> 3) & 0x1FFF];
 				i++;
-				offset2++;
+				b8Index++;
 			}
 			return count;
 		}

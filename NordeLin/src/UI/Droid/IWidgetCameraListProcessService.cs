@@ -8,7 +8,7 @@ namespace NordeLin.UI.Droid
     {
         bool IsDataCached { get; }
 
-        Task<IList<Camera>> GetGameras(bool fromMemoryCache);
+        Task<IList<Camera>> GetCameras(bool fromMemoryCache);
 
         void CancelAllRequests();
 

@@ -14,16 +14,16 @@ namespace NordeLin.UI.Droid
     {
         public void LaunchApp(NMDeepLink deepLink = null)
         {
-            var currentActivity = Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext;
+            var applicationContext = Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext;
 
             if (deepLink == null)
             {
                 var mainLauncherActivityType = FindMainLauncherType();
                 if (mainLauncherActivityType != null)
                 {
-                    var intent = new Intent(currentActivity, mainLauncherActivityType);
+                    var intent = new Intent(applicationContext, mainLauncherActivityType);
                     intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
-                    currentActivity.StartActivity(intent);
+                    applicationContext.StartActivity(intent);
                 }
                 else
                 {
@@ -34,7 +34,7 @@ namespace NordeLin.UI.Droid
             {
                 var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(deepLink.Uri.AbsoluteUri));
                 intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
-                currentActivity.StartActivity(intent);
+                applicationContext.StartActivity(intent);
             }
         }
 

@@ -24,7 +24,7 @@ namespace NordeLin.UI.Droid
 
 			int resultCode = IsGooglePlayServicesAvailable(activity);
 
-            if (resultCode != (int)ConnectionResult.Success)
+            if (resultCode != ConnectionResult.Success)
             {
                 if (shouldResolve)
                     ResolveGooglePlaySevicesAvailableErrorCode(activity, resultCode, RequestCode);
@@ -68,7 +68,7 @@ namespace NordeLin.UI.Droid
 
         public static void UpdateAndroidSecurityProvider(Context context)
         {
-            if (IsGooglePlayServicesAvailable(context) == (int)ConnectionResult.Success)
+            if (IsGooglePlayServicesAvailable(context) == ConnectionResult.Success)
             {
                 ProviderInstaller.InstallIfNeeded(context);
             }

@@ -279,25 +279,25 @@ namespace NordeLin.UI.Droid
             }
         }
 
-        private void ShouldShowEdgeEffects()
+        private void ShowEdgeEffects()
         {
             if (!CanScrollToAngle(_currentAngleInDegrees))
             {
                 // A value of -1 means that side is within its limit and gets no glow. Past the
                 // start the left edge is pulled by the current offset; past the end the right edge
                 // is.
-                var xr = CanScrollToStart(_currentAngleInDegrees) ? -1 : CalculateCurrentOffset();
-                var xl = CanScrollToEnd(_currentAngleInDegrees) ? -1 : CalculateCurrentOffset();
+                var leftPull = CanScrollToStart(_currentAngleInDegrees) ? -1 : CalculateCurrentOffset();
+                var rightPull = CanScrollToEnd(_currentAngleInDegrees) ? -1 : CalculateCurrentOffset();
 
-                if (xr > 0)
+                if (leftPull > 0)
                 {
                     MyLeftEdgeEffect.Finish();
-                    MyLeftEdgeEffect?.OnPull(xr);
+                    MyLeftEdgeEffect?.OnPull(leftPull);
                 }
-                if (xl > 0)
+                if (rightPull > 0)
                 {
                     MyRightEdgeEffect.Finish();
-                    MyRightEdgeEffect?.OnPull(xl);
+                    MyRightEdgeEffect?.OnPull(rightPull);
                 }
                 // Requests a redraw so OnDraw can paint the glow changed by the pull.
                 PostInvalidate();
@@ -338,13 +338,13 @@ namespace NordeLin.UI.Droid
 
         private bool TryProcessTouchEvent(MotionEvent e)
         {
-            var unhandled = false;
+            var handled = false;
 
             // The detector sees only single-finger events, but Up and Cancel below are still
             // handled for every pointer count.
             if (e.PointerCount == 1)
             {
-                unhandled = PanDetector.OnTouchEvent(e);
+                handled = PanDetector.OnTouchEvent(e);
             }
 
             if (IsTouchPanningEnabled)
@@ -361,7 +361,7 @@ namespace NordeLin.UI.Droid
                         var distanceX = (int)e.RawX - _dispatchTouchEventOldX;
                         _isMovingToRight = distanceX > 0;
 
-                        ShouldShowEdgeEffects();
+                        ShowEdgeEffects();
 
                         break;
                     // Up falls through to Cancel, so a cancelled gesture also ends the pan and
@@ -370,12 +370,12 @@ namespace NordeLin.UI.Droid
 
                     case MotionEventActions.Cancel:
                         // Ends the pan only when the detector has not already handled this event.
-                        if (!unhandled)
-                            unhandled = OnUp(e);
+                        if (!handled)
+                            handled = OnUp(e);
                         break;
                 }
             }
-            return unhandled;
+            return handled;
         }
 
         private int _dispatchTouchEventOldX;
@@ -453,11 +453,11 @@ namespace NordeLin.UI.Droid
         {
             // True only if this gesture actually moved the angle. A plain tap leaves the angle
             // alone and fires no PanEnded.
-            var unhandled = IsTouchPanningEnabled && _isAngleUpdatedFromTouch;
+            var handled = IsTouchPanningEnabled && _isAngleUpdatedFromTouch;
 
             _isFirstScrollTouch = false;
 
-            if (unhandled)
+            if (handled)
             {
                 _isAngleUpdatedFromTouch = false;
                 // Gives touch interception back to the parent.
@@ -473,7 +473,7 @@ namespace NordeLin.UI.Droid
                         RaisePanEndedEvent(_currentTranslationX, _currentAngleInDegrees, _currentAngleInDegreesFromZero, CalculateCurrentOffset());
                     }));
             }
-            return unhandled;
+            return handled;
         }
 
         public delegate void PanLimitReachedEventHandler();

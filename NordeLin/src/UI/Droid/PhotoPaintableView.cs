@@ -60,7 +60,7 @@ namespace NordeLin.UI.Droid
             _bitmapPaint = new Paint(PaintFlags.Dither);
 
             _paint = new Paint();
-            _paint.StrokeWidth = 5;
+            _paint.StrokeWidth = mThickness;
             _paint.AntiAlias = true;
             _paint.Dither = true;
             _paint.SetStyle(Paint.Style.Stroke);
@@ -73,7 +73,7 @@ namespace NordeLin.UI.Droid
             _privacyPaint.SetStyle(Paint.Style.FillAndStroke);
             _privacyPaint.StrokeJoin = Paint.Join.Round;
             _privacyPaint.StrokeCap = Paint.Cap.Round;
-            _privacyPaint.StrokeWidth = 5;
+            _privacyPaint.StrokeWidth = mThickness;
         }
 
         public override Paint Paint
@@ -242,10 +242,10 @@ namespace NordeLin.UI.Droid
 
                 // Zones store position and size as fractions of the image. For example, X 0.25 on
                 // a 800 px wide image gives left = 200.
-                var left = (float)(zoneLeft * imageWidth);
-                var top = (float)(zoneTop * imageHeight);
-                var width = (float)(zoneWidth * imageWidth);
-                var height = (float)(zoneHeight * imageHeight);
+                var left = zoneLeft * imageWidth;
+                var top = zoneTop * imageHeight;
+                var width = zoneWidth * imageWidth;
+                var height = zoneHeight * imageHeight;
 
                 var pathRect = new RectF(left, top, left + width, top + height);
 

@@ -21,8 +21,7 @@ namespace NordeLin.UI.Droid
             // Pull-to-refresh is enabled only when the first visible item is the list's first (adapter
             // position 0) and the first child's top edge is at or below the list top. Any other
             // scroll state disables it.
-            bool state = FindFirstVisibleItemPosition(recyclerView) == 0 &&  topRowVerticalPosition >= 0;
-             swipeContainer.Enabled = state;
+            swipeContainer.Enabled = FindFirstVisibleItemPosition(recyclerView) == 0 &&  topRowVerticalPosition >= 0;
         }
 
         /// <summary>

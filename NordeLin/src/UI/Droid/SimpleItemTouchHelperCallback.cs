@@ -28,7 +28,7 @@ namespace NordeLin.UI.Droid
         public override int GetMovementFlags(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder) =>
        MakeMovementFlags(ItemTouchHelper.Up | ItemTouchHelper.Down, ItemTouchHelper.Start | ItemTouchHelper.End);
 
-        public override bool OnMove(RecyclerView p0, RecyclerView.ViewHolder source, RecyclerView.ViewHolder target)
+        public override bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder source, RecyclerView.ViewHolder target)
         {
             // Rows of different view types never swap, so a drag cannot cross into another
             // section.
@@ -42,7 +42,7 @@ namespace NordeLin.UI.Droid
             return true;
         }
 
-        public override void OnSwiped(RecyclerView.ViewHolder p0, int p1)
+        public override void OnSwiped(RecyclerView.ViewHolder viewHolder, int direction)
         {
 
         }

@@ -22,7 +22,7 @@ namespace NordeLin.UI.Droid
 			// A result of exactly 1 px is widened to 2; 0 stays 0.
 			if (value == 1)
 				value = 2;
-			return (int)value;
+			return value;
 		}
 
 		public static int DipToPx(float dip) {
@@ -75,8 +75,7 @@ namespace NordeLin.UI.Droid
             float density = resources.DisplayMetrics.Density;
             // Integer division runs first, so an odd width of 1081 px gives 540; the result is in
             // pixels, not dp.
-            int w2 = (int)((float)(displayMetrics.WidthPixels / 2));
-			return w2;
+            return displayMetrics.WidthPixels / 2;
         }
     }
 }

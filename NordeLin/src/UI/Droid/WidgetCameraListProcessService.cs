@@ -8,7 +8,7 @@ namespace NordeLin.UI.Droid
     /// The camera-list widget's data: the cameras from the backend or as last loaded, and the
     /// switches; a newer request of the same kind for the same camera supersedes an older one.
     /// </summary>
-    public class WidgetCameraListProcessService : AbstractWidgetProcessSerice, IWidgetCameraListProcessService
+    public class WidgetCameraListProcessService : AbstractWidgetProcessService, IWidgetCameraListProcessService
     {
         private const string GetCamerasRequestKey = "GetCamerasRequestKey";
 
@@ -27,7 +27,7 @@ namespace NordeLin.UI.Droid
             }
         }
 
-        public async Task<IList<Camera>> GetGameras(bool fromMemoryCache)
+        public async Task<IList<Camera>> GetCameras(bool fromMemoryCache)
         {
             if (!fromMemoryCache)
             {

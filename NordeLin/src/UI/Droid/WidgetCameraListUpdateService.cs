@@ -125,7 +125,7 @@ namespace NordeLin.UI.Droid
         /// </summary>
         protected override Task<IList<Camera>> DoGetData(bool fromMemoryCache)
         {
-            return _widgetCameraListProcessService.GetGameras(fromMemoryCache);
+            return _widgetCameraListProcessService.GetCameras(fromMemoryCache);
         }
 
         /// <summary>

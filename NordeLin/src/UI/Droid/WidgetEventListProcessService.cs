@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace NordeLin.UI.Droid
 {
-    public class WidgetEventListProcessService : AbstractWidgetProcessSerice, IWidgetEventListProcessService
+    public class WidgetEventListProcessService : AbstractWidgetProcessService, IWidgetEventListProcessService
     {
         private const string GetEventsRequestKey = "GetEventsRequestKey";
         private readonly IEventProcessService _eventProcessService;

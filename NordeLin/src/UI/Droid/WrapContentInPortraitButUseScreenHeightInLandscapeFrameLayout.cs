@@ -51,12 +51,11 @@ namespace NordeLin.UI.Droid
             // recreating the view.
             if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape)
             {
-                int width = widthSize;
                 DisplayInfo mainDisplayInfo = DeviceDisplay.MainDisplayInfo;
                 // Height is the full screen height in pixels and ignores the parent's height spec,
                 // so the view may extend past the space offered.
                 int height = (int)mainDisplayInfo.Height;
-                base.OnMeasure(MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(height, MeasureSpecMode.Exactly));
+                base.OnMeasure(MeasureSpec.MakeMeasureSpec(widthSize, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(height, MeasureSpecMode.Exactly));
                 return;
             }
 

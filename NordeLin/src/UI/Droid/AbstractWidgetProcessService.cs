@@ -12,7 +12,7 @@ namespace NordeLin.UI.Droid
     /// Keeps at most one live cancellation source per request key, so a newer request for the same
     /// key cancels the older one's result.
     /// </summary>
-    public class AbstractWidgetProcessSerice
+    public class AbstractWidgetProcessService
     {
         private readonly IDictionary<string, CancellationTokenSource> _requestsCancellationMap;
         private object _requestsCancellationMapLockObject = new object();
@@ -21,7 +21,7 @@ namespace NordeLin.UI.Droid
         protected readonly ICameraProcessService _cameraProcessService;
         protected readonly ICameraDataService _cameraDataService;
 
-        public AbstractWidgetProcessSerice(IExceptionReportingService exceptionReportingService, ICameraProcessService cameraProcessService, ICameraDataService cameraDataService)
+        public AbstractWidgetProcessService(IExceptionReportingService exceptionReportingService, ICameraProcessService cameraProcessService, ICameraDataService cameraDataService)
         {
             _exceptionReportingService = exceptionReportingService;
             _cameraProcessService = cameraProcessService;
