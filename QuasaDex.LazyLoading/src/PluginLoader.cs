@@ -11,8 +11,7 @@ namespace QuasaDex.LazyLoading
         /// </summary>
         public void EnsureLoaded()
         {
-            var manager = Mvx.Resolve<IMvxPluginManager>();
-            manager.EnsurePlatformAdaptionLoaded<PluginLoader>();
+            Mvx.Resolve<IMvxPluginManager>().EnsurePlatformAdaptionLoaded<PluginLoader>();
         }
     }
 }

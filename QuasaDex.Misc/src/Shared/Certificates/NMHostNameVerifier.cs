@@ -53,10 +53,10 @@ namespace QuasaDex.Misc.Shared.Certificates
             var sanEntries = new List<string>();
 
             // Add host name from certificate subject
-            string sss = certificate.Subject;
+            string subject = certificate.Subject;
             // With no CN the group is empty and an empty pattern is still added.
-            var dn = cnRegex.Match(sss).Groups[1].Value;
-            sanEntries.Add(dn);
+            var commonName = cnRegex.Match(subject).Groups[1].Value;
+            sanEntries.Add(commonName);
 
 
             // Add host names from certificate subject alternative name entries
