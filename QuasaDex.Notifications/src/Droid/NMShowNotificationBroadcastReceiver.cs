@@ -32,8 +32,7 @@ namespace QuasaDex.Notifications.Droid
                 string action = NMNotificationHelper.ActionFromBundle(intent.Extras);
 
                 var notificationMessage = new NMNotificationMessage(this, title, true, type, action, userInfo, false);
-                var messagingService = Mvx.Resolve<IMvxMessenger>();
-                messagingService.Publish(notificationMessage);
+                                Mvx.Resolve<IMvxMessenger>().Publish(notificationMessage);
             }
             else
             {

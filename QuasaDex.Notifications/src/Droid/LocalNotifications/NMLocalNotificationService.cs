@@ -163,13 +163,13 @@ namespace QuasaDex.Notifications.Droid.LocalNotifications
 			lock (_notificationStateLock)
 			{
 				// First, clear all pending notifications not contained in here
-				var notificationsNotContainedInRemaining = ScheduledNotifications.ToList();
+				var remainingNotifications = ScheduledNotifications.ToList();
 
 				// Cancel all necessary notifications without saving the changes right away
 				var guidsOfCancelledNotifications = CancelAllLocalNotificationsNotContainedInWithoutSavingInDataService(notifications);
 
 				// Remove the cancelled notifications from the list
-				notificationsNotContainedInRemaining.RemoveAll(x => guidsOfCancelledNotifications.Contains(x.Guid));
+				remainingNotifications.RemoveAll(x => guidsOfCancelledNotifications.Contains(x.Guid));
 
 				// Now add the notifications that are not scheduled yet
 				var newOrUpdatedNotifications = new List<NMLocalNotification>();
@@ -177,7 +177,7 @@ namespace QuasaDex.Notifications.Droid.LocalNotifications
 				{
 					// A notification whose Id is still scheduled is left untouched, even if its
 					// date or text differ from the new object.
-					if (!notificationsNotContainedInRemaining.Any(x => string.Equals(x.Id, notification.Id)))
+					if (!remainingNotifications.Any(x => string.Equals(x.Id, notification.Id)))
 					{
 						// Insert a new notification
 						// No need to remove any scheduled notification from here because they are already canceled
@@ -186,9 +186,9 @@ namespace QuasaDex.Notifications.Droid.LocalNotifications
 					}
 				}
 
-				notificationsNotContainedInRemaining.AddRange(newOrUpdatedNotifications);
+				remainingNotifications.AddRange(newOrUpdatedNotifications);
 
-				_localNotificationInfoDataService.SetScheduledNotifications(notificationsNotContainedInRemaining);
+				_localNotificationInfoDataService.SetScheduledNotifications(remainingNotifications);
 			}
 		}
 
@@ -199,8 +199,8 @@ namespace QuasaDex.Notifications.Droid.LocalNotifications
 		private long GetTriggerAtMillis(DateTime fireDateTime)
 		{
 			TimeSpan timeSpan = fireDateTime.ToUniversalTime().Subtract(DateTime.UtcNow);
-			double totalSeconds = timeSpan.TotalMilliseconds;
-			return JavaSystem.CurrentTimeMillis() + (long)totalSeconds;
+			double totalMilliseconds = timeSpan.TotalMilliseconds;
+			return JavaSystem.CurrentTimeMillis() + (long)totalMilliseconds;
 		}
 
 		public void CancelScheduledLocalNotification(Guid guid)
