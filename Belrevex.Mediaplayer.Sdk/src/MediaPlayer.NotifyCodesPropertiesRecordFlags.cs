@@ -80,7 +80,7 @@ namespace Belrevex.Mediaplayer.Sdk
 					global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [1];
 					// A null argument is passed to Java as a null reference rather than throwing
 					// here. What `forType` then does is up to the Java code.
-					__args [0] = new global::Java.Interop.JniArgumentValue((object) type == null ? IntPtr.Zero : ((global::Java.Lang.Object) type).Handle);
+					__args [0] = new global::Java.Interop.JniArgumentValue(type == null ? IntPtr.Zero : ((global::Java.Lang.Object) type).Handle);
 					return _members.StaticMethods.InvokeInt32Method("forType.(Lveg/mediaplayer/sdk/MediaPlayer$PlayerNotifyCodes;)I", __args);
 				}
 				finally
