@@ -97,8 +97,8 @@ namespace NordeLin.Core
             }
             else if (differenceInMinutes < 60)
             {
-                // differenceInMinutes is rounded when formatted, so 119 seconds is one minute but 150 seconds shows
-                // as 3 minutes.
+                // differenceInMinutes is rounded when formatted, so 119 seconds is one minute but 150
+                // seconds shows as 3 minutes.
                 return string.Format(NMResources.GetString("timeMinutesAgo"), differenceInMinutes.ToString("0"));
             }
             else if (differenceInMinutes < 120)

@@ -32,7 +32,7 @@ namespace QuasaDex.Notifications.Droid
                 string action = NMNotificationHelper.ActionFromBundle(intent.Extras);
 
                 var notificationMessage = new NMNotificationMessage(this, title, true, type, action, userInfo, false);
-                                Mvx.Resolve<IMvxMessenger>().Publish(notificationMessage);
+                Mvx.Resolve<IMvxMessenger>().Publish(notificationMessage);
             }
             else
             {
