@@ -32,19 +32,30 @@ namespace NordeLin.Tests
 
         public TestApp(string culture = "en-GB", Action<JObject> configure = null)
         {
-            var port = FreePort();
-            BackendUrl = $"http://127.0.0.1:{port}/";
             Directory.CreateDirectory(Path.Combine(_directory, "Assets"));
             var settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.json")));
-            settings["BackendUrl"] = BackendUrl;
             Camera = new CameraServer("00075F0A1B2C", CameraUser, CameraPassword);
             Camera.Start(0, 0);
             settings["DiscoveryPort"] = Camera.DiscoveryPort;
             settings["CameraHttpsPort"] = Camera.HttpsPort;
-            configure?.Invoke(settings);
-            File.WriteAllText(SettingsFile, settings.ToString());
-            Backend = new BackendServer(Path.Combine(AppContext.BaseDirectory, "seed.json"), BackendUrl, SettingsFile);
-            Backend.Start();
+            // A free port can be taken again before the backend listens on it: then another one is picked.
+            for (var attempt = 1; ; attempt++)
+            {
+                BackendUrl = $"http://127.0.0.1:{FreePort()}/";
+                settings["BackendUrl"] = BackendUrl;
+                configure?.Invoke(settings);
+                File.WriteAllText(SettingsFile, settings.ToString());
+                Backend = new BackendServer(Path.Combine(AppContext.BaseDirectory, "seed.json"), BackendUrl, SettingsFile);
+                try
+                {
+                    Backend.Start();
+                    break;
+                }
+                catch (HttpListenerException) when (attempt < 5)
+                {
+                    Backend.Dispose();
+                }
+            }
             _culture = CultureInfo.DefaultThreadCurrentCulture;
             CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(culture);
             Device = Boot();
@@ -52,7 +63,7 @@ namespace NordeLin.Tests
 
         public BackendServer Backend { get; private set; }
         public CameraServer Camera { get; }
-        public string BackendUrl { get; }
+        public string BackendUrl { get; private set; }
         public AndroidDevice Device { get; private set; }
         private string SettingsFile => Path.Combine(_directory, "Assets", "settings.json");
 
